@@ -1,0 +1,6 @@
+namespace Obrotro.Broker.Admin.SDK
+{
+    public class IPAddress
+    {
+    }
+}

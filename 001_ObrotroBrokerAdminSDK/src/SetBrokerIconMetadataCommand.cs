@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Management.Automation;
+using System.CodeDom.Compiler;
+using System.Security;
+
+
+namespace Obrotro.Broker.Admin.SDK
+{
+    /// <summary>
+    ///     Update metadata on Icons
+    /// </summary>
+    [Cmdlet(VerbsCommon.Set, "BrokerIconMetadata", DefaultParameterSetName="ByUid")]
+    [OutputType(typeof(Icon))]
+    [GeneratedCode("SdkGenerator.dll", "7.42.0.0")]
+    public class SetBrokerIconMetadataCommand : LoggingCmdletBase
+    {
+        #region Parameter properties
+
+        /// <summary>
+        ///     <para type="description">
+        ///         Uid of the Icon to set metadata.
+        ///     </para>
+        /// </summary>
+        [Parameter(
+            ParameterSetName="ByUid", Mandatory=true, Position=1, ValueFromPipeline=true)]
+        [Parameter(
+            ParameterSetName="ByUidProperty", Mandatory=true, Position=1, ValueFromPipelineByPropertyName=true)]
+        [Parameter(
+            ParameterSetName="ByUidMap", Mandatory=true, Position=1, ValueFromPipeline=true, ValueFromPipelineByPropertyName=true)]
+        public int IconId { get; set; }
+
+        /// <summary>
+        ///     <para type="description">
+        ///         Specify Icon.
+        ///     </para>
+        /// </summary>
+        [Parameter(
+            ParameterSetName="ByInputObject", Mandatory=true, Position=1, ValueFromPipeline=true)]
+        [Parameter(
+            ParameterSetName="ByInputObjectMap", Mandatory=true, Position=1, ValueFromPipeline=true)]
+        public Icon[] InputObject { get; set; }
+
+        [Parameter(Mandatory=false)]
+        public SwitchParameter PassThru { get; set; }
+
+        /// <summary>
+        ///     <para type="description">
+        ///         The name to remove or set the value of on specified Icon(s). Names are case-insensitive and must start with a letter or a number, allowing special characters of underscore, hypen and period after the first character. Names are limited to a maximum of 64 characters.
+        ///     </para>
+        /// </summary>
+        [Parameter(ParameterSetName="ByUid", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [Parameter(ParameterSetName="ByUidProperty", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [Parameter(ParameterSetName="ByInputObject", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [ValidateCharacters("\\/;:#.*?=<>|[]()\"'`")]
+        [ValidateLength(0,64)]
+        public string Name { get; set; }
+
+        /// <summary>
+        ///     <para type="description">
+        ///         The value to set against specified name on specified Icon(s). Values are limited to a maximum of 1000 characters.
+        ///     </para>
+        /// </summary>
+        [Parameter(ParameterSetName="ByUid", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [Parameter(ParameterSetName="ByUidProperty", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [Parameter(ParameterSetName="ByInputObject", Mandatory=true, ValueFromPipelineByPropertyName=true)]
+        [ValidateLength(0,1000)]
+        public string Value { get; set; }
+
+        [Parameter(ParameterSetName="ByUidMap", Mandatory=true, ValueFromPipeline=true)]
+        [Parameter(ParameterSetName="ByInputObjectMap", Mandatory=true, ValueFromPipeline=true)]
+        public PSObject Map { get; set; }
+
+
+        #endregion
+        #region Cmdlet methods
+
+        /// <summary>
+        ///    Processes records from the input pipeline.
+        /// </summary>
+        protected override void DoProcessRecord()
+        {
+            CallProxy(null);
+        }
+
+        /// <summary>
+        ///     Invokes the AdminSDK method which actually does the work.
+        /// </summary>
+        /// <param name="proxy">The IBrokerAdminService proxy to use.</param>
+        protected override void CallProxyLogic(IBrokerAdminService proxy)
+        {
+            try
+            {
+                
+			ReturnRecord rr = ReturnRecord.Success;
+            
+            Icon[] icons = null;
+
+
+                int count;
+                Dictionary<string, string> dictionaryMap;
+				if(Map == null)
+					{
+						dictionaryMap = new Dictionary<string, string>();
+	
+	    				dictionaryMap.Add(Name, Value);
+	    			}
+	    			else
+	    			{
+						dictionaryMap = PSObjectToStringDictionaryConverter.Convert(Map);
+	    			}
+                int[] iconUids = null;
+                if (InputObject != null)
+                {
+                    iconUids = new int[InputObject.Length];
+
+                    for (int i = 0; i < InputObject.Length; i++) 
+                    {
+                         iconUids[i] = InputObject[i].Uid;
+                    }
+                }
+                else if (IconId != default(int))
+                {
+                    iconUids = new int[] {IconId};
+                }
+
+
+                rr = proxy.SetChbIconMetadataByUniqueId(out count, out icons, SnapIn.Version, dictionaryMap, iconUids, !(bool)PassThru, loggingId: LoggingId);
+
+
+				if(rr.IsSuccess)
+				{
+                    if (icons != null)
+                    {
+                        WriteObject(icons, true);
+                    }
+				}
+				else
+				{
+					PerformErrorAction(ErrorRecordForReturnRecord(rr));
+				}
+            }
+            catch(PipelineStoppedException)
+            {
+                // if the pipeline has been stopped, we need to exit immediately and not try to do anything more
+                throw;
+            }
+            catch (Exception e)
+            {
+                PerformErrorAction(SdkErrorRecordForException(e));
+            }
+
+        }
+
+        #endregion
+    }
+}

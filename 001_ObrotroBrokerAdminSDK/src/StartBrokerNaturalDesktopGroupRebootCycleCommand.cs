@@ -1,0 +1,53 @@
+using System;
+using System.Management.Automation;
+using System.Linq;
+using System.Globalization;
+
+namespace Obrotro.Broker.Admin.SDK
+{
+	[Cmdlet(VerbsLifecycle.Start, "BrokerNaturalDesktopGroupRebootCycle")]
+	public class StartBrokerNaturalDesktopGroupRebootCycleCommand : LoggingCmdletBase
+	{
+		[Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true)]
+		public DesktopGroup[] InputObject { get; set; }
+
+		protected override void DoProcessRecord()
+		{
+			CallProxy();
+		}
+
+		protected override void CallProxyLogic(IBrokerAdminService proxy)
+		{
+			try
+			{
+				var result = proxy.StartBrokerNaturalDesktopGroupRebootCycle(SnapIn.Version,
+					InputObject.Select(c => c.GenSdkObjectReference()).ToArray(), LoggingId);
+
+				if (!result.IsSuccess)
+				{
+					if (result.IsPartialData)
+					{
+						foreach (var failedDesktopGroup in result.ErrorData)
+						{
+							WriteWarning(String.Format(CultureInfo.CurrentCulture,
+								"Failed to start natural reboot cycle for desktop group Uid {0}. Error message: {1}.",
+								failedDesktopGroup.Key, failedDesktopGroup.Value));
+						}
+					}
+					else
+					{
+						PerformErrorAction(ErrorRecordForReturnRecord(result));
+					}
+				}
+			}
+			catch (PipelineStoppedException)
+			{
+				throw;
+			}
+			catch (Exception ex)
+			{
+				PerformErrorAction(SdkErrorRecordForException(ex));
+			}
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Management.Automation;
+
+namespace Obrotro.Broker.Admin.SDK
+{
+	[Cmdlet(VerbsLifecycle.Start, "BrokerRebootCycle")]
+	[OutputType(typeof(RebootCycle))]
+	public class StartBrokerRebootCycleCommand : LoggingCmdletBase
+	{
+		[Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true)]
+		public Catalog[] InputObject { get; set; }
+
+		[Parameter(ValueFromPipeline = false, Mandatory = true)]
+		public int RebootDuration { get; set; }
+
+		[Parameter(ValueFromPipeline = false, Mandatory = false)]
+		public int? WarningDuration { get; set; }
+
+		[ValidateNotNullOrEmpty]
+		[ValidateLength(1, 64)]
+		[Parameter(ValueFromPipeline = false, Mandatory = false)]
+		public string WarningTitle { get; set; }
+
+		[ValidateNotNullOrEmpty]
+		[ValidateLength(1, 512)]
+		[Parameter(ValueFromPipeline = false, Mandatory = false)]
+		public string WarningMessage { get; set; }
+
+		[Parameter(ValueFromPipeline = false, Mandatory = false)]
+		public int? WarningRepeatInterval { get; set; }
+
+		protected override void DoProcessRecord()
+		{
+			CallProxy();
+		}
+
+		protected override void CallProxyLogic(IBrokerAdminService proxy)
+		{
+			try
+			{
+				var result = proxy.StartBrokerRebootCycle(out var objects,
+					SnapIn.Version,
+					InputObject
+						.Select(c => c.GenSdkObjectReference())
+						.ToArray(),
+					RebootDuration,
+					WarningTitle,
+					WarningMessage,
+					WarningDuration,
+					WarningRepeatInterval, LoggingId);
+
+				if (result.IsSuccess)
+					WriteObject(objects, true);
+				else
+					PerformErrorAction(ErrorRecordForReturnRecord(result));
+			}
+			catch (PipelineStoppedException)
+			{
+				throw;
+			}
+			catch (Exception ex)
+			{
+				PerformErrorAction(SdkErrorRecordForException(ex));
+			}
+		}
+	}
+}

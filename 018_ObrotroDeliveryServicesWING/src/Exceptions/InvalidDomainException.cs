@@ -1,0 +1,15 @@
+using System;
+
+namespace Obrotro.DeliveryServices.WING.Exceptions
+{
+    /// <summary>
+    /// Exception type carrying no message or inner exception.
+    /// </summary>
+    public class InvalidDomainException : Exception
+    {
+        public InvalidDomainException()
+            : base()
+        {
+        }
+    }
+}

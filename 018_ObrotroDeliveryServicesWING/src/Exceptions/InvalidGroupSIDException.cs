@@ -1,0 +1,14 @@
+using System;
+
+namespace Obrotro.DeliveryServices.WING.Exceptions
+{
+    /// <summary>
+    /// Exception type carrying no message or inner exception.
+    /// </summary>
+    public class InvalidGroupSIDException : Exception
+    {
+        public InvalidGroupSIDException() : base()
+        {   
+        }
+    }
+}
