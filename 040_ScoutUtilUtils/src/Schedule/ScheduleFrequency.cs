@@ -1,0 +1,9 @@
+namespace ScoutUtil.Utils.Schedule
+{
+    public enum ScheduleFrequency
+    {
+        Off,
+        Daily,
+        Weekly
+    }
+}
