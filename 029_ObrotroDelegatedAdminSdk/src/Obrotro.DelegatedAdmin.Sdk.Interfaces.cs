@@ -409,23 +409,6 @@ namespace Obrotro.DelegatedAdmin.Sdk
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RoleConfiguration", Namespace="http://schemas.datacontract.org/2004/07/Obrotro.DelegatedAdmin.DataModel")]
-    public partial class RoleConfiguration : IReferenceableSdkObject
-    {
-        private bool constructedByName;
-
-        SdkObjectReference IReferenceableSdkObject.GenerateSdkObjectReference()
-        {
-            if (this.constructedByName)
-            {
-                return new SdkObjectReference { Name = this.Name };
-            }
-            return new SdkObjectReference { UniqueId = this.Id };
-        }
-    }
-    
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Scope", Namespace="http://schemas.datacontract.org/2004/07/Obrotro.DelegatedAdmin.DataModel")]
     public partial class Scope : IReferenceableSdkObject
     {

@@ -12,18 +12,6 @@ namespace Obrotro.DelegatedAdmin.Sdk
         {
         }
 
-        public PublishTypesClient(string endpointConfigurationName) : base(endpointConfigurationName)
-        {
-        }
-
-        public PublishTypesClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
-        {
-        }
-
-        public PublishTypesClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
-        {
-        }
-
         public PublishTypesClient(Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
         {
         }

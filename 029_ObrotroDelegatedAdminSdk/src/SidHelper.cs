@@ -80,8 +80,7 @@ namespace Obrotro.DelegatedAdmin.Sdk
 
             try
             {
-                var factory = Obrotro.Fma.Sdk.Platform.Abstractions.NTAccountSidFactory;
-                var securityIdentifier = factory.BuildSecurityIdentifier(sid);
+                var securityIdentifier = Obrotro.Fma.Sdk.Platform.Abstractions.NTAccountSidFactory.BuildSecurityIdentifier(sid);
                 var account = securityIdentifier.Translate(typeof(NTAccount));
                 if (account.Value != null)
                 {

@@ -54,7 +54,11 @@ namespace Obrotro.DelegatedAdmin.Sdk.Commands
                 out objects, 
                 "GetAdministrator", 
                 whereParams, 
-                vars);
+                vars,
+                null,
+                0,
+                int.MaxValue,
+                false);
             if (ret.IsSuccess)
             {
                 // Names are filled in before output so each returned administrator shows an

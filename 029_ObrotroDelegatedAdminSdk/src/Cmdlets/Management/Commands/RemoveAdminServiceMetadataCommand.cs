@@ -8,7 +8,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands
 
     /// <summary>Cmdlet to remove metadata from a service.</summary>
     [Cmdlet(VerbsCommon.Remove, "AdminServiceMetadata", DefaultParameterSetName = "ById")]
-    public class RemoveAdminServiceMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class RemoveAdminServiceMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>Gets or sets the ServiceHostUid defining the service to remove the metadata from.</summary>
         [Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true, ValueFromPipelineByPropertyName = true, ParameterSetName = "ById")]

@@ -9,7 +9,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands
     /// <summary>Cmdlet to set metadata on a service.</summary>
     [Cmdlet(VerbsCommon.Set, "AdminServiceMetadata", DefaultParameterSetName = "ById")]
     [OutputType(typeof(Dictionary<string, string>))]
-    public class SetAdminServiceMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class SetAdminServiceMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>Gets or sets the ServiceHostUid defining the service to modify.</summary>
         [Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true, ValueFromPipelineByPropertyName = true, ParameterSetName = "ById")]

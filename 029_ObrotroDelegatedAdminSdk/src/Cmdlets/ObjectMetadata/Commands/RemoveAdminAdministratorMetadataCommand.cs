@@ -9,7 +9,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
 
     /// <summary>Cmdlet to remove metadata from a specified administrator.</summary>
     [Cmdlet(VerbsCommon.Remove, "AdminAdministratorMetadata", DefaultParameterSetName = "ById")]
-    public class RemoveAdminAdministratorMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class RemoveAdminAdministratorMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>Gets or sets the AdministratorSid defining the administrator to remove the metadata from.</summary>
         [Parameter(Mandatory = true, ValueFromPipelineByPropertyName = true, ParameterSetName = "ById")]

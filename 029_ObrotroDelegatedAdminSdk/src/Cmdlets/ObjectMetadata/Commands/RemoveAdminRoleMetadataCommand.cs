@@ -8,7 +8,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
 
     /// <summary>Cmdlet to remove a specific metadata property from a role.</summary>
     [Cmdlet(VerbsCommon.Remove, "AdminRoleMetadata", DefaultParameterSetName = "ById")]
-    public class RemoveAdminRoleMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class RemoveAdminRoleMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>Gets or sets the RoleId defining the role to remove the metadata from.</summary>
         [Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true, ValueFromPipelineByPropertyName = true, ParameterSetName = "ById")]

@@ -1,5 +1,4 @@
 using Obrotro.DelegatedAdmin.Sdk.Utility;
-using PowerShell.PowerShellSnapin;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
     /// <summary>Cmdlet to set metadata for an administrator.</summary>
     [Cmdlet(VerbsCommon.Set, "AdminAdministratorMetadata", DefaultParameterSetName = "ById")]
     [OutputType(typeof(Dictionary<string, string>))]
-    public class SetAdminAdministratorMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class SetAdminAdministratorMetadataCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>Gets or sets the AdministratorSid defining the administrator to modify.</summary>
         [Parameter(Mandatory = true, ValueFromPipelineByPropertyName = true, ParameterSetName = "ById")]

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management.Automation;
 using System.Text;
 using Obrotro.DelegatedAdmin.Sdk.Utility;
-using PowerShell.PowerShellSnapin;
 
 namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
 {

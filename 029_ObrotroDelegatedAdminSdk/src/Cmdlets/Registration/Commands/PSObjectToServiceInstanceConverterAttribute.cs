@@ -36,9 +36,9 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
 
             var psObject = inputData as PSObject;
             var psObjects = inputData as PSObject[];
-            var serviceInstance = inputData as Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance;
+            var serviceInstance = inputData as Obrotro.DelegatedAdmin.Sdk.ServiceInstance;
             // Already typed arrays are returned untouched and left for the proxy to handle.
-            if (inputData is Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance[])
+            if (inputData is Obrotro.DelegatedAdmin.Sdk.ServiceInstance[])
             {
                 // Don't convert here because the proxy will transform
                 return inputData;
@@ -67,7 +67,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
             if (psObjects != null)
             {
                 // Analyze each PSObject to see if we can convert
-                var services = new List<Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance>();
+                var services = new List<Obrotro.DelegatedAdmin.Sdk.ServiceInstance>();
                 foreach (var thePsObject in psObjects)
                 {
                     var properties = thePsObject.Properties;
@@ -107,7 +107,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
                                 metaDataArray = metaData.Value as Metadata[];
                             }
 
-                            services.Add(new Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance
+                            services.Add(new Obrotro.DelegatedAdmin.Sdk.ServiceInstance
                             {
                                 Address = properties["Address"].Value.ToString(), 
                                 Binding = properties["Binding"].Value.ToString(),

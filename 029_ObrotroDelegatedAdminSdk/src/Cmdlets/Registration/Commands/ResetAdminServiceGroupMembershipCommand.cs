@@ -7,15 +7,15 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
     using Obrotro.DelegatedAdmin.Sdk.Utility;
 
     /// <summary>Cmdlet to reset the service group membership of the given service instances.</summary>
-    [Cmdlet(VerbsData.Reset, "AdminServiceGroupMembership", DefaultParameterSetName = "AllScripts")]
+    [Cmdlet(VerbsCommon.Reset, "AdminServiceGroupMembership", DefaultParameterSetName = "AllScripts")]
     [OutputType(typeof(ServiceInstance))]
-    public class ResetAdminServiceGroupMembershipCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands.LoggingCmdletBase
+    public class ResetAdminServiceGroupMembershipCommand : Obrotro.DelegatedAdmin.Sdk.Cmdlets.LoggingCmdletBase
     {
         /// <summary>
         /// Instances are collected across all pipeline records so that one reset call covers them
         /// all in EndProcessing.
         /// </summary>
-        private readonly List<Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance> providedConfigServiceInstances = new List<Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.ServiceInstance>();
+        private readonly List<Obrotro.DelegatedAdmin.Sdk.ServiceInstance> providedConfigServiceInstances = new List<Obrotro.DelegatedAdmin.Sdk.ServiceInstance>();
 
         /// <summary>Gets or sets the configuration service instances whose group membership is reset.</summary>
         [Parameter(Position = 1, Mandatory = true, ValueFromPipeline = true)]
