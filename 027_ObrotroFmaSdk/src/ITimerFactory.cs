@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using Obrotro.Fma.Sdk.Platform.Abstractions;
 
 namespace Obrotro.Fma.Sdk
 {

@@ -83,7 +83,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                 var ep_address = string.Format(CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}",
                                                 WcfTypeToAddressStart(connectionSpec.SdkBinding),
                                                 connectionSpec.ServerName, connectionSpec.Port,connectionSpec.Address);
-                proxyFactory = new ChannelFactory<T>(binding, ep_address);
+                proxyFactory = new ChannelFactory<T>(binding, new EndpointAddress(ep_address));
                 // Settings must be changed before CreateChannel, since the channel takes them from
                 // the factory at creation.
                 ConfigureChannelFactorySettings(proxyFactory, openTimeout);
@@ -314,40 +314,11 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                     binding = wsHttpBinding;
                     break;
 
-                case SdkBinding.WSDualHttp: // fall through
-                case SdkBinding.SecureWSDualHttp:
-                    WSDualHttpBinding wsDualHttpBinding = new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
-                    readerQuotas = wsDualHttpBinding.ReaderQuotas;
-                    wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                    binding = wsDualHttpBinding;
-                    break;
-
-                case SdkBinding.NetNamedPipe:
-                    NetNamedPipeBinding netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
-                    readerQuotas = netNamedPipeBinding.ReaderQuotas;
-                    netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                    binding = netNamedPipeBinding;
-                    break;
-
                 case SdkBinding.BasicHttp:
                     BasicHttpBinding basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
                     readerQuotas = basicHttpBinding.ReaderQuotas;
                     basicHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                     binding = basicHttpBinding;
-                    break;
-
-                case SdkBinding.NetPeerTcp:
-                    NetPeerTcpBinding netPeerTcpBinding = new NetPeerTcpBinding();
-                    readerQuotas = netPeerTcpBinding.ReaderQuotas;
-                    netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                    binding = netPeerTcpBinding;
-                    break;
-
-                case SdkBinding.Msmq:
-                    NetMsmqBinding netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
-                    readerQuotas = netMsmqBinding.ReaderQuotas;
-                    netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                    binding = netMsmqBinding;
                     break;
 
                 default:

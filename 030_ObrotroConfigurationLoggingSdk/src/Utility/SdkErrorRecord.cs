@@ -89,7 +89,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
         /// <param name="errorCategory">Category of the error raised.</param>
         /// <param name="targetObject">Object that the error is directed towards.</param>
         /// <returns>A new taskerror record</returns>
-        public static ErrorRecord CreateErrorRecord(Exception exception, ReturnCode errorId, ErrorCategory errorCategory, object targetObject)
+        public static ErrorRecord CreateErrorRecord(Exception exception, ReturnCode errorId, ErrorCategory errorCategory = ErrorCategory.NotSpecified, object targetObject = null)
         {
             return new SdkErrorRecord(exception, errorId, errorCategory, targetObject);
         }

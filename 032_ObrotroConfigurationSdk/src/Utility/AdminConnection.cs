@@ -61,7 +61,7 @@ namespace Obrotro.Configuration.Sdk.Utility
 
                 var endpointAddress = string.Format(CultureInfo.InvariantCulture, "{0}://{1}:{2}/{3}", WcfTypeToAddressStart(connectionSpec.SdkBinding), connectionSpec.ServerName, connectionSpec.Port, connectionSpec.Address);
 
-                this.proxyFactory = new ChannelFactory<T>(benchmarkingBinding, endpointAddress);
+                this.proxyFactory = new ChannelFactory<T>(benchmarkingBinding, new EndpointAddress(endpointAddress));
                 // Timeout and serializer settings must be applied before CreateChannel, while the
                 // factory is still unopened.
                 ConfigureChannelFactorySettings(this.proxyFactory, openTimeout);
@@ -290,50 +290,12 @@ namespace Obrotro.Configuration.Sdk.Utility
                         binding = wsHttpBinding;
                         break;
                     }
-                case SdkBinding.WSDualHttp:
-                case SdkBinding.SecureWSDualHttp:
-                    {
-                        var wsDualHttpBinding =
-                            new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
-
-                        readerQuotas = wsDualHttpBinding.ReaderQuotas;
-                        wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = wsDualHttpBinding;
-                        break;
-                    }
-                case SdkBinding.NetNamedPipe:
-                    {
-                        var netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
-                        readerQuotas = netNamedPipeBinding.ReaderQuotas;
-                        netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netNamedPipeBinding;
-                        break;
-                    }
-
                 case SdkBinding.BasicHttp:
                     {
                         var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
                         readerQuotas = basicHttpBinding.ReaderQuotas;
                         basicHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                         binding = basicHttpBinding;
-                        break;
-                    }
-
-                case SdkBinding.NetPeerTcp:
-                    {
-                        var netPeerTcpBinding = new NetPeerTcpBinding();
-                        readerQuotas = netPeerTcpBinding.ReaderQuotas;
-                        netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netPeerTcpBinding;
-                        break;
-                    }
-
-                case SdkBinding.Msmq:
-                    {
-                        var netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
-                        readerQuotas = netMsmqBinding.ReaderQuotas;
-                        netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netMsmqBinding;
                         break;
                     }
 

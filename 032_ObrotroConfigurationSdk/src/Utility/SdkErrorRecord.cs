@@ -66,7 +66,7 @@ namespace Obrotro.Configuration.Sdk.Utility
         /// Factory for errors raised locally, whose id is built from the ReturnCode name rather
         /// than a server record.
         /// </summary>
-        public static ErrorRecord CreateErrorRecord(Exception exception, ReturnCode errorId, ErrorCategory errorCategory, object targetObject)
+        public static ErrorRecord CreateErrorRecord(Exception exception, ReturnCode errorId, ErrorCategory errorCategory = ErrorCategory.NotSpecified, object targetObject = null)
         {
             return new SdkErrorRecord(exception, errorId, errorCategory, targetObject);
         }

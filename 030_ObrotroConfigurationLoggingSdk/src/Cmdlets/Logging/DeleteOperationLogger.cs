@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Obrotro.ConfigurationLogging.Shared;
-using Obrotro.ConfigurationLogging.Shared.Exceptions;
 using Obrotro.ConfigurationLogging.Sdk.Diagnostics;
 
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Logging

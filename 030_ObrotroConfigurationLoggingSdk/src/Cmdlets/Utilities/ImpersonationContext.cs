@@ -14,10 +14,9 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
     public class ImpersonationContext : IDisposable
     {
         /// <summary>
-        /// Impersonation stays in effect until ClearResources undoes it, so the object must be
-        /// disposed on the thread that created it.
+        /// The logged-on user's identity; PerformImpersonatedOperation runs the operation under it.
         /// </summary>
-        private WindowsImpersonationContext context;
+        private WindowsIdentity identity;
         private IntPtr userToken;
         private bool disposed;
 
@@ -56,11 +55,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
                 Logger.TraceMsg("Creating Windows identity...");
 
                 // create a WindowsIdentity based on the token
-                WindowsIdentity identity = new WindowsIdentity(userToken);
-
-                // impersonate usr
-                Logger.TraceMsg("Impersonating user...");
-                context = identity.Impersonate();
+                this.identity = new WindowsIdentity(userToken);
             }
             catch (Exception ex)
             {
@@ -98,9 +93,10 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
         {
             using (var impersonationContext = new ImpersonationContext(domain, userName, password))
             {
-                // The operation runs under the logged-on user, and impersonation is undone when
-                // the using block ends, even if the operation throws.
-                operation();
+                // The operation runs under the logged-on user; impersonation ends with it, even if
+                // it throws.
+                Logger.TraceMsg("Impersonating user...");
+                WindowsIdentity.RunImpersonated(impersonationContext.identity.AccessToken, operation);
             }
         }        
 
@@ -157,18 +153,15 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
         {
             if (this.userToken != IntPtr.Zero)
             {
-                // The token is closed before impersonation is undone; the WindowsIdentity held its
-                // own duplicate, so impersonation stays valid until Undo.
+                // The WindowsIdentity holds its own duplicate of the token.
                 NativeMethods.CloseHandle(this.userToken);
                 this.userToken = IntPtr.Zero;
             }
 
-            if (this.context != null)
+            if (this.identity != null)
             {
-                Logger.TraceMsg("Unimpersonating user...");
-                this.context.Undo();
-                this.context.Dispose();
-                this.context = null;
+                this.identity.Dispose();
+                this.identity = null;
             }
         }        
     }

@@ -1,5 +1,4 @@
 using Obrotro.Configuration.Sdk.Utility;
-using Obrotro.Configuration.Sdk.Utility.HelpCompiler;
 
 using System;
 using System.Management.Automation;

@@ -6,6 +6,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
     using System.Management.Automation;
     using System.Globalization;
     using System.IO;
+    using Obrotro.Configuration.Sdk.Utility;
 
     [Cmdlet(VerbsData.Import, "ConfigFeatureTable")]
     [OutputTypeAttribute(typeof(void))]

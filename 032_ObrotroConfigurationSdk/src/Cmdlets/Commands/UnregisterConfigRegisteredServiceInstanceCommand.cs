@@ -3,7 +3,7 @@ using System.Management.Automation;
 
 namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
 {
-    [Cmdlet(VerbsData.Unregister, "ConfigRegisteredServiceInstance")]
+    [Cmdlet(VerbsLifecycle.Unregister, "ConfigRegisteredServiceInstance")]
     [OutputType(typeof(void))]
     public class UnregisterConfigRegisteredServiceInstanceCommand : WcfCmdletBase
     {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using System.Management.Automation;
 using Obrotro.ConfigurationLogging.Sdk.Utility;
-using Obrotro.FMA.Utility.Logging;
 using Obrotro.Fma.Sdk.Utilities.Service;
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Management.Commands
 {

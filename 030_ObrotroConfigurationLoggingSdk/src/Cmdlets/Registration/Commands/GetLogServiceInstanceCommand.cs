@@ -1,6 +1,5 @@
 using System.Management.Automation;
 using Obrotro.ConfigurationLogging.Sdk.Utility;
-using Obrotro.FMA.Utility.Logging;
 
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using Obrotro.ConfigurationLogging.Sdk.Utility;
-using Obrotro.FMA.Utility.Logging;
 
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Management.Automation;
 using System.ServiceModel;
 using Obrotro.ConfigurationLogging.Sdk.Utility;
-using Obrotro.FMA.Utility.Logging;
 
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
 {

@@ -1,4 +1,3 @@
-using Obrotro.Configuration.Sdk.Utility.HelpCompiler;
 
 using System.Management.Automation;
 

@@ -1,0 +1,9 @@
+namespace Obrotro.Fma.Sdk
+{
+    /// <summary>
+    /// Abstraction to System.Security.Principal.NTAccount.
+    /// </summary>
+    public interface INTAccount : IIdentityReference
+    {
+    }
+}

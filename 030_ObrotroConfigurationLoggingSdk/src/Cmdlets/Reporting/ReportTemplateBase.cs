@@ -1,0 +1,71 @@
+namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Reporting
+{
+    using System;
+    using System.Globalization;
+    using System.Text;
+
+    /// <summary>
+    /// Base of the summary report template: collects the text that TransformText writes.
+    /// </summary>
+    public class HtmlSummaryReportTemplateBase
+    {
+        private StringBuilder generationEnvironment;
+        private ToStringInstanceHelper toStringHelper = new ToStringInstanceHelper();
+
+        /// <summary>
+        /// Gets the text written so far.
+        /// </summary>
+        protected StringBuilder GenerationEnvironment
+        {
+            get { return this.generationEnvironment ?? (this.generationEnvironment = new StringBuilder()); }
+        }
+
+        /// <summary>
+        /// Gets the helper that turns template values into text.
+        /// </summary>
+        public ToStringInstanceHelper ToStringHelper
+        {
+            get { return this.toStringHelper; }
+        }
+
+        /// <summary>
+        /// Appends text to the output.
+        /// </summary>
+        public void Write(string textToAppend)
+        {
+            this.GenerationEnvironment.Append(textToAppend);
+        }
+
+        /// <summary>
+        /// Turns values into text with the helper's format provider; a missing value gives empty text.
+        /// </summary>
+        public class ToStringInstanceHelper
+        {
+            private IFormatProvider formatProvider = CultureInfo.InvariantCulture;
+
+            public IFormatProvider FormatProvider
+            {
+                get { return this.formatProvider; }
+                set { this.formatProvider = value ?? CultureInfo.InvariantCulture; }
+            }
+
+            public string ToStringWithCulture(object objectToConvert)
+            {
+                IFormattable formattable = objectToConvert as IFormattable;
+                if (formattable != null)
+                {
+                    return formattable.ToString(null, this.formatProvider);
+                }
+
+                return objectToConvert == null ? string.Empty : objectToConvert.ToString();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Base of the details report template; it writes the same way as the summary's.
+    /// </summary>
+    public class HtmlDetailsReportTemplateBase : HtmlSummaryReportTemplateBase
+    {
+    }
+}
