@@ -1,0 +1,7 @@
+namespace Obrotro.DeliveryServices.CredentialWallet.Contract
+{
+    public class Entry
+    {
+        public byte[] EncryptedPassword { get; set; }
+    }
+}

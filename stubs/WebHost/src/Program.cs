@@ -1,0 +1,172 @@
+// Stand-in for the ASP.NET web server that would host the web application (xsp4 and Mono.WebServer2 crash at start
+// on this Mono). It listens on 127.0.0.1 with HttpListener and hands each request to System.Web's HttpRuntime in the
+// site's application domain: method, path, query, headers (cookies included) and body in; status, response headers
+// (cookies included) and body out. SIGINT or SIGTERM shuts the application down (Application_End) and exits.
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Web.Hosting;
+using Mono.Unix;
+using Mono.Unix.Native;
+
+namespace WebHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int port = 8080;
+            string root = ".";
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i].TrimStart('-'))
+                {
+                    case "port":
+                        port = int.Parse(args[i + 1]);
+                        break;
+                    case "root":
+                        root = args[i + 1];
+                        break;
+                    default:
+                        Console.Error.WriteLine("usage: WebHost.exe --port N --root <site folder>");
+                        return 2;
+                }
+            }
+
+            root = Path.GetFullPath(root);
+
+            // The application domain loads this host's types from the site's bin folder.
+            string location = typeof(Program).Assembly.Location;
+            string hostCopy = Path.Combine(root, "bin", Path.GetFileName(location));
+            Directory.CreateDirectory(Path.GetDirectoryName(hostCopy));
+            File.Copy(location, hostCopy, true);
+
+            var host = (ApplicationProxy)ApplicationHost.CreateApplicationHost(typeof(ApplicationProxy), "/", root);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Console.WriteLine("WebHost: serving {0} on http://127.0.0.1:{1}/", root, port);
+
+            var stop = new ManualResetEvent(false);
+            var signals = new Thread(() =>
+            {
+                UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) });
+                stop.Set();
+            }) { IsBackground = true };
+            signals.Start();
+
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+
+                    Task.Run(() => Serve(host, context));
+                }
+            }) { IsBackground = true }.Start();
+
+            stop.WaitOne();
+            Console.WriteLine("WebHost: stopping");
+            listener.Stop();
+            try
+            {
+                host.Shutdown();
+            }
+            catch (AppDomainUnloadedException)
+            {
+                // The application's domain went away before the call returned: it has shut down.
+            }
+
+            Console.WriteLine("WebHost: stopped");
+            return 0;
+        }
+
+        private static void Serve(ApplicationProxy host, HttpListenerContext context)
+        {
+            try
+            {
+                var request = context.Request;
+                byte[] body;
+                using (var buffer = new MemoryStream())
+                {
+                    request.InputStream.CopyTo(buffer);
+                    body = buffer.ToArray();
+                }
+
+                var headers = new string[request.Headers.Count][];
+                for (int i = 0; i < headers.Length; i++)
+                {
+                    headers[i] = new[] { request.Headers.GetKey(i), request.Headers.Get(i) };
+                }
+
+                var data = new RequestData
+                {
+                    Method = request.HttpMethod,
+                    RawUrl = request.RawUrl,
+                    Path = request.Url.AbsolutePath,
+                    Query = request.Url.Query.TrimStart('?'),
+                    Protocol = "HTTP/" + request.ProtocolVersion,
+                    Headers = headers,
+                    Body = body,
+                    RemoteAddress = "127.0.0.1",
+                    LocalAddress = "127.0.0.1",
+                    LocalPort = request.Url.Port,
+                };
+
+                ResponseData result = host.Process(data);
+                var response = context.Response;
+                response.StatusCode = result.Status;
+                if (!string.IsNullOrEmpty(result.StatusDescription))
+                {
+                    response.StatusDescription = result.StatusDescription;
+                }
+
+                foreach (string[] header in result.Headers)
+                {
+                    switch (header[0].ToLowerInvariant())
+                    {
+                        case "content-length":
+                        case "transfer-encoding":
+                        case "connection":
+                        case "keep-alive":
+                        case "server":
+                        case "date":
+                            break;
+                        case "content-type":
+                            response.ContentType = header[1];
+                            break;
+                        default:
+                            response.Headers.Add(header[0], header[1]);
+                            break;
+                    }
+                }
+
+                response.ContentLength64 = result.Body.Length;
+                response.OutputStream.Write(result.Body, 0, result.Body.Length);
+                response.Close();
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("WebHost: request failed: " + ex);
+                try
+                {
+                    context.Response.StatusCode = 500;
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+}
