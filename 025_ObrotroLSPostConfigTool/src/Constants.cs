@@ -231,6 +231,17 @@ namespace Obrotro.LSPostConfigTool
         /// Special case of Lmadmin upgrade with PC.
         /// </summary>
         public const int LMAdminPCCaseLMAdminUpgrade = 102;
+
+        /// <summary>
+        /// Return codes of the tool's own start-up checks, out of the codes above
+        /// </summary>
+        public enum RETURN_TYPE
+        {
+            SILENT_MODE_ARG_INVALID = LMAdminPCIncorrectArgs,
+            RC_ERROR_GENERIC = LMAdminPCException,
+            INSTANCE_ALREADY_EXIST = LMAdminPCAnotherInstanceOfToolRunning,
+            IMPROPER_INSTALLATION = LMAdminPCGUIDNotFound
+        }
         #endregion
 
         #region Port constants

@@ -225,7 +225,7 @@ namespace Obrotro.LSPostConfigTool
                                 result = (waitForservice == WaitForService.ToStop) ? WindowsServiceStatus.Successful : WindowsServiceStatus.Failed;
                                 break;
                             case ServiceControllerStatus.Running:
-                                result = (waitForservice == WaitForService.ToRun) ? WindowsServiceStatus.Successful : WindowsServiceStatus.Failed;
+                                result = (waitForservice == WaitForService.ToStart) ? WindowsServiceStatus.Successful : WindowsServiceStatus.Failed;
                                 break;
                             case ServiceControllerStatus.Paused:
                                 result = (waitForservice == WaitForService.ToPause) ? WindowsServiceStatus.Successful : WindowsServiceStatus.Failed;
