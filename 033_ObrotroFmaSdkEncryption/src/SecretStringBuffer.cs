@@ -56,6 +56,14 @@ namespace Obrotro.Fma.Sdk.Encryption
         }
         
 
+        /// <summary>
+        /// The secret's characters: the live buffer, as the service calls take it. It can be null.
+        /// </summary>
+        public char[] Password
+        {
+            get { return GetBuffer(); }
+        }
+
         public SecureString AsSecureString
         {
             get

@@ -11,18 +11,6 @@ namespace Obrotro.Host.Sdk {
         public PublishTypesClient() {
         }
         
-        public PublishTypesClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public PublishTypesClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public PublishTypesClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
         public PublishTypesClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }

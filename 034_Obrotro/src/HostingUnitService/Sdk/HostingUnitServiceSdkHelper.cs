@@ -2,7 +2,7 @@ using System;
 
 using Obrotro.Host.Sdk.Cmdlets.Utility;
 
-namespace Obrotro.HostingUnitService.Sdk
+namespace Obrotro.HostingUnitService.Sdk.Commands
 {
    /// <summary>
    /// Path constants and parsing helpers shared by the hypervisor provider and its cmdlets.

@@ -7,8 +7,6 @@ using System.ServiceModel.Channels;
 using System.Security.Principal;
 using System.Xml;
 
-using Obrotro.Fma.Sdk.ClientLibrary.Proxies;
-
 using NetTcpBinding = System.ServiceModel.NetTcpBinding;
 
 namespace Obrotro.Host.Sdk.Utility
@@ -73,7 +71,7 @@ namespace Obrotro.Host.Sdk.Utility
                     connectionSpec.Port,
                     connectionSpec.Address);
 
-                proxyFactory = new ChannelFactory<T>(binding, serviceUri);
+                proxyFactory = new ChannelFactory<T>(binding, new EndpointAddress(serviceUri));
       
                 ConfigureChannelFactorySettings(proxyFactory, openTimeout);
 
@@ -303,6 +301,7 @@ namespace Obrotro.Host.Sdk.Utility
                     }
                     break;
 
+#if NETFRAMEWORK
                 case SdkBinding.WSDualHttp:
                 case SdkBinding.SecureWSDualHttp:
                     {
@@ -322,6 +321,7 @@ namespace Obrotro.Host.Sdk.Utility
                     }
                     break;
 
+#endif
                 case SdkBinding.BasicHttp:
                     {
                         var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
@@ -331,6 +331,7 @@ namespace Obrotro.Host.Sdk.Utility
                     }
                     break;
 
+#if NETFRAMEWORK
                 case SdkBinding.NetPeerTcp:
                     {
                         var netPeerTCPBinding = new NetPeerTcpBinding();
@@ -348,6 +349,7 @@ namespace Obrotro.Host.Sdk.Utility
                         binding = netMsmqBinding;
                     }
                     break;
+#endif
                 default :
                     throw new ArgumentException("WCF binding type not supported");
             }

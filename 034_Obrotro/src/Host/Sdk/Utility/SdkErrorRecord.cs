@@ -56,7 +56,7 @@ namespace Obrotro.Host.Sdk.Utility
         }
 
         public static ErrorRecord CreateErrorRecord(Exception exception, Enum errorId,
-            ErrorCategory errorCategory, object targetObject)
+            ErrorCategory errorCategory = ErrorCategory.NotSpecified, object targetObject = null)
         {
             return new SdkErrorRecord(exception, errorId, errorCategory, targetObject);
         }

@@ -15,6 +15,7 @@ using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
 using Obrotro.Host.Sdk.Utility;
 using Obrotro.HostingUnitService.Sdk.Commands;
+using Obrotro.Fma.Sdk.Encryption;
 using PathContainerType = Obrotro.HostingUnitService.Sdk.Commands.HostingUnitServiceSdkHelper.PathContainerType;
 
 namespace Obrotro.HostingUnitService.Sdk.Cmdlets
@@ -830,7 +831,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
 
             // The container is disposed as soon as the service call returns, so the plain password
             // exists only for that call.
-            using (var passwordContainer = PasswordContainer.FromSecureString(password))
+            using (var passwordContainer = SecretStringBuffer.FromSecureString(password))
             {
                 var host = new WcfConnection(this);
                 result = host.Proxy.NewHypervisorConnection(
@@ -1511,7 +1512,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
                 // Maintenance mode is sent as a value plus a "was given" flag, so an explicit
                 // $false can be told apart from not given.
                 var maintenanceMode2Set = this.SetMaintenanceMode(out maintenanceMode);
-                using (var passwordContainer = PasswordContainer.FromSecureString(securePassword))
+                using (var passwordContainer = SecretStringBuffer.FromSecureString(securePassword))
                 {
                     var host = new WcfConnection(this);
                     result = host.Proxy.SetHypervisorConnectionById(
@@ -1591,7 +1592,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
                 bool maintenanceMode;
                 var maintenanceMode2Set = this.SetMaintenanceMode(out maintenanceMode);
 
-                using (var passwordContainer = PasswordContainer.FromSecureString(securePassword))
+                using (var passwordContainer = SecretStringBuffer.FromSecureString(securePassword))
                 {
                     var host = new WcfConnection(this);
                     result = host.Proxy.SetHypervisorConnectionByName(
@@ -1673,7 +1674,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
                 else if (parameters.Password != null)
                 {
                     this.VerboseWriter("The password is set in the Password parameter.");
-                    using (var container = new PasswordContainer(parameters.Password.ToCharArray()))
+                    using (var container = new SecretStringBuffer(parameters.Password.ToCharArray()))
                     {
                         password = container.AsSecureString;
                     }
@@ -1744,7 +1745,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
         private ReturnRecord SetVirtualHypervisorConnection(HypervisorConnection connection, SecureString connPassword, string userName, SecureString password, string[] hypervisorAddress, out HypervisorConnection hypervisorConnection)
         {
             hypervisorConnection = null;
-            PasswordContainer container = null;
+            SecretStringBuffer container = null;
             ReturnRecord result;
 
             try
@@ -1753,8 +1754,8 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
                 // the service still gets working credentials.
                 container = 
                     (password == null)
-                        ? PasswordContainer.FromSecureString(connPassword)
-                        : PasswordContainer.FromSecureString(password);
+                        ? SecretStringBuffer.FromSecureString(connPassword)
+                        : SecretStringBuffer.FromSecureString(password);
 
                 // Only the fields that were given are written to the connection. It is the same
                 // object held in the session store.
@@ -1833,6 +1834,13 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
 
         protected override string MakePath(string parent, string child)
         {
+            // A child that already starts with the drive root is a whole path. The engine on Unix,
+            // which separates with '/', hands the root back this way as its own child name.
+            if (child.StartsWith(this.DriveRoot, StringComparison.OrdinalIgnoreCase))
+            {
+                return child;
+            }
+
             // Forward slashes are turned into backslashes, in a way that respects escaping, so
             // both separator styles work on this drive.
             var parentFixed = ProviderHelper.EscapeAwareReplace(parent, '/', '\\');
@@ -2335,7 +2343,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
             var escapedHypervisorPath = ProviderHelper.HclEscapeName(hypervisorPath);
 
             HypervisorObject[] hypervisorObjects;
-            using (var container = PasswordContainer.FromSecureString(password))
+            using (var container = SecretStringBuffer.FromSecureString(password))
             {
                 this.VerboseWriter("GetHypervisorItemContents for path " + escapedHypervisorPath);
 
@@ -2368,7 +2376,7 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
         private HypervisorObject GetHypervisorItem(string hypervisorPath, HypervisorConnection connection, SecureString password)
         {
             var escapedHypervisorPath = ProviderHelper.HclEscapeName(hypervisorPath);
-            using (var container = PasswordContainer.FromSecureString(password))
+            using (var container = SecretStringBuffer.FromSecureString(password))
             {
                 this.VerboseWriter("GetHypervisorItem for path " + escapedHypervisorPath);
 

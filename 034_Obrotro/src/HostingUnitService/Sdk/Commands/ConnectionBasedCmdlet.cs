@@ -5,7 +5,6 @@ using System.Security;
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets;
-using Obrotro.Host.Sdk.Wcf;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -65,7 +64,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             // connOrUid receives the part after the Connections container, either a connection
             // name or a GUID string.
             var validationResult = HostingUnitServiceSdkHelper.ValidateItemPathForModifyOperation(LiteralPath, driveRoot, out connOrUid);
-            if (validationResult != HostingUnitServiceSdkHelper.HypPathError.NoError)
+            if (validationResult != HostingUnitServiceSdkHelper.PathContainerType.Connections)
             {
                 VerboseWriter("The path is invalid and cannot point to a HostingUnits container.");
                 return ReturnRecord.CreateRecord(HostStatus.InputConnectionsPathInvalid);

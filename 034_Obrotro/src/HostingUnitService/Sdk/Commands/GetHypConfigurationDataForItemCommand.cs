@@ -6,6 +6,7 @@ using Obrotro.Fma.Sdk.Utilities;
 
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -24,7 +25,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             // The item path is escaped before it is passed to the proxy.
             var itemPathName = ProviderHelper.HclEscapeName(itemPath);
             ReturnRecord record = null;
-            using (var securePassword = PasswordContainer.FromSecureString(password))
+            using (var securePassword = SecretStringBuffer.FromSecureString(password))
             {
                 // A null secure password is passed on as a null plain password.
                 record = this.Proxy.GetConfigurationDataForItem(out propertyValues, hypervisorConnection, securePassword == null ? null : securePassword.Password, itemPathName);

@@ -4,6 +4,7 @@ using System.Security;
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -37,7 +38,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
 
             ReturnRecord result;
             ItemConfigurationObject itemConfiguration;
-            using (var passwordContainer = PasswordContainer.FromSecureString(password))
+            using (var passwordContainer = SecretStringBuffer.FromSecureString(password))
             {
                 // A null password (a service-side connection) yields a null container, so null is
                 // passed instead of a plain-text password.

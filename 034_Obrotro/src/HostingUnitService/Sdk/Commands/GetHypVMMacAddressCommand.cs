@@ -4,6 +4,7 @@ using System.Security;
 using Obrotro.Fma.Sdk.Utilities;
 
 using Obrotro.Host.Sdk;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -19,7 +20,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
         {
             ReturnRecord record = null;
             HypervisorVMObject[] hypObjects = null;
-            using (var sPassword = PasswordContainer.FromSecureString(password))
+            using (var sPassword = SecretStringBuffer.FromSecureString(password))
             {
                 // A null secure password is sent as a null plain password.
                 record = this.Proxy.GetHypervisorVmObjectList(out hypObjects, hypervisorConnection, sPassword == null ? null : sPassword.Password); 

@@ -5,6 +5,7 @@ using System.Security;
 using Obrotro.Fma.Sdk.Utilities;
 
 using Obrotro.Host.Sdk;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -21,14 +22,14 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
         {
             // Other connection types are refused before the service is called, with a dedicated
             // status.
-            if (hypervisorConnection.ConnectionType != HypervisorConnectionType.XenServer)
+            if (hypervisorConnection.ConnectionType != ConnectionType.XenServer)
             {
                 return ReturnRecord.CreateRecord(HostStatus.HypervisorConnectionNotXenServer);
             }
  
             ReturnRecord record = null;
             String[] addresses = null;
-            using (var sPassword = PasswordContainer.FromSecureString(password))
+            using (var sPassword = SecretStringBuffer.FromSecureString(password))
             {
                 record = this.Proxy.GetAllXenServerAddresses(out addresses, hypervisorConnection, sPassword == null ? null : sPassword.Password);
             }

@@ -6,7 +6,6 @@ using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
-using Obrotro.Host.Sdk.Wcf;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {

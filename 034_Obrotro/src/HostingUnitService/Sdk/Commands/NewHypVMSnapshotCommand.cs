@@ -8,6 +8,7 @@ using Obrotro.Fma.Sdk.Utilities;
 
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Utility;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -37,7 +38,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             this.providerLocationPrefix = HostingUnitServiceSdkHelper.ExtractProviderLocationPrefix(LiteralPath, this.DriveInfoRoot);
             ReturnRecord record = null;
 
-            using (var sPassword = PasswordContainer.FromSecureString(password))
+            using (var sPassword = SecretStringBuffer.FromSecureString(password))
             {
                 // The snapshot runs asynchronously; only an operation id comes back here, and
                 // EndProcessing waits on it.
@@ -67,7 +68,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
                         HypervisorObject asyncItem;
                         ReturnRecord record;
 
-                        using (var securePassword = PasswordContainer.FromSecureString(Password))
+                        using (var securePassword = SecretStringBuffer.FromSecureString(Password))
                         {
                             record = this.Proxy.GetSnapshotItem(out asyncItem, HypervisorConnection, operationId, 
                                                                        securePassword == null ? null : securePassword.Password);

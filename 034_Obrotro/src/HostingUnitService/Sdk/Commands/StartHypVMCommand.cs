@@ -3,6 +3,7 @@ using System.Security;
 
 using Obrotro.Host.Sdk;
 using Obrotro.Fma.Sdk.Utilities;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -14,7 +15,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             ReturnRecord result;
             // The container is disposed right after the call, so the plain password lives no
             // longer than the StartVm request; a null container sends a null password.
-            using (PasswordContainer container = PasswordContainer.FromSecureString(password))
+            using (SecretStringBuffer container = SecretStringBuffer.FromSecureString(password))
             {
                 result = Proxy.StartVm(hypervisorConnection, itemPath, container != null ? container.Password : null);
             }

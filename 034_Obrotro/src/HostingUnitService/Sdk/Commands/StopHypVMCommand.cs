@@ -3,6 +3,7 @@ using System.Security;
 using Obrotro.Fma.Sdk.Utilities;
 using Obrotro.Host.Sdk;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
+using Obrotro.Fma.Sdk.Encryption;
 
 namespace Obrotro.HostingUnitService.Sdk.Commands
 {
@@ -24,7 +25,7 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             ReturnRecord result;
             // The plain password exists only inside this using block, and the container is
             // disposed right after the call.
-            using (var passwordContainer = PasswordContainer.FromSecureString(password))
+            using (var passwordContainer = SecretStringBuffer.FromSecureString(password))
             {
                 // Unlike the configuration cmdlet, the item path is passed unescaped.
                 result = Proxy.StopVm(hypervisorConnection, itemPath, passwordContainer == null ? null : passwordContainer.Password);
