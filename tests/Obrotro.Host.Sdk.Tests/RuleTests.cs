@@ -1,6 +1,9 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Management.Automation;
 using Obrotro.Host.Sdk.Cmdlets.Utility;
 using Obrotro.Host.Sdk.Utility;
+using Obrotro.HostingUnitService.Sdk.Commands;
 using Xunit;
 
 namespace Obrotro.Host.Sdk.Tests
@@ -55,6 +58,28 @@ namespace Obrotro.Host.Sdk.Tests
 
             Assert.True(V1.ReturnRecord.ConvertToV2(v1).IsSuccess);
             Assert.Equal("Obrotro.Fma.Sdk.ServiceCore.ReturnCode", V1.ReturnRecord.ConvertToV2(v1).ReturnType);
+        }
+
+        [Fact]
+        public void APipedDriveItemGivesItsPathToLiteralPath()
+        {
+            var unit = new PSObject(new HostingUnit { HostingUnitName = "Unit1" });
+            unit.Properties.Add(new PSNoteProperty("PSPath", "Obrotro.Host.Sdk\\Obrotro.Hypervisor::XDHyp:\\HostingUnits\\Unit1"));
+            var plugin = new PSObject(new HypervisorPlugin());
+            plugin.Properties.Add(new PSNoteProperty("PSPath", "elsewhere"));
+            var transform = new PSObjectToLiteralPathAttribute();
+
+            Assert.Equal("Obrotro.Host.Sdk\\Obrotro.Hypervisor::XDHyp:\\HostingUnits\\Unit1", transform.Transform(null, unit));
+            Assert.Same(plugin, transform.Transform(null, plugin));
+        }
+
+        [Fact]
+        public void MetadataMapsComeFromHashtablesAndOtherObjectsAreRefused()
+        {
+            var map = PSObjectToStringDictionaryConverter.Convert(new PSObject(new Hashtable { { "Owner", "Sales" } }));
+
+            Assert.Equal("Sales", map["Owner"]);
+            Assert.Null(PSObjectToStringDictionaryConverter.Convert(new PSObject("Owner=Sales")));
         }
     }
 }

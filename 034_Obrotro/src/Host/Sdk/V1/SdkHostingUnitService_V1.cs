@@ -51,7 +51,7 @@ namespace Obrotro.Host.Sdk.V1
 
         public SdkHostingUnitServiceV1Client(string adminAddress, Utility.SdkBinding? adminBinding)
         {
-            conn = Utility.AdminConnection<ISdkHostingUnitServiceV1>.GetAdminConnection(adminAddress, @"Obrotro/SdkHostingUnitService", adminBinding);
+            conn = Utility.AdminConnection<ISdkHostingUnitServiceV1>.GetAdminConnection(adminAddress, @"Obrotro/HostService", adminBinding);
         }
 
         private TResult CallAndRetry<TResult>(Func<TResult> operation)

@@ -1834,8 +1834,9 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
 
         protected override string MakePath(string parent, string child)
         {
-            // A child that already starts with the drive root is a whole path. The engine on Unix,
-            // which separates with '/', hands the root back this way as its own child name.
+            // A child that already starts with the drive root is a whole path. GetChildName gives the
+            // root as its own child, and PowerShell on Unix, which separates with '/', then joins it
+            // to ".." when it makes the root relative to itself.
             if (child.StartsWith(this.DriveRoot, StringComparison.OrdinalIgnoreCase))
             {
                 return child;
