@@ -39,7 +39,7 @@ namespace Obrotro.DeliveryServices.DazzleResources.Web.Controllers
 
         public static DataStoreResultDto CreateDataStoreEntry(RequestContext requestContext, string data, string hint, GatewayState gatewayState)
         {
-            var contextId = requestContext.HttpContext.GetContextID();
+            var contextId = requestContext.HttpContext.GetOrInitializeTransactionId();
 
             AOLogEventSource.Tracer.EntryTrace(contextId, "DataStoreController.CreateDataStoreEntry");
 
@@ -156,7 +156,7 @@ namespace Obrotro.DeliveryServices.DazzleResources.Web.Controllers
         [ControllerExceptionHandler(Order = 4)]
         public ActionResult Update([ModelBinder(typeof (XmlPostedDataModelBinder))] DataStoreParametersDto parameters)
         {
-            var contextId = HttpContext.GetContextID();
+            var contextId = HttpContext.GetOrInitializeTransactionId();
             AOLogEventSource.Tracer.EntryTrace(contextId, "DataStoreController.Update");
 
             if (string.IsNullOrEmpty(parameters.Key) || string.IsNullOrEmpty(parameters.Data))

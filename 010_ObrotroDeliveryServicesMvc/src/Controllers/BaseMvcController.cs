@@ -6,7 +6,7 @@ namespace Obrotro.DeliveryServices.Mvc.Controllers
     /// <summary>
     /// Base of the delivery services' controllers, whose answers are XML documents or bare status codes.
     /// </summary>
-    public abstract class BaseMvcController : Controller
+    public abstract partial class BaseMvcController : Controller
     {
         protected XmlResult Xml(object data, string contentType)
         {
