@@ -7,22 +7,9 @@ using System.ServiceModel.Channels;
 
 namespace Obrotro.Broker.Admin.SDK
 {
-    [GeneratedCode("System.ServiceModel", "4.0.0.0"), DebuggerStepThrough]
     public partial class BrokerAdminServiceClient : ClientBase<IBrokerAdminService>, IBrokerAdminService
     {
         public BrokerAdminServiceClient()
-        {
-        }
-
-        public BrokerAdminServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
-        {
-        }
-
-        public BrokerAdminServiceClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
-        {
-        }
-
-        public BrokerAdminServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
         {
         }
 

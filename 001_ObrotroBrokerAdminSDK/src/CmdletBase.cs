@@ -388,6 +388,15 @@ namespace Obrotro.Broker.Admin.SDK
     }
 
     /// <summary>
+    /// This class is for Get cmdlets with filtering, paging, counts and the Property parameter
+    /// </summary>
+    public abstract class AdvancedGetCmdletBase : AdvancedGetGroupCmdletBase
+    {
+        [Parameter(Mandatory = false)]
+        public string[] Property { get; set; }
+    }
+
+    /// <summary>
     /// This class is for Get cmdlets that return group information
     /// </summary>
     public abstract class AdvancedGroupCmdletBase : AdvancedGetGroupCmdletBase

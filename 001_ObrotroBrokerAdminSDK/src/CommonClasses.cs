@@ -41,6 +41,10 @@ namespace Obrotro.Broker.Admin.SDK {
             this.Status = "Obrotro.XDPowerShell.Broker." + errorId.ToString();
         }
         
+        public SdkErrorRecord(SdkErrorId errorId, ErrorCategory errorCategory, object targetObject = null) :
+            this(errorId, errorCategory, targetObject, (Dictionary<string, string>)null) {
+        }
+        
         // For errors identified by a string rather than by the SdkErrorId enum; the message is looked up in the error message resources.
         public SdkErrorRecord(string errorIdString, ErrorCategory errorCategory, object targetObject, Dictionary<string,string> errorData) : 
           base(new SdkOperationException(ErrorMessages.ResourceManager.GetString(errorIdString),String.Concat("Obrotro.XDPowerShell.Broker.", errorIdString), errorData, null), 

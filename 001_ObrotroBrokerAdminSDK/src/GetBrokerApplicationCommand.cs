@@ -19,7 +19,7 @@ namespace Obrotro.Broker.Admin.SDK
             }
         }
 
-        protected override AdvancedGetCmdletBase.GetEntryPoint GetEntryPoint
+        protected override GetEntryPoint GetEntryPoint
         {
             get
             {

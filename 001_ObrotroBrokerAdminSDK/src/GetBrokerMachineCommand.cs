@@ -19,7 +19,7 @@ namespace Obrotro.Broker.Admin.SDK
     [Cmdlet(VerbsCommon.Get, "BrokerMachine", DefaultParameterSetName = "Filter")]
     [OutputType(typeof(Obrotro.Broker.Admin.SDK.Machine))]
     [System.CodeDom.Compiler.GeneratedCode("C:\\tc\\work\\630a105b56634a2c\\buck-out\\gen\\Brokering\\Broker\\Components\\Broker\\SDK\\BrokerSnapin\\snapin-gen__srcs\\SdkGenerator.dll", "7.42.0.0")]
-    public class GetBrokerMachineCommand : Obrotro.Fma.Sdk.AdvancedGetCmdletBase
+    public class GetBrokerMachineCommand : AdvancedGetCmdletBase
     {
         protected override string RemoteOperationName
         {
@@ -29,15 +29,15 @@ namespace Obrotro.Broker.Admin.SDK
             }
         }
 
-        protected override Obrotro.Fma.Sdk.GetEntryPoint GetEntryPoint
+        protected override GetEntryPoint GetEntryPoint
         {
             get
             {
-                return new Obrotro.Fma.Sdk.GetEntryPoint(this.ChunkWrapper);
+                return new GetEntryPoint(this.ChunkWrapper);
             }
         }
 
-        private Obrotro.Fma.Sdk.ReturnRecord ChunkWrapper(out int totalAvailableResultCount, out object[] records, System.Version snapinVersion, string name, System.Collections.Generic.Dictionary<string, object> arguments, System.Collections.Generic.Dictionary<string, object> variables, string[] propertyList, int skip, int maximumResultCount, bool returnTotalAvailableResultCount)
+        private ReturnRecord ChunkWrapper(out int totalAvailableResultCount, out object[] records, System.Version snapinVersion, string name, System.Collections.Generic.Dictionary<string, object> arguments, System.Collections.Generic.Dictionary<string, object> variables, string[] propertyList, int skip, int maximumResultCount, bool returnTotalAvailableResultCount)
         {
             return this.PerformChunkedGet<Obrotro.Broker.Admin.SDK.Machine, System.Nullable<System.Int32>>(out totalAvailableResultCount, out records, snapinVersion, name, arguments, variables, propertyList, skip, maximumResultCount, returnTotalAvailableResultCount, "Uid");
         }

@@ -31,7 +31,7 @@ namespace Obrotro.Broker.Admin.SDK
             try
             {
                 string[] results;
-                ReturnRecord rr = proxy.GetBrokerServiceAddedCapability(out results, this.SnapIn.Version);
+                ReturnRecord rr = proxy.GetBrokerServiceAddedCapability(out results, SnapIn.Version);
                 if (rr.IsSuccess)
                 {
                     // Only capability names in this list are passed through from the service, so a

@@ -24,7 +24,7 @@ namespace Obrotro.Broker.Admin.SDK
             if (TargetPolicySet == Guid.Empty)
             {
                 ThrowTerminatingError(new SdkErrorRecord(
-                    ErrorMessages.GpoPolicySetNotFound,
+                    SdkErrorId.GpoPolicySetNotFound,
                     ErrorCategory.InvalidArgument,
                     null,
                     null));

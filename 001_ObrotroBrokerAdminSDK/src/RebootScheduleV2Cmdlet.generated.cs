@@ -148,12 +148,12 @@ namespace Obrotro.Broker.Admin.SDK
 
                 if (uids == null)
                 {
-					record = proxy.SetChbRebootScheduleV2MetadataByName(out apiVersion, out objects, BrokerSnapin.SnapIn.Version,
+					record = proxy.SetChbRebootScheduleV2MetadataByName(out apiVersion, out objects, SnapIn.Version,
 														   metaDataMapDictionary, this.RebootScheduleV2Name, !this.PassThru, this.LoggingId);
                 }
                 else
                 {
-					record = proxy.SetChbRebootScheduleV2MetadataByUniqueId(out apiVersion, out objects, BrokerSnapin.SnapIn.Version,
+					record = proxy.SetChbRebootScheduleV2MetadataByUniqueId(out apiVersion, out objects, SnapIn.Version,
 														   metaDataMapDictionary, uids, !this.PassThru, this.LoggingId);
                 }
 
@@ -238,7 +238,7 @@ namespace Obrotro.Broker.Admin.SDK
 				foreach (string name in names)
 				{
 					record = proxy.RemoveChbRebootScheduleV2MetadataByName(out apiVersion,
-											BrokerSnapin.SnapIn.Version,
+											SnapIn.Version,
 											this.valueMetadataName,
 											name,
 											this.LoggingId);
@@ -250,7 +250,7 @@ namespace Obrotro.Broker.Admin.SDK
 				if (record.IsSuccess && uids.Count > 0)
 				{
 					record = proxy.RemoveChbRebootScheduleV2MetadataByUniqueId(out apiVersion,
-														BrokerSnapin.SnapIn.Version,
+														SnapIn.Version,
 														this.valueMetadataName,
 														uids.ToArray(),
 														this.LoggingId);

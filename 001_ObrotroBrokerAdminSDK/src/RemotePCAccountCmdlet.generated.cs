@@ -161,7 +161,7 @@ namespace Obrotro.Broker.Admin.SDK
                     {
                         UidArray[i] = this.InputObject[i].Uid;
                     }
-                    record = proxy.SetChbRemotePCAccountByUniqueId(out apiVersion, out objectsReturned, BrokerSnapin.SnapIn.Version, this.setAllowSubfolderMatches,
+                    record = proxy.SetChbRemotePCAccountByUniqueId(out apiVersion, out objectsReturned, SnapIn.Version, this.setAllowSubfolderMatches,
                             this.valueAllowSubfolderMatches, this.setMachinesExcluded, this.valueMachinesExcluded, this.setMachinesIncluded, this.valueMachinesIncluded, this.setOU,
                             this.valueOU, UidArray, this.valSilent, this.LoggingId);
                 }

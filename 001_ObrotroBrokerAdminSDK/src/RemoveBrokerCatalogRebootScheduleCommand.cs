@@ -27,7 +27,7 @@ namespace Obrotro.Broker.Admin.SDK
             {
                 ReturnRecord status = ReturnRecord.Success;
                 string BaseUrl = null;
-                Obrotro.Fma.Sdk.Filtering.SdkObjectReference SearchRoot = null;
+                SdkObjectReference SearchRoot = null;
                 int totalCount;
                 List<string> parameterNames = new List<string>();
                 List<object> parameterValues = new List<object>();

@@ -48,7 +48,7 @@ namespace Obrotro.Broker.Admin.SDK {
                     }
                     // The service reports failure in the returned record rather than by throwing,
                     // so the result is checked below.
-                    result = proxy.RemoveChbDesktopGroupWebhookByUniqueId(out negotiatedVersion, this.SnapIn.Version, scope, tracingId, itemUid, enabledDataDistributionRegions.ToArray(), switchValues.ToArray(), this.LoggingId);
+                    result = proxy.RemoveChbDesktopGroupWebhookByUniqueId(out negotiatedVersion, SnapIn.Version, scope, tracingId, itemUid, enabledDataDistributionRegions.ToArray(), switchValues.ToArray(), this.LoggingId);
                 }
                 // A failed result becomes a PowerShell error subject to the caller's ErrorAction,
                 // instead of an exception.

@@ -30,7 +30,7 @@ namespace Obrotro.Broker.Admin.SDK
             {
                 // The cmdlet name is passed with the logging id so the operation can be attributed
                 // in the service's log.
-                ReturnRecord rr = proxy.ResetBrokerLicensingConnection(this.SnapIn.Version, this.LoggingId, "Reset-BrokerLicensingConnection");
+                ReturnRecord rr = proxy.ResetBrokerLicensingConnection(SnapIn.Version, this.LoggingId, "Reset-BrokerLicensingConnection");
                 if (!rr.IsSuccess)
                 {
                     // Display an error.

@@ -8,7 +8,7 @@ namespace Obrotro.Broker.Admin.SDK
 	/// <summary>
 	/// Handle binding selection for WCF.
 	/// </summary>
-	public enum SdkBinding
+	public enum SdkSnapinBinding
 	{
 			/// <summary>
 			///		TCP transport.

@@ -204,11 +204,11 @@ namespace Obrotro.Broker.Admin.SDK
                     {
                         _prrrObjectUniqueIds[i] = InputObject[i].Uid;
                     }
-                        prrr = proxy.SetChbCatalogRebootScheduleByUniqueId(out int requestId, out prrrObject, this.SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, _prrrObjectUniqueIds, this.valSilent, this.LoggingId);
+                        prrr = proxy.SetChbCatalogRebootScheduleByUniqueId(out int requestId, out prrrObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, _prrrObjectUniqueIds, this.valSilent, this.LoggingId);
                 }
                 else
                 {
-                    prrr = proxy.SetChbCatalogRebootScheduleByName(out int requestId, out prrrObject, this.SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, Name, this.valSilent, this.LoggingId);
+                    prrr = proxy.SetChbCatalogRebootScheduleByName(out int requestId, out prrrObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, Name, this.valSilent, this.LoggingId);
                 }
 
                 if (prrr.IsSuccess)

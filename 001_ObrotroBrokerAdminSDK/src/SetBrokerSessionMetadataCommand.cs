@@ -52,7 +52,7 @@ namespace Obrotro.Broker.Admin.SDK
 
         protected override void DoProcessRecord()
         {
-            base.CallProxy<IBrokerAdminService>(null);
+            base.CallProxy();
         }
 
         protected override void CallProxyLogic(IBrokerAdminService proxy)

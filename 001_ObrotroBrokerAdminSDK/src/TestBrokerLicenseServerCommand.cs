@@ -57,7 +57,7 @@ namespace Obrotro.Broker.Admin.SDK
                 string results;
                 // The test is run once in BeginProcessing because all inputs are command-line
                 // parameters.
-                ReturnRecord rr = proxy.TestLicenseServer(out results, this.SnapIn.Version, ComputerName, port);
+                ReturnRecord rr = proxy.TestLicenseServer(out results, SnapIn.Version, ComputerName, port);
                 if (rr.IsSuccess)
                 {
                     WriteObject(results);

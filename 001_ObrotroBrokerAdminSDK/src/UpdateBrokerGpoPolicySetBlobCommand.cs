@@ -3,7 +3,7 @@ using System.Management.Automation;
 
 namespace Obrotro.Broker.Admin.SDK
 {
-    [Cmdlet(VerbsCommon.Update, "BrokerGpoPolicySetBlob")]
+    [Cmdlet(VerbsData.Update, "BrokerGpoPolicySetBlob")]
     public class UpdateBrokerGpoPolicySetBlobCommand : WCFCmdletBase
     {
         [Parameter(Mandatory = true, ValueFromPipeline = true)]

@@ -761,13 +761,13 @@ namespace Obrotro.Broker.Admin.SDK
             ActionPreference? action = null;
 
             object? psBoundParameter;
-            if (this.MyInvocation.BoundParameters.TryGetValue(nameof(ErrorAction), out psBoundParameter))
+            if (this.MyInvocation.BoundParameters.TryGetValue("ErrorAction", out psBoundParameter))
             {
                 action = psBoundParameter as ActionPreference?;
             }
             else
             {
-                var psVariable = SessionState.PSVariable.GetValue(nameof(ErrorActionPreference));
+                var psVariable = SessionState.PSVariable.GetValue("ErrorActionPreference");
 
                 // it is legal to enter ActionPreference as a string,
                 // ErrorActionPreference="SIlentlyContinue"

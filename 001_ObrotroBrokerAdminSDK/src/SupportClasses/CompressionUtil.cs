@@ -1,4 +1,4 @@
-namespace Obrotro.Broker.Admin.SDK.SupportClasses
+namespace Obrotro.Fma.Sdk.Utilities
 {
     using System.IO;
     using System.IO.Compression;

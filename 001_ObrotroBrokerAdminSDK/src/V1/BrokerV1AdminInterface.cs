@@ -136,45 +136,12 @@ namespace Obrotro.Broker.Admin.SDK.V1
                         binding = wsHttpBinding;
                     }
                     break;
-                case SdkBinding.WSDualHttp:
-                case SdkBinding.SecureWSDualHttp:
-                    {
-                        var wsDualHttpBinding = new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
-                        quotas = wsDualHttpBinding.ReaderQuotas;
-                        wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = wsDualHttpBinding;
-                    }
-                    break;
-                case SdkBinding.NetNamedPipe:
-                    {
-                        var netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
-                        quotas = netNamedPipeBinding.ReaderQuotas;
-                        netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netNamedPipeBinding;
-                    }
-                    break;
                 case SdkBinding.BasicHttp:
                     {
                         var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
                         quotas = basicHttpBinding.ReaderQuotas;
                         basicHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                         binding = basicHttpBinding;
-                    }
-                    break;
-                case SdkBinding.NetPeerTcp:
-                    {
-                        var netPeerTcpBinding = new NetPeerTcpBinding();
-                        quotas = netPeerTcpBinding.ReaderQuotas;
-                        netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netPeerTcpBinding;
-                    }
-                    break;
-                case SdkBinding.Msmq:
-                    {
-                        var netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
-                        quotas = netMsmqBinding.ReaderQuotas;
-                        netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
-                        binding = netMsmqBinding;
                     }
                     break;
                 default:

@@ -56,6 +56,11 @@ namespace Obrotro.Fma.Sdk.Utilities.Logging
             }
         }
     }
+}
+
+namespace Obrotro.Fma.Sdk.Utilities
+{
+    using Obrotro.Fma.Sdk.Utilities.Logging;
 
     /// <summary>
     /// The process-wide log, set once by the component that owns it.

@@ -20,7 +20,10 @@ namespace Obrotro.Fma.Sdk.Utilities
             return Log.Current;
         }
     }
+}
 
+namespace Obrotro.Fma.Sdk.Utilities.Logging
+{
     /// <summary>
     /// Trace calls for static code, through the log that <typeparamref name="TBuilder"/> supplies.
     /// </summary>

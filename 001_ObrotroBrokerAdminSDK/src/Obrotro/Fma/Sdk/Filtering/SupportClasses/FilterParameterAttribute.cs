@@ -1,6 +1,6 @@
 using System;
 
-namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
+namespace Obrotro.Fma.Sdk.Filtering {
     
     // Indicates that a cmdlet parameter is a query filter
     [AttributeUsage (AttributeTargets.Property, AllowMultiple = false, Inherited = true)]

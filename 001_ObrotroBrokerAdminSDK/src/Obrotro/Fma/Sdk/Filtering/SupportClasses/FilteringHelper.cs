@@ -8,14 +8,14 @@ using System.Reflection;
 using System.Text;
 using System.Runtime.Serialization;
 
-namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
+namespace Obrotro.Fma.Sdk.Filtering {
 
     public static class FilteringHelper {
         /// <summary>
         /// Returns ether the value of the given cmdlet parameter, or the supplied default
         /// value if it was not specified
         /// </summary>
-        public static T GetParameter<T> (PSCmdlet cmdlet, string name, T defaultValue) {
+        public static T GetParameter<T> (this PSCmdlet cmdlet, string name, T defaultValue) {
             object paramVal;
             if (cmdlet.MyInvocation.BoundParameters.TryGetValue (name, out paramVal)) {
                 // Throws InvalidCastException when the bound value is not a T; an unbound
@@ -28,7 +28,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
         /// <summary>
         /// Returns TRUE if a SwitchParameter is present and FALSE otherwise
         /// </summary>
-        public static bool GetSwitchParameter (PSCmdlet cmdlet, string name) {
+        public static bool GetSwitchParameter (this PSCmdlet cmdlet, string name) {
             object paramVal;
             if (cmdlet.MyInvocation.BoundParameters.TryGetValue (name, out paramVal)) {
                 var sparam = (SwitchParameter) paramVal;
@@ -48,7 +48,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
         /// <summary>
         /// Returns the <see cref="CmdletAttribute"/> VerbName for the cmdlet
         /// </summary>
-        public static string CmdletVerb (Cmdlet cmdlet) {
+        public static string CmdletVerb (this Cmdlet cmdlet) {
             var attr = (CmdletAttribute) Attribute.GetCustomAttribute (cmdlet.GetType (), typeof (CmdletAttribute));
             if (attr == null) {
                 throw new InvalidOperationException ("Cannot find CmdletAttribute");
@@ -65,7 +65,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
         /// need to deal with cases like "-Filter '$CreateDate -lt $(get-date)'".  The filter string does not get changed by this conversion.
         /// For these cases, the places where the filter string gets passed to the remote end need to convert the filter string to Utc explicitly.
         /// </summary>
-        public static Dictionary<string, object> GetParameters (PSCmdlet cmdlet) {
+        public static Dictionary<string, object> GetParameters (this PSCmdlet cmdlet) {
             Dictionary<string, object> ret = new Dictionary<string, object> (StringComparer.OrdinalIgnoreCase);
             Type type = cmdlet.GetType ();
             foreach (KeyValuePair<string, object> parameter in cmdlet.MyInvocation.BoundParameters) {
@@ -108,7 +108,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
         /// Determines any filtering variables used in the Filtering string and returns a dictionary of the variable names
         /// and values to send to the remote system.
         /// </summary>
-        public static Dictionary<string, object> GetFilterVariables (PSCmdlet cmdlet) {
+        public static Dictionary<string, object> GetFilterVariables (this PSCmdlet cmdlet) {
             Dictionary<string, object> ret = new Dictionary<string, object> (StringComparer.OrdinalIgnoreCase);
             // If no filter was provided, there are no variables
             object filter;
@@ -159,7 +159,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
                 }
                 // If this is a date, include it as a marker in case an error happens where it is reasonable to
                 // say what the offending date was
-                if (token.Type == PSTokenType.DateTime) {
+                if (token.Type == PSTokenType.String) {
                     DateTime time;
                     if (DateTime.TryParse (token.Content, out time)) {
                         // The "$$date:" prefix keeps these marker entries apart from real variable
@@ -283,7 +283,7 @@ namespace Obrotro.Fma.Sdk.Filtering.SupportClasses {
         /// This helper method converts a set of objects into a new set of objects that only contain the subset
         /// of properties provided.  The remaining properites are present but set to null.
         /// </summary>
-        public static void SubsetProperties (object[] objects, string[] properties) {
+        public static void SubsetProperties (this object[] objects, string[] properties) {
             if (properties == null || properties.Length == 0) {
                 // Nothing to do
                 return;

@@ -1,0 +1,17 @@
+namespace Obrotro.Xaxd.Wcf.Client.Models
+{
+    /// <summary>
+    /// The binding an SDK client opens its admin service with.
+    /// </summary>
+    public enum SdkBinding
+    {
+        /// <summary>net.tcp with Windows transport security.</summary>
+        WindowsSecure,
+
+        /// <summary>https with Windows security, through the SDK proxy.</summary>
+        HttpWindowsSecure,
+
+        /// <summary>WebSocket over https with Windows security, through the SDK proxy.</summary>
+        WebsocketWindowsSecure
+    }
+}
