@@ -4,6 +4,7 @@
 // (cookies included) and body out. SIGINT or SIGTERM shuts the application down (Application_End) and exits.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
@@ -41,7 +42,7 @@ namespace WebHost
             string location = typeof(Program).Assembly.Location;
             string hostCopy = Path.Combine(root, "bin", Path.GetFileName(location));
             Directory.CreateDirectory(Path.GetDirectoryName(hostCopy));
-            File.Copy(location, hostCopy, true);
+            CopyIfChanged(location, hostCopy);
 
             var host = (ApplicationProxy)ApplicationHost.CreateApplicationHost(typeof(ApplicationProxy), "/", root);
             var listener = new HttpListener();
@@ -89,6 +90,30 @@ namespace WebHost
 
             Console.WriteLine("WebHost: stopped");
             return 0;
+        }
+
+        /// <summary>
+        /// Replaces the file by a new one (never rewriting it in place, since another host may have it loaded).
+        /// </summary>
+        private static void CopyIfChanged(string source, string destination)
+        {
+            if (File.Exists(destination) && File.ReadAllBytes(destination).SequenceEqual(File.ReadAllBytes(source)))
+            {
+                return;
+            }
+
+            string temporary = destination + "." + Guid.NewGuid().ToString("N");
+            File.Copy(source, temporary);
+            try
+            {
+                File.Delete(destination);
+                File.Move(temporary, destination);
+            }
+            catch (IOException)
+            {
+                // Another host has just put the same file in place.
+                File.Delete(temporary);
+            }
         }
 
         private static void Serve(ApplicationProxy host, HttpListenerContext context)

@@ -109,6 +109,15 @@ namespace WebHost
 
         public override void FlushResponse(bool finalFlush)
         {
+            if (finalFlush)
+            {
+                this.Completed.Set();
+            }
+        }
+
+        public override void CloseConnection()
+        {
+            this.Completed.Set();
         }
 
         public override void EndOfRequest()

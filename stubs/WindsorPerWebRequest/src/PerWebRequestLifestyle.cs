@@ -1,15 +1,13 @@
+// Stands in for the per-web-request lifestyle of the Castle Windsor versions the web application was written for
+// (`.LifeStyle.PerWebRequest`). Castle Windsor 6 moved it into an ASP.NET facility that no registry serves here.
+// One instance per HTTP request, kept in the request's items, so it ends with the request.
 using System.Web;
 using Castle.MicroKernel.Context;
 using Castle.MicroKernel.Lifestyle.Scoped;
-using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.Registration.Lifestyle;
 
-namespace Obrotro.DeliveryServices.WindsorServiceLocator
+namespace Castle.MicroKernel.Registration
 {
-    /// <summary>
-    /// The per-web-request lifestyle (LifeStyle.PerWebRequest), which Castle Windsor 6 leaves to a facility that is
-    /// not available here: one instance per HTTP request, kept in the request's items and disposed with it.
-    /// </summary>
     public static class PerWebRequestLifestyle
     {
         extension<TService>(LifestyleGroup<TService> group) where TService : class
@@ -23,7 +21,7 @@ namespace Obrotro.DeliveryServices.WindsorServiceLocator
 
     public class WebRequestScopeAccessor : IScopeAccessor
     {
-        private const string ScopeItemKey = "Obrotro.DeliveryServices.WindsorServiceLocator.WebRequestScope";
+        private const string ScopeItemKey = "Castle.MicroKernel.Registration.WebRequestScope";
 
         public ILifetimeScope GetScope(CreationContext context)
         {
@@ -33,7 +31,6 @@ namespace Obrotro.DeliveryServices.WindsorServiceLocator
             {
                 scope = new DefaultLifetimeScope();
                 httpContext.Items[ScopeItemKey] = scope;
-                httpContext.DisposeOnPipelineCompleted(scope);
             }
 
             return scope;
