@@ -11,6 +11,7 @@ using Obrotro.DeliveryServices.Wcf.Configuration.Interfaces;
 using Obrotro.DeliveryServices.Wcf.Service;
 using Obrotro.DeliveryServices.Wcf.Service.Abstractions;
 using Obrotro.DeliveryServices.Wcf.Service.Helpers;
+using CacheSetting = Obrotro.DeliveryServices.Wcf.Service.CacheSetting;
 
 namespace Obrotro.DeliveryServices.Authentication.Explicit.Client
 {
