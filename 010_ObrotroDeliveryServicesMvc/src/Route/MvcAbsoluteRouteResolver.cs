@@ -5,7 +5,7 @@ namespace Obrotro.DeliveryServices.Mvc.Route
 {
     /// <summary>
     /// Resolves route values (and, optionally, a route name) to an absolute URL on the scheme, host and port of the
-    /// current request; null when no route matches.
+    /// current request; null when no route matches or the named route is not defined.
     /// </summary>
     public class MvcAbsoluteRouteResolver
     {
@@ -18,6 +18,11 @@ namespace Obrotro.DeliveryServices.Mvc.Route
 
         public string ResolveRoute(RouteValueDictionary routeValues, string routeName)
         {
+            if (routeName != null && RouteTable.Routes[routeName] == null)
+            {
+                return null;
+            }
+
             return new UrlHelper(this.requestContext).RouteUrl(routeName, routeValues, this.requestContext.HttpContext.Request.Url.Scheme, null);
         }
     }
