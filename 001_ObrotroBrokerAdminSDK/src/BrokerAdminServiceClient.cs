@@ -13,6 +13,20 @@ namespace Obrotro.Broker.Admin.SDK
         {
         }
 
+#if NETFRAMEWORK
+        public BrokerAdminServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
+        {
+        }
+
+        public BrokerAdminServiceClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        public BrokerAdminServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+#endif
+
         public BrokerAdminServiceClient(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress)
         {
         }

@@ -1132,13 +1132,14 @@ namespace Obrotro.Broker.Admin.SDK
         ReturnRecord StartBrokerCatalogAnalysis(Version snapinVersion, SdkObjectReference[] objRefs, Guid? loggingId);
     }
 
-    // The types that travel as object values: references, and the types Reference.cs lists on SdkObjectReference.
+    // The types that travel as object values: references, the types Reference.cs lists on SdkObjectReference,
+    // and the GPO blob that only the older cmdlets query.
     internal static class BrokerAdminServiceKnownTypes
     {
         public static IEnumerable<Type> GetKnownTypes(ICustomAttributeProvider provider)
         {
             return typeof(SdkObjectReference).GetCustomAttributes<KnownTypeAttribute>().Select(a => a.Type)
-                .Concat(new[] { typeof(SdkObjectReference), typeof(SdkObjectReference[]) });
+                .Concat(new[] { typeof(SdkObjectReference), typeof(SdkObjectReference[]), typeof(GpoBlob), typeof(GpoBlob[]) });
         }
     }
 }

@@ -51,12 +51,12 @@ namespace Obrotro.Broker.Admin.SDK
         private static readonly char[] InvalidNameCharacters = "\\/;:#.*?=<>|[]()\"'`".ToCharArray();
 
         /// <summary>
-        /// True when the name is empty, has a character that SDK object names may not hold, or has
-        /// surrounding spaces.
+        /// True when the name is empty or has a character that SDK object names may not hold (those the
+        /// cmdlets' ValidateCharacters attributes refuse).
         /// </summary>
         internal static bool SdkNameIsInvalid(string name)
         {
-            return string.IsNullOrWhiteSpace(name) || name.IndexOfAny(InvalidNameCharacters) >= 0 || name.Trim() != name;
+            return string.IsNullOrWhiteSpace(name) || name.IndexOfAny(InvalidNameCharacters) >= 0;
         }
     }
 

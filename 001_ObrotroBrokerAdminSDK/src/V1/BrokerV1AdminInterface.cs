@@ -136,6 +136,25 @@ namespace Obrotro.Broker.Admin.SDK.V1
                         binding = wsHttpBinding;
                     }
                     break;
+#if NETFRAMEWORK
+                case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
+                    {
+                        var wsDualHttpBinding = new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
+                        quotas = wsDualHttpBinding.ReaderQuotas;
+                        wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = wsDualHttpBinding;
+                    }
+                    break;
+                case SdkBinding.NetNamedPipe:
+                    {
+                        var netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
+                        quotas = netNamedPipeBinding.ReaderQuotas;
+                        netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netNamedPipeBinding;
+                    }
+                    break;
+#endif
                 case SdkBinding.BasicHttp:
                     {
                         var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
@@ -144,6 +163,24 @@ namespace Obrotro.Broker.Admin.SDK.V1
                         binding = basicHttpBinding;
                     }
                     break;
+#if NETFRAMEWORK
+                case SdkBinding.NetPeerTcp:
+                    {
+                        var netPeerTcpBinding = new NetPeerTcpBinding();
+                        quotas = netPeerTcpBinding.ReaderQuotas;
+                        netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netPeerTcpBinding;
+                    }
+                    break;
+                case SdkBinding.Msmq:
+                    {
+                        var netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
+                        quotas = netMsmqBinding.ReaderQuotas;
+                        netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netMsmqBinding;
+                    }
+                    break;
+#endif
                 default:
                     throw new ArgumentException("WCF binding type not supported");
             }

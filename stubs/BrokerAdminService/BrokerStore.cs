@@ -1,0 +1,1004 @@
+// Part of the broker admin service stand-in: the objects of a site held in memory, and the
+// operations of IBrokerAdminService worked out on them from the operation's name and parameters.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using Obrotro.Broker.Admin.SDK;
+
+namespace Obrotro.Broker.Admin.Stub
+{
+    public class BrokerStore
+    {
+        private static readonly Regex ObjectOperation = new Regex(
+            @"^(?<verb>New|Set|Remove|Add|Test)Chb(?<type>\w+?)(?<metadata>Metadata)?(?<from>FromObjects)?(?<by>ByUniqueIds?|ByNames?|NameAvailable|s)?$");
+
+        private readonly Dictionary<Type, List<object>> objects = new Dictionary<Type, List<object>>();
+
+        private readonly List<Relation> relations = new List<Relation>();
+
+        private readonly Dictionary<string, object> named = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        private readonly Guid instanceId = Guid.NewGuid();
+
+        private long lastUid;
+
+        /// <summary>
+        /// The address this service is reached at, as it tells its service instance.
+        /// </summary>
+        public string Address { get; set; }
+
+        private sealed class Relation
+        {
+            public string Name;
+            public object Related;
+            public object Item;
+        }
+
+        private sealed class Failure : Exception
+        {
+            public Failure(SdkErrorId id, string detail)
+                : base(detail)
+            {
+                this.Id = id;
+            }
+
+            public SdkErrorId Id { get; }
+        }
+
+        /// <summary>
+        /// Takes the objects of a JSON document { "TypeName": [ { properties } ] } in place of those of
+        /// the types it names: the objects other services and consoles create (catalogs, desktop
+        /// groups, sessions...), or a configuration exported before.
+        /// </summary>
+        public void Seed(string json)
+        {
+            foreach (var group in JObject.Parse(json).Properties())
+            {
+                var type = SdkType(group.Name) ?? throw new ArgumentException("Unknown SDK type " + group.Name);
+                this.relations.RemoveAll(r => r.Item.GetType() == type || r.Related.GetType() == type);
+                this.All(type).Clear();
+                foreach (JObject values in group.Value)
+                {
+                    var item = RuntimeHelpers.GetUninitializedObject(type);
+                    foreach (var value in values.Properties())
+                    {
+                        var property = Property(type, value.Name) ?? throw new ArgumentException(type.Name + " has no property " + value.Name);
+                        property.SetValue(item, value.Value.ToObject(property.PropertyType));
+                    }
+
+                    this.Add(item);
+                }
+            }
+        }
+
+        public object Invoke(MethodInfo method, object[] args)
+        {
+            try
+            {
+                return this.Dispatch(method, args) ?? ReturnRecord.Success;
+            }
+            catch (Failure failure)
+            {
+                return Error(failure.Id, failure.Message);
+            }
+            catch (QueryException ex)
+            {
+                return Error(SdkErrorId.AdvancedFilteringError, ex.Message);
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException)
+            {
+                return Error(SdkErrorId.InvalidArgument, ex.Message);
+            }
+        }
+
+        private static ReturnRecord Error(SdkErrorId id, string detail)
+        {
+            return new ReturnRecord { ReturnValue = id.ToString(), ErrorData = new Dictionary<string, string> { { "Detail", detail } } };
+        }
+
+        private object Dispatch(MethodInfo method, object[] args)
+        {
+            var parameters = method.GetParameters();
+            Func<string, object> arg = name => args[Array.FindIndex(parameters, p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase))];
+            switch (method.Name)
+            {
+                case "GetSdkDetails":
+                    args[0] = SnapIn.Version.Major;
+                    args[1] = SnapIn.Version;
+                    return this.instanceId;
+                case "GetServiceStatus":
+                    args[0] = "OK";
+                    args[1] = this.objects.ToDictionary(o => o.Key.Name, o => o.Value.Count.ToString(CultureInfo.InvariantCulture));
+                    return null;
+                case "GetServiceInstance":
+                    args[0] = new[]
+                    {
+                        new ServiceInstance
+                        {
+                            Address = this.Address, Binding = "wcf_HTTP_None", InterfaceType = "SDK", ServiceType = "Broker",
+                            ServiceInstanceUid = this.instanceId, Version = SnapIn.Version.Major
+                        }
+                    };
+                    return null;
+                case "GetPossibleDbVersions":
+                    args[0] = (bool)arg("includeCurrent") && this.Named("DBConnection") != null ? new[] { SnapIn.Version } : new Version[0];
+                    return null;
+                case "SetBrokerMachineMaintenanceMode":
+                    this.Referenced<Machine>(arg("objRefs")).ForEach(m => m.InMaintenanceMode = (bool)arg("MaintenanceMode"));
+                    return null;
+                case "SetBrokerMachineCatalog":
+                    var machines = this.Referenced<Machine>(arg("objRefs"));
+                    machines.ForEach(m => m.CatalogUid = (int)arg("CatalogUid"));
+                    machines.ForEach(m => this.LinkNamed(m, new[] { "CatalogUid" }));
+                    return null;
+                case "AddMachinesToDesktopGroup":
+                    var catalog = this.Referenced<object>(new[] { arg("CatalogRef") }).Single();
+                    var group = this.Referenced<object>(new[] { arg("DesktopGroupRef") }).Single();
+                    var free = this.All(typeof(Machine)).Cast<Machine>().Where(m => this.Linked(m, catalog) || Equals(m.CatalogUid, UidProperty(catalog.GetType()).GetValue(catalog)))
+                        .Where(m => m.DesktopGroupUid == null || m.DesktopGroupUid == 0).Take((int)arg("Count")).ToList();
+                    free.ForEach(m => { this.relations.Add(new Relation { Name = "DesktopGroupMachine", Related = group, Item = m }); Link(m, group, true); });
+                    args[0] = free.Count;
+                    return null;
+                case "RenameAdminFolder":
+                case "MoveAdminFolder":
+                    var folders = this.Referenced<AdminFolder>(arg("adminFolders"));
+                    foreach (var folder in folders)
+                    {
+                        var parent = method.Name == "MoveAdminFolder" && arg("newParent") != null ? this.Referenced<AdminFolder>(new[] { arg("newParent") }).Single() : null;
+                        string parentPath = parent != null ? parent.Name : folder.Name.Substring(0, folder.Name.Length - folder.FolderName.Length - 1);
+                        string path = parentPath + ((string)arg("newName") ?? folder.FolderName) + "\\";
+                        if (path != folder.Name && this.Find(typeof(AdminFolder), path, false) != null)
+                        {
+                            throw new Failure(SdkErrorId.DuplicateObject, "AdminFolder '" + path + "' already exists.");
+                        }
+
+                        foreach (AdminFolder inside in this.All(typeof(AdminFolder)).Where(f => ((AdminFolder)f).Name.StartsWith(folder.Name, StringComparison.OrdinalIgnoreCase) && f != folder))
+                        {
+                            inside.Name = path + inside.Name.Substring(folder.Name.Length);
+                        }
+
+                        folder.FolderName = (string)arg("newName") ?? folder.FolderName;
+                        folder.ParentAdminFolderUid = parent?.Uid ?? folder.ParentAdminFolderUid;
+                        folder.Name = path;
+                    }
+
+                    args[1] = (bool)arg("isSilent") ? null : folders.ToArray();
+                    return null;
+                case "EnableGpoPolicy":
+                case "DisableGpoPolicy":
+                    foreach (var guid in (Guid[])arg("policyGuids") ?? new Guid[0])
+                    {
+                        var policy = (GpoPolicy)this.Find(typeof(GpoPolicy), guid, true) ?? throw new Failure(SdkErrorId.GpoPolicyNotFound, "Policy " + guid + " was not found.");
+                        policy.IsEnabled = method.Name == "EnableGpoPolicy";
+                    }
+
+                    return null;
+                case "StartBrokerSessionRecordingBySessions":
+                case "StopBrokerSessionRecordingBySessions":
+                case "GetBrokerSessionRecordingStatus":
+                    var sessions = this.Referenced<Session>(arg("objRefs"));
+                    var recorded = (HashSet<Guid>)(this.Named("RecordedSessions") ?? (this.named["RecordedSessions"] = new HashSet<Guid>()));
+                    sessions.ForEach(session => { if (method.Name.StartsWith("Start", StringComparison.Ordinal)) { recorded.Add(session.SessionKey); } else if (method.Name.StartsWith("Stop", StringComparison.Ordinal)) { recorded.Remove(session.SessionKey); } });
+                    return method.Name.StartsWith("Get", StringComparison.Ordinal)
+                        ? new ReturnRecord { ReturnValue = (sessions.All(session => recorded.Contains(session.SessionKey)) ? SdkErrorId.SessionBeingRecorded : SdkErrorId.SessionNotRecorded).ToString() }
+                        : null;
+                case "NewXmlServiceKey":
+                    args[0] = Convert.ToBase64String(System.Security.Cryptography.RandomNumberGenerator.GetBytes(32));
+                    this.named["XmlServiceKey"] = args[0];
+                    return null;
+                case "NewUser":
+                    // Accounts come from the directory, which the stand-in takes on trust.
+                    var account = (string)arg("name");
+                    if (string.IsNullOrWhiteSpace(account))
+                    {
+                        throw new Failure(SdkErrorId.MustSupplyNameOrSID, "No account name or SID was given.");
+                    }
+
+                    var user = (User)this.Find(typeof(User), account, false) ?? (User)this.All(typeof(User)).FirstOrDefault(u => ((User)u).SID == account);
+                    if (user == null)
+                    {
+                        this.Add(user = new User(account));
+                    }
+
+                    args[0] = user;
+                    return null;
+                case "SetConfiguration":
+                    this.Seed((string)arg("configuration"));
+                    return null;
+                case "ExportConfigurationZip":
+                    return this.ExportConfiguration(args, (Guid)arg("existingRequestId"));
+                case "GetBrokerServiceAddedCapability":
+                    args[0] = new[] { "TagRemoveAllVisibleRelations", "XmlServiceKeys" };
+                    return null;
+                case "GetChbCommon":
+                case "GetChbTagUsage":
+                case "GroupChbCommon":
+                    return this.Query(method.Name, args);
+                case "GetDBConnection":
+                    args[0] = (string)this.Named("DBConnection");
+                    return null;
+                case "SetDBConnection":
+                case "TestDBConnection":
+                    var connection = (string)arg("dbConnection");
+                    if (!string.IsNullOrEmpty(connection) && !ValidConnectionString(connection))
+                    {
+                        throw new Failure(SdkErrorId.InvalidConnectionString, "The connection string names no server or database.");
+                    }
+
+                    if (method.Name == "SetDBConnection")
+                    {
+                        this.named["DBConnection"] = connection;
+                    }
+
+                    args[0] = string.IsNullOrEmpty(connection) ? "DBUnconfigured" : "OK";
+                    args[1] = new Dictionary<string, string>();
+                    return null;
+                case "WritePolicyData":
+                case "WritePolicyTemplates":
+                    this.named[method.Name.Substring(5)] = args[Array.FindIndex(parameters, p => p.ParameterType == typeof(byte[]))];
+                    return null;
+                case "ReadPolicyData":
+                    var setGuid = (Guid?)arg("policySetGuid");
+                    args[0] = setGuid == null ? this.Named("PolicyData") : this.Named("PolicySetBlob:" + setGuid) ?? this.PolicySetBlob(setGuid.Value);
+                    return null;
+                case "ReadPolicyTemplates":
+                    args[0] = this.Named("PolicyTemplates");
+                    return null;
+                case "UpdateGpoPolicySetBlob":
+                    this.named["PolicySetBlob:" + arg("policySetGuid")] = this.PolicySetBlob((Guid)arg("policySetGuid"));
+                    return null;
+            }
+
+            var match = ObjectOperation.Match(method.Name);
+            var type = match.Success ? SdkType(match.Groups["type"].Value) : null;
+            if (type == null)
+            {
+                return Error(SdkErrorId.UnknownOperation, method.Name + " is not served by this stand-in.");
+            }
+
+            var by = match.Groups["by"].Value;
+            switch (match.Groups["verb"].Value + match.Groups["metadata"].Value + match.Groups["from"].Value)
+            {
+                case "New":
+                    return this.New(type, method, args, parameters, by == "s");
+                case "Set":
+                    return this.Set(type, args, parameters);
+                case "SetMetadata":
+                    return this.SetMetadata(type, args, parameters);
+                case "RemoveMetadata":
+                    return this.RemoveMetadata(type, args, parameters);
+                case "Test":
+                    var names = (string[])args[2] ?? new string[0];
+                    args[0] = names.Select(n => this.Find(type, n, false) == null).ToArray();
+                    return null;
+                case "Add":
+                case "Remove":
+                case "RemoveFromObjects":
+                    return this.Relate(type, match.Groups["verb"].Value == "Add", args, parameters, match.Groups["from"].Success);
+            }
+
+            return Error(SdkErrorId.UnknownOperation, method.Name + " is not served by this stand-in.");
+        }
+
+        private static bool ValidConnectionString(string connection)
+        {
+            try
+            {
+                var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connection };
+                return (builder.ContainsKey("Server") || builder.ContainsKey("Data Source")) && (builder.ContainsKey("Database") || builder.ContainsKey("Initial Catalog"));
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+        }
+
+        private const int ExportChunkSize = 65536;
+
+        // The site's configuration: its objects in the form Seed reads (Set-BrokerConfiguration), as
+        // compressed UTF-16 text sent in chunks; the request id names the rest still to send.
+        private object ExportConfiguration(object[] args, Guid requestId)
+        {
+            byte[] rest;
+            if (requestId == Guid.Empty)
+            {
+                var configuration = new JObject();
+                foreach (var type in this.objects.Where(o => o.Value.Count > 0))
+                {
+                    configuration[type.Key.Name] = new JArray(type.Value.Select(item => new JObject(type.Key.GetProperties()
+                        .Where(p => p.CanWrite && p.GetIndexParameters().Length == 0 && p.GetValue(item) != null)
+                        .Select(p => new JProperty(p.Name, JToken.FromObject(p.GetValue(item)))))));
+                }
+
+                rest = Obrotro.Fma.Sdk.Utilities.CompressionUtil.Compress(System.Text.Encoding.Unicode.GetBytes(configuration.ToString()));
+            }
+            else if (!(this.named.TryGetValue("Export:" + requestId, out var pending) && pending is byte[] pendingBytes))
+            {
+                throw new Failure(SdkErrorId.InvalidArgument, "No export " + requestId + " is under way.");
+            }
+            else
+            {
+                rest = pendingBytes;
+                this.named.Remove("Export:" + requestId);
+            }
+
+            args[1] = rest.Take(ExportChunkSize).ToArray();
+            args[0] = rest.Length > ExportChunkSize ? Guid.NewGuid() : Guid.Empty;
+            if (rest.Length > ExportChunkSize)
+            {
+                this.named["Export:" + args[0]] = rest.Skip(ExportChunkSize).ToArray();
+            }
+
+            return null;
+        }
+
+        // The blob of a policy set: its policies, with their settings, as a policy document.
+        private byte[] PolicySetBlob(Guid policySetGuid)
+        {
+            if (this.Find(typeof(GpoPolicySet), policySetGuid, true) == null)
+            {
+                throw new Failure(SdkErrorId.GpoPolicySetNotFound, "Policy set " + policySetGuid + " was not found.");
+            }
+
+            var settings = this.All(typeof(GpoSetting)).Cast<GpoSetting>().ToList();
+            return Obrotro.GroupPolicy.Document.BlobWriter.WritePolicies(this.All(typeof(GpoPolicy)).Cast<GpoPolicy>().Where(p => p.PolicySetGuid == policySetGuid)
+                .Select(p => new Obrotro.GroupPolicy.Document.PolicyFacade
+                {
+                    PolicyName = p.Name, Description = p.Description, IsEnabled = p.IsEnabled, PolicyGuid = p.PolicyGuid, Priority = p.Priority,
+                    Settings = settings.Where(g => g.PolicyGuid == p.PolicyGuid).Select(g => new Obrotro.GroupPolicy.Document.SettingFacade
+                    {
+                        SettingName = g.SettingName, SettingValue = g.SettingValue, PolicyGuid = g.PolicyGuid, UseDefault = g.UseDefault
+                    }).ToArray()
+                }).ToList());
+        }
+
+        // The objects references name; an unknown one fails the call.
+        private List<T> Referenced<T>(object references)
+        {
+            var found = new List<T>();
+            foreach (SdkObjectReference reference in (IEnumerable)references ?? new object[0])
+            {
+                var type = SdkType(reference?.TypeName ?? string.Empty) ?? typeof(T);
+                var item = reference == null ? null : this.Find(type, reference, false);
+                if (!(item is T typed))
+                {
+                    throw new Failure(SdkErrorId.UnknownObject, (reference?.TypeName ?? typeof(T).Name) + " '" + reference?.PropertyValue + "' was not found.");
+                }
+
+                found.Add(typed);
+            }
+
+            return found;
+        }
+
+        private object Named(string name)
+        {
+            object value;
+            return this.named.TryGetValue(name, out value) ? value : null;
+        }
+
+        // ---- queries ----
+
+        private object Query(string operation, object[] args)
+        {
+            var name = (string)args[3];
+            var arguments = (Dictionary<string, object>)args[4] ?? new Dictionary<string, object>();
+            var variables = (Dictionary<string, object>)args[5];
+            int skip = (int)args[7];
+            int max = (int)args[8];
+            arguments = new Dictionary<string, object>(arguments, StringComparer.OrdinalIgnoreCase);
+
+            var type = operation == "GetChbTagUsage" ? typeof(TagUsage) : SdkType(Regex.Replace(name ?? string.Empty, "^(Get|Group)", string.Empty));
+            if (type == null)
+            {
+                return Error(SdkErrorId.UnknownOperation, "Unknown query " + name);
+            }
+
+            var items = operation == "GetChbTagUsage" ? this.TagUsages() : this.All(type);
+            var found = items.Where(o => Stub.Query.Matches(o, arguments, variables, this.IsRelated)).ToList();
+            object sortBy;
+            arguments.TryGetValue("SortBy", out sortBy);
+            var sorted = Stub.Query.Sort(found, type, (string)sortBy).ToList();
+            args[0] = found.Count;
+            if (operation == "GroupChbCommon")
+            {
+                var property = Property(type, (string)args[6]) ?? throw new Failure(SdkErrorId.InvalidArgument, "Cannot group by " + args[6]);
+                var groups = sorted.GroupBy(o => Convert.ToString(property.GetValue(o), CultureInfo.InvariantCulture))
+                    .Select(g => new GroupInfo { Name = g.Key, Count = g.Count() }).ToList();
+                args[0] = groups.Count;
+                args[1] = groups.Skip(skip).Take(max).ToArray();
+                return groups.Count - skip > max ? new ReturnRecord { ReturnValue = SdkErrorId.PartialData.ToString() } : null;
+            }
+
+            args[1] = sorted.Skip(skip).Take(max).ToArray();
+            return found.Count - skip > max ? new ReturnRecord { ReturnValue = SdkErrorId.PartialData.ToString() } : null;
+        }
+
+        private IEnumerable<object> TagUsages()
+        {
+            foreach (Tag tag in this.All(typeof(Tag)))
+            {
+                var usage = (TagUsage)RuntimeHelpers.GetUninitializedObject(typeof(TagUsage));
+                foreach (var count in typeof(TagUsage).GetProperties().Where(p => p.Name.EndsWith("Count", StringComparison.Ordinal) && p.PropertyType == typeof(int)))
+                {
+                    var related = SdkType(count.Name.Substring(0, count.Name.Length - "Count".Length).Replace("Tagged", string.Empty));
+                    count.SetValue(usage, related == null ? 0 : this.relations.Count(r => r.Item == tag && r.Related.GetType() == related));
+                }
+
+                Property(typeof(TagUsage), "TagName")?.SetValue(usage, tag.Name);
+                Property(typeof(TagUsage), "TagUid")?.SetValue(usage, tag.Uid);
+                yield return usage;
+            }
+        }
+
+        // A filter parameter that is no property of the object: "<Type>Uid", "<Type>Name" or
+        // "<Type>UUID" of an object it is related to.
+        private bool IsRelated(object item, string key, object value)
+        {
+            var suffix = Regex.Match(key, "(Uid|UUID|Name)$");
+            var type = suffix.Success ? SdkType(key.Substring(0, suffix.Index)) : null;
+            if (type == null)
+            {
+                return false;
+            }
+
+            var property = Property(type, suffix.Value);
+            return this.All(type).Any(related => property != null && Stub.Query.Compare(property.GetValue(related), "-like", value) && this.Linked(item, related));
+        }
+
+        private bool Linked(object item, object related)
+        {
+            return this.relations.Any(r => (r.Item == item && r.Related == related) || (r.Item == related && r.Related == item));
+        }
+
+        // ---- objects ----
+
+        public static Type SdkType(string name)
+        {
+            var type = typeof(Tag).Assembly.GetType("Obrotro.Broker.Admin.SDK." + name, false, true);
+            return type != null && type.IsClass && type.GetCustomAttribute<System.Runtime.Serialization.DataContractAttribute>() != null ? type : null;
+        }
+
+        public static PropertyInfo Property(Type type, string name)
+        {
+            return type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly)
+                ?? (type.BaseType == null ? null : Property(type.BaseType, name));
+        }
+
+        private List<object> All(Type type)
+        {
+            List<object> list;
+            if (!this.objects.TryGetValue(type, out list))
+            {
+                this.objects[type] = list = new List<object>();
+            }
+
+            return list;
+        }
+
+        // The property that identifies an object: Uid, else the Guid property named after the type.
+        private static PropertyInfo UidProperty(Type type)
+        {
+            return Property(type, "Uid") ?? Property(type, type.Name + "Guid") ?? Property(type, "UUID")
+                ?? type.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(Guid) && p.Name.EndsWith("Guid", StringComparison.Ordinal));
+        }
+
+        // The property that names an object: Name, else <Type>Name, else Key.
+        private static PropertyInfo NameProperty(Type type)
+        {
+            return Property(type, "Name") ?? Property(type, type.Name + "Name") ?? Property(type, "Key") ?? Property(type, "SessionKey");
+        }
+
+        private void Add(object item)
+        {
+            var uid = UidProperty(item.GetType());
+            if (uid != null && (uid.PropertyType == typeof(int) || uid.PropertyType == typeof(long)))
+            {
+                long current = Convert.ToInt64(uid.GetValue(item), CultureInfo.InvariantCulture);
+                if (current == 0)
+                {
+                    uid.SetValue(item, ConvertTo(++this.lastUid, uid.PropertyType));
+                }
+
+                this.lastUid = Math.Max(this.lastUid, Convert.ToInt64(uid.GetValue(item), CultureInfo.InvariantCulture));
+            }
+
+            foreach (var guid in item.GetType().GetProperties().Where(p => p.PropertyType == typeof(Guid) && p.CanWrite && (p == uid || p.Name == "UUID")))
+            {
+                if ((Guid)guid.GetValue(item) == Guid.Empty)
+                {
+                    guid.SetValue(item, Guid.NewGuid());
+                }
+            }
+
+            this.All(item.GetType()).Add(item);
+        }
+
+        /// <summary>
+        /// The object a name, uid, Guid or reference identifies; null when there is none.
+        /// </summary>
+        private object Find(Type type, object key, bool byUid)
+        {
+            if (key is SdkObjectReference reference)
+            {
+                type = SdkType(reference.TypeName) ?? type;
+                var referenced = Property(type, reference.PropertyName);
+                return this.All(type).FirstOrDefault(o => referenced != null && Stub.Query.Compare(referenced.GetValue(o), "-eq", reference.PropertyValue));
+            }
+
+            var property = byUid || key is Guid ? UidProperty(type) : NameProperty(type);
+            if (key is Guid && property?.PropertyType != typeof(Guid))
+            {
+                return this.All(type).FirstOrDefault(o => type.GetProperties().Any(p => p.PropertyType == typeof(Guid) && Equals(p.GetValue(o), key)));
+            }
+
+            return property == null ? null : this.All(type).FirstOrDefault(o => Stub.Query.Compare(property.GetValue(o), "-eq", key));
+        }
+
+        private List<object> Targets(Type type, object[] args, ParameterInfo[] parameters, out object missing)
+        {
+            int index = Array.FindIndex(parameters, p => p.Name == "uniqueIDs" || p.Name == "origName" || p.Name == "name");
+            if (index < 0)
+            {
+                // An operation that names no object works on the site's only one (the Site).
+                missing = this.All(type).Count == 0 ? type.Name : null;
+                return this.All(type).ToList();
+            }
+
+            var keys = args[index] is Array array && !(args[index] is string) ? array.Cast<object>().ToArray() : new[] { args[index] };
+            var found = new List<object>();
+            missing = null;
+            foreach (var key in keys)
+            {
+                var item = this.Find(type, key, parameters[index].Name == "uniqueIDs");
+                if (item == null && type == typeof(User) && key is string account)
+                {
+                    // Accounts come from the directory, which the stand-in takes on trust.
+                    this.Add(item = new User(account));
+                }
+
+                if (item == null)
+                {
+                    missing = missing ?? key;
+                }
+                else
+                {
+                    found.Add(item);
+                }
+            }
+
+            return found;
+        }
+
+        private static void SetErrorUid(object[] args, ParameterInfo[] parameters, object key)
+        {
+            if (parameters[0].IsOut && parameters[0].Name == "errorUniqueID" && key != null && !(key is string && parameters[0].ParameterType.GetElementType() != typeof(string)))
+            {
+                args[0] = ConvertTo(key, parameters[0].ParameterType.GetElementType());
+            }
+        }
+
+        private object New(Type type, MethodInfo method, object[] args, ParameterInfo[] parameters, bool many)
+        {
+            // The properties come as name and value arrays, as dictionaries, or as the operation's own parameters.
+            var own = parameters.Where(p => !p.IsOut && Property(type, p.Name) != null).ToArray();
+            var propertySets = many
+                ? ((Dictionary<string, object>[])args[2] ?? new Dictionary<string, object>[0]).Select(d => (d.Keys.ToArray(), d.Values.ToArray())).ToList()
+                : parameters.Any(p => p.Name == "propertyName")
+                    ? new List<(string[], object[])> { ((string[])args[2] ?? new string[0], (object[])args[3] ?? new object[0]) }
+                    : new List<(string[], object[])> { (own.Select(p => p.Name).ToArray(), own.Select(p => args[p.Position]).ToArray()) };
+            var created = new List<object>();
+            foreach (var (names, values) in propertySets)
+            {
+                var item = RuntimeHelpers.GetUninitializedObject(type);
+                for (int i = 0; i < names.Length; i++)
+                {
+                    this.Assign(item, names[i], i < values.Length ? values[i] : null, false);
+                }
+
+                this.LinkNamed(item, names);
+                if (item is AdminFolder folder)
+                {
+                    // An admin folder is named by its path: its parent's path, its own name and '\'.
+                    var parent = this.relations.FirstOrDefault(r => r.Item == folder && r.Name == "ParentFolder")?.Related as AdminFolder;
+                    folder.ParentAdminFolderUid = parent?.Uid ?? 0;
+                    folder.Name = (parent?.Name ?? string.Empty) + folder.FolderName + "\\";
+                }
+
+                var name = NameProperty(type);
+                var value = name?.GetValue(item) as string;
+                if (name != null && name.PropertyType == typeof(string) && value != null && this.Find(type, value, false) != null)
+                {
+                    throw new Failure(SdkErrorId.DuplicateObject, type.Name + " '" + value + "' already exists.");
+                }
+
+                created.Add(item);
+            }
+
+            created.ForEach(this.Add);
+            args[0] = many ? (object)ToArray(created, type) : created.FirstOrDefault();
+            return null;
+        }
+
+        // Sets a property from a value the cmdlet sent: converted to the property's type; a reference
+        // to an object of another type sets the property from that object ("CatalogUid").
+        private void Assign(object item, string name, object value, bool change)
+        {
+            var property = Property(item.GetType(), change ? Regex.Replace(name, "^(Add|Remove)", string.Empty) : name);
+            if (property == null || !property.CanWrite)
+            {
+                var related = value is SdkObjectReference reference ? this.Find(item.GetType(), reference, false) : null;
+                if (related != null)
+                {
+                    this.relations.Add(new Relation { Name = name, Related = related, Item = item });
+                    return;
+                }
+
+                throw new Failure(SdkErrorId.InvalidArgument, item.GetType().Name + " has no settable property " + name + ".");
+            }
+
+            var converted = this.Resolve(value, property.PropertyType);
+            if (change && property.PropertyType.IsArray)
+            {
+                var current = ((Array)property.GetValue(item))?.Cast<object>() ?? Enumerable.Empty<object>();
+                var changes = ((Array)converted)?.Cast<object>().ToList() ?? new List<object>();
+                converted = ToArray(name.StartsWith("Remove", StringComparison.Ordinal)
+                    ? current.Where(c => !changes.Any(x => Json(c) == Json(x)))
+                    : current.Concat(changes.Where(x => !current.Any(c => Json(c) == Json(x)))), property.PropertyType.GetElementType());
+            }
+
+            property.SetValue(item, converted);
+        }
+
+        private static string Json(object value)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(value);
+        }
+
+        private object Resolve(object value, Type target)
+        {
+            if (value is SdkObjectReference reference && !typeof(SdkObjectReference).IsAssignableFrom(target))
+            {
+                var referencedType = SdkType(reference.TypeName);
+                var found = referencedType == null ? null : this.Find(referencedType, reference, false);
+                if (found != null && target.IsInstanceOfType(found))
+                {
+                    return found;
+                }
+
+                if (found == null && referencedType != null && referencedType != typeof(User) && target != referencedType)
+                {
+                    throw new Failure(SdkErrorId.UnknownObject, reference.TypeName + " '" + reference.PropertyValue + "' was not found.");
+                }
+
+                if (found == null)
+                {
+                    var made = RuntimeHelpers.GetUninitializedObject(Nullable.GetUnderlyingType(target) ?? target);
+                    Property(made.GetType(), reference.PropertyName)?.SetValue(made, reference.PropertyValue);
+                    return made;
+                }
+
+                var uid = UidProperty(found.GetType());
+                return ConvertTo(uid.GetValue(found), target);
+            }
+
+            if (value is Array array && target.IsArray && !(value is string))
+            {
+                return ToArray(array.Cast<object>().Select(v => this.Resolve(v, target.GetElementType())), target.GetElementType());
+            }
+
+            return ConvertTo(value, target);
+        }
+
+        private static Array ToArray(IEnumerable<object> items, Type elementType)
+        {
+            var list = items.ToList();
+            var array = Array.CreateInstance(elementType, list.Count);
+            for (int i = 0; i < list.Count; i++)
+            {
+                array.SetValue(list[i], i);
+            }
+
+            return array;
+        }
+
+        public static object ConvertTo(object value, Type target)
+        {
+            var type = Nullable.GetUnderlyingType(target) ?? target;
+            if (value == null || type.IsInstanceOfType(value))
+            {
+                return value;
+            }
+
+            if (type.IsEnum)
+            {
+                return value is string text ? Enum.Parse(type, text, true) : Enum.ToObject(type, value);
+            }
+
+            if (type == typeof(Guid))
+            {
+                return Guid.Parse(value.ToString());
+            }
+
+            if (type == typeof(TimeSpan))
+            {
+                return TimeSpan.Parse(value.ToString(), CultureInfo.InvariantCulture);
+            }
+
+            if (type == typeof(Version))
+            {
+                return Version.Parse(value.ToString());
+            }
+
+            if (type == typeof(string))
+            {
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
+
+            if (type.IsArray && !(value is Array))
+            {
+                return ToArray(new[] { ConvertTo(value, type.GetElementType()) }, type.GetElementType());
+            }
+
+            return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        }
+
+        private object Set(Type type, object[] args, ParameterInfo[] parameters)
+        {
+            object missing;
+            var targets = this.Targets(type, args, parameters, out missing);
+            if (missing != null)
+            {
+                SetErrorUid(args, parameters, missing);
+                throw new Failure(SdkErrorId.UnknownObject, type.Name + " '" + missing + "' was not found.");
+            }
+
+            for (int i = 0; i < parameters.Length - 1; i++)
+            {
+                if (parameters[i].Name.StartsWith("set", StringComparison.Ordinal) && parameters[i].ParameterType == typeof(bool) && (bool)args[i]
+                    && parameters[i + 1].Name == "value" + parameters[i].Name.Substring(3))
+                {
+                    string property = parameters[i].Name.Substring(3);
+                    if (property == "Name" || property == NameProperty(type)?.Name)
+                    {
+                        var clash = this.Find(type, args[i + 1], false);
+                        if (clash != null && !targets.Contains(clash))
+                        {
+                            throw new Failure(SdkErrorId.DuplicateObject, type.Name + " '" + args[i + 1] + "' already exists.");
+                        }
+                    }
+
+                    bool change = Regex.IsMatch(property, "^(Add|Remove)[A-Z]") && Property(type, property) == null;
+                    foreach (var item in targets)
+                    {
+                        this.Assign(item, property, args[i + 1], change);
+                        this.LinkNamed(item, new[] { property });
+                    }
+                }
+            }
+
+            this.ReturnObjects(type, targets, args, parameters);
+            return null;
+        }
+
+        private void ReturnObjects(Type type, List<object> targets, object[] args, ParameterInfo[] parameters)
+        {
+            int index = Array.FindIndex(parameters, p => p.Name == "sdkObjects");
+            int silent = Array.FindIndex(parameters, p => p.Name == "isSilent");
+            if (index >= 0)
+            {
+                args[index] = silent >= 0 && (bool)args[silent] ? null : ToArray(targets, type);
+            }
+        }
+
+        private object SetMetadata(Type type, object[] args, ParameterInfo[] parameters)
+        {
+            object missing;
+            var targets = this.Targets(type, args, parameters, out missing);
+            if (missing != null)
+            {
+                SetErrorUid(args, parameters, missing);
+                throw new Failure(SdkErrorId.UnknownObject, type.Name + " '" + missing + "' was not found.");
+            }
+
+            var map = (Dictionary<string, string>)args[Array.FindIndex(parameters, p => p.Name == "metadataMap")] ?? new Dictionary<string, string>();
+            var property = Property(type, "MetadataMap") ?? throw new Failure(SdkErrorId.InvalidArgument, type.Name + " holds no metadata.");
+            foreach (var item in targets)
+            {
+                var metadata = (Dictionary<string, string>)property.GetValue(item) ?? new Dictionary<string, string>();
+                foreach (var entry in map)
+                {
+                    metadata[entry.Key] = entry.Value;
+                }
+
+                property.SetValue(item, metadata);
+            }
+
+            this.ReturnObjects(type, targets, args, parameters);
+            return null;
+        }
+
+        private object RemoveMetadata(Type type, object[] args, ParameterInfo[] parameters)
+        {
+            object missing;
+            var targets = this.Targets(type, args, parameters, out missing);
+            var key = (string)args[2];
+            var property = Property(type, "MetadataMap");
+            if (missing == null && property != null)
+            {
+                missing = targets.Where(t => !(((Dictionary<string, string>)property.GetValue(t))?.ContainsKey(key) ?? false)).Select(t => (object)key).FirstOrDefault();
+            }
+
+            if (missing != null)
+            {
+                SetErrorUid(args, parameters, missing);
+                throw new Failure(SdkErrorId.UnknownObject, "'" + missing + "' was not found.");
+            }
+
+            targets.ForEach(t => ((Dictionary<string, string>)property.GetValue(t)).Remove(key));
+            return null;
+        }
+
+        // Remove (no relationship): deletes the objects. Add/Remove with a relationship: links the
+        // objects to the related object(s), or unlinks them.
+        private object Relate(Type type, bool add, object[] args, ParameterInfo[] parameters, bool fromAll)
+        {
+            object missing;
+            var targets = this.Targets(type, args, parameters, out missing);
+            if (missing != null)
+            {
+                SetErrorUid(args, parameters, missing);
+                throw new Failure(SdkErrorId.UnknownObject, type.Name + " '" + missing + "' was not found.");
+            }
+
+            int relIndex = Array.FindIndex(parameters, p => p.Name == "relationshipName");
+            var relationship = relIndex >= 0 ? (string)args[relIndex] : null;
+            var relatedArg = relIndex >= 0 ? args[relIndex + 1] : null;
+            var relatedRefs = relatedArg is SdkObjectReference[] many ? many : relatedArg is SdkObjectReference one ? new[] { one } : new SdkObjectReference[0];
+            if (fromAll)
+            {
+                this.relations.RemoveAll(r => targets.Contains(r.Item) || targets.Contains(r.Related));
+                targets.ForEach(t => this.Reflect(t, null, false));
+                return null;
+            }
+
+            if (string.IsNullOrEmpty(relationship) && !add)
+            {
+                var inUse = targets.FirstOrDefault(t => this.relations.Any(r => r.Related == t));
+                int force = Array.FindIndex(parameters, p => p.Name == "force");
+                if (inUse != null && force >= 0 && !(bool)args[force])
+                {
+                    throw new Failure(SdkErrorId.DesktopTagInUse, type.Name + " '" + NameProperty(type)?.GetValue(inUse) + "' is in use.");
+                }
+
+                foreach (var item in targets)
+                {
+                    this.All(type).Remove(item);
+                    foreach (var relation in this.relations.Where(r => r.Item == item || r.Related == item).ToList())
+                    {
+                        this.relations.Remove(relation);
+                        this.Reflect(relation.Item == item ? relation.Related : relation.Item, item, false);
+                    }
+                }
+
+                return null;
+            }
+
+            if (relatedRefs.Length == 0)
+            {
+                throw new Failure(SdkErrorId.NoRelationshipSpecified, "No related object was given.");
+            }
+
+            foreach (var reference in relatedRefs)
+            {
+                var relatedType = SdkType(reference.TypeName);
+                var related = relatedType == null ? null : this.Find(relatedType, reference, false);
+                if (related == null)
+                {
+                    throw new Failure(SdkErrorId.UnknownObject, reference.TypeName + " '" + reference.PropertyValue + "' was not found.");
+                }
+
+                foreach (var item in targets)
+                {
+                    bool linked = this.relations.Any(r => r.Item == item && r.Related == related);
+                    if (add && !linked)
+                    {
+                        this.relations.Add(new Relation { Name = relationship, Related = related, Item = item });
+                    }
+                    else if (!add)
+                    {
+                        if (!linked)
+                        {
+                            throw new Failure(SdkErrorId.UnknownObject, type.Name + " is not related to " + reference.TypeName + " '" + reference.PropertyValue + "'.");
+                        }
+
+                        this.relations.RemoveAll(r => r.Item == item && r.Related == related);
+                    }
+
+                    this.Reflect(related, item, add);
+                    Link(item, related, add);
+                }
+            }
+
+            return null;
+        }
+
+        // A property set by name that refers to another object ("CatalogUid", "DesktopGroupName") must
+        // name one that exists; the object's other references to it (uid, UUID, name) follow.
+        private void LinkNamed(object item, IEnumerable<string> names)
+        {
+            foreach (var name in names)
+            {
+                var match = Regex.Match(name, "^(?<type>[A-Za-z]+?)(?<key>Uid|UUID|Name)$");
+                var type = (match.Success ? SdkType(match.Groups["type"].Value) : null) ?? IdentifiedBy(name);
+                var property = Property(item.GetType(), name);
+                var value = property?.GetValue(item);
+                if (type == null || type == item.GetType() || value == null || value.Equals(0) || value.Equals(Guid.Empty))
+                {
+                    continue;
+                }
+
+                var related = this.Find(type, value, match.Groups["key"].Value == "Uid");
+                if (related == null)
+                {
+                    throw new Failure(SdkErrorId.UnknownObject, type.Name + " '" + value + "' was not found.");
+                }
+
+                Link(item, related, true);
+            }
+        }
+
+        // The type whose identity is a Guid property of this name ("PolicySetGuid": GpoPolicySet).
+        private static Type IdentifiedBy(string name)
+        {
+            return typeof(Tag).Assembly.GetTypes().FirstOrDefault(t => name.EndsWith("Guid", StringComparison.Ordinal) && SdkType(t.Name) == t && UidProperty(t)?.Name == name);
+        }
+
+        private static void Link(object item, object related, bool set)
+        {
+            var relatedType = related.GetType();
+            foreach (var (suffix, source) in new[] { ("Uid", UidProperty(relatedType)), ("UUID", Property(relatedType, "UUID")), ("Name", NameProperty(relatedType)) })
+            {
+                var property = Property(item.GetType(), relatedType.Name + suffix);
+                if (property != null && property.CanWrite && source != null && property.PropertyType.IsAssignableFrom(Nullable.GetUnderlyingType(source.PropertyType) ?? source.PropertyType) | Nullable.GetUnderlyingType(property.PropertyType) == source.PropertyType)
+                {
+                    property.SetValue(item, set ? source.GetValue(related) : (property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null ? Activator.CreateInstance(property.PropertyType) : null));
+                }
+            }
+        }
+
+        // Keeps the related object's list of such objects ("Tags" of a machine: names; "TagUids": uids) in step.
+        private void Reflect(object related, object item, bool add)
+        {
+            if (item == null)
+            {
+                return;
+            }
+
+            var itemType = item.GetType();
+            foreach (var (property, key) in new[] { (Property(related.GetType(), itemType.Name + "s"), NameProperty(itemType)), (Property(related.GetType(), itemType.Name + "Uids"), UidProperty(itemType)) })
+            {
+                if (property == null || !property.PropertyType.IsArray || key == null)
+                {
+                    continue;
+                }
+
+                var current = ((Array)property.GetValue(related))?.Cast<object>().ToList() ?? new List<object>();
+                var value = ConvertTo(key.GetValue(item), property.PropertyType.GetElementType());
+                current.RemoveAll(v => Equals(v, value));
+                if (add)
+                {
+                    current.Add(value);
+                }
+
+                property.SetValue(related, ToArray(current, property.PropertyType.GetElementType()));
+            }
+        }
+    }
+}

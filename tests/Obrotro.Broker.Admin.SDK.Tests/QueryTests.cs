@@ -1,0 +1,61 @@
+using System.Linq;
+using Xunit;
+
+namespace Obrotro.Broker.Admin.SDK.Tests
+{
+    /// <summary>
+    /// The query rules the Get cmdlets rest on: filter parameters with wildcards, -Filter expressions and
+    /// the variables they name, sorting, paging with counts, property lists and related-object filters.
+    /// </summary>
+    [Collection("Service")]
+    public class QueryTests
+    {
+        private readonly Service service;
+
+        public QueryTests(Service service)
+        {
+            this.service = service;
+            service.Run("if (-not (Get-BrokerTag -Name q-*)) { 'q-a','q-b','q-c' | % { New-BrokerTag -Name $_ -Description ('d-' + $_) | Out-Null } }");
+        }
+
+        [Fact]
+        public void FilterExpressionsCombineComparisonsAndUseTheCallersVariables()
+        {
+            Assert.Equal(new[] { "q-a", "q-c" }, this.service.Strings("$n = 'q-c'; (Get-BrokerTag -Filter { Name -eq 'q-a' -or (Name -eq $n -and -not (Description -like 'x*')) } -SortBy Name).Name"));
+        }
+
+        [Fact]
+        public void SortingAndPagingReportTheTotal()
+        {
+            var result = this.service.Run("Get-BrokerTag -Name q-* -SortBy '-Name' -Skip 1 -MaxRecordCount 1 -ReturnTotalRecordCount -ErrorVariable e -ErrorAction SilentlyContinue; $e");
+
+            Assert.Equal("q-b", result[0].Properties["Name"].Value);
+            Assert.Equal("Returned 1 of 3 records.", result[1].ToString());
+        }
+
+        [Fact]
+        public void APropertyListReturnsOnlyThoseProperties()
+        {
+            var tag = this.service.Run("Get-BrokerTag -Name q-a -Property Name,Uid").Single();
+
+            Assert.Equal(new[] { "Name", "Uid" }, tag.Properties.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void FiltersOnRelatedObjects()
+        {
+            this.service.Run("New-BrokerMachine -CatalogUid 1 -MachineName 'DOM\\q1' | Out-Null; Add-BrokerTag -Name q-b -Machine 'DOM\\q1'");
+
+            Assert.Equal("q-b", this.service.Strings("(Get-BrokerTag -MachineUid (Get-BrokerMachine -MachineName 'DOM\\q1').Uid).Name").Single());
+            Assert.Equal("q-b", this.service.Strings("(Get-BrokerMachine -MachineName 'DOM\\q1').Tags").Single());
+        }
+
+        [Fact]
+        public void AFilterOnAnUnknownPropertyIsRefused()
+        {
+            var error = this.service.Fail("Get-BrokerTag -Filter 'Colour -eq 1'");
+
+            Assert.StartsWith("Obrotro.XDPowerShell.Broker.AdvancedFilteringError,", error.FullyQualifiedErrorId);
+        }
+    }
+}
