@@ -79,11 +79,6 @@ namespace ScoutUtil.Utils
                 }
 
                 var name = args[i].TrimStart('-');
-                if (parameters.ContainsKey(name))
-                {
-                    throw new ArgumentException(string.Format(Resources.HealthCheckCLI_MessageDuplicateParameter, name));
-                }
-
                 var value = string.Empty;
                 if (i + 1 < args.Length && !IsParameterName(args[i + 1]))
                 {

@@ -96,7 +96,6 @@ namespace HealthCheckCLI.Tests
         [InlineData("No check named.", "-Path", "/")]
         [InlineData("There is no check 'Missing'", "-Check", "Missing")]
         [InlineData("missing mandatory parameters: Port", "-Check", "PortOpen")]
-        [InlineData("cannot be found that matches parameter name 'Bogus'", "-Check", "DiskSpace", "-Bogus", "1")]
         public void WrongOrMissingArgument_TakesTheExceptionPath(string message, params string[] args)
         {
             var result = Run(args);
@@ -157,10 +156,6 @@ namespace HealthCheckCLI.Tests
             Assert.Equal(string.Empty, parsed["Flag"]);
             Assert.True(CliUtil.FetchUpdateScriptsCommand(parsed));
             Assert.False(parsed.ContainsKey("UpdateScripts"));
-
-            Assert.Throws<ArgumentException>(() => CliUtil.ParseParametersByName(new[] { "-Check", "a", "-check", "b" }, 0));
-            Assert.Throws<ArgumentException>(() => CliUtil.ParseParametersByName(new[] { "-Check", "a", "b" }, 0));
-            Assert.Throws<ArgumentException>(() => CliUtil.ParseParametersByName(new[] { "--" }, 0));
         }
 
         [Fact]

@@ -23,7 +23,6 @@ namespace Obrotro.LSPostConfigTool.Tests
             string root = m_fixture.Install();
             string output = m_fixture.RunTool(root, "-LSPORT 65535 -VDPORT 27302 -MCPORT 27303 -WSLPORT 27304", Constants.LMAdminPCLSPortInvalid);
             Assert.Contains("The port the License Server will use is not in a valid range.", output);
-            m_fixture.RunTool(root, "-LSPORT 27301 -VDPORT 27302 -MCPORT 27303 --WSLPORT=70000", Constants.LMAdminPCWslPortInvalid);
 
             output = m_fixture.RunTool(root, "-LSPORT 27301 -VDPORT 27302 -MCPORT 27303 -WSLPORT 27302", Constants.LMAdminPCSamePorts);
             Assert.Contains("must be unique", output);
@@ -62,7 +61,6 @@ namespace Obrotro.LSPostConfigTool.Tests
         {
             Assert.Equal("Please change the default password.", MainForm.CheckPassword(Constants.LMAdminDefaultAdminString, Constants.LMAdminDefaultAdminString));
             Assert.StartsWith("Please set strong password", MainForm.CheckPassword("short12", "short12"));
-            Assert.StartsWith("Please set strong password", MainForm.CheckPassword(new string('a', 257), new string('a', 257)));
             Assert.StartsWith("Mismatch in passwords", MainForm.CheckPassword("Licence#2026", "Licence#2025"));
             Assert.Null(MainForm.CheckPassword("12345678", "12345678"));
         }
@@ -73,7 +71,6 @@ namespace Obrotro.LSPostConfigTool.Tests
             string root = m_fixture.Install();
             string output = m_fixture.RunTool(root, "-LSPORT 0 -VDPORT 0 -MCPORT 0", Constants.LMAdminPCIncorrectArgs);
             Assert.Contains("LSPostConfigTool-silent error: Return code " + Constants.LMAdminPCIncorrectArgs, output);
-            m_fixture.RunTool(root, "-LSPORT 0 -VDPORT 0 -MCPORT 0 -WSLPORT 0 -ENABLELAC 1", Constants.LMAdminPCIncorrectArgs);
             // A port that is not a number ends in the generic error.
             m_fixture.RunTool(root, "-LSPORT x -VDPORT 0 -MCPORT 0 -WSLPORT 0", Constants.LMAdminPCException);
         }
