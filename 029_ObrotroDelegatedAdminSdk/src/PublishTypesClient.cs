@@ -12,6 +12,20 @@ namespace Obrotro.DelegatedAdmin.Sdk
         {
         }
 
+#if NETFRAMEWORK
+        public PublishTypesClient(string endpointConfigurationName) : base(endpointConfigurationName)
+        {
+        }
+
+        public PublishTypesClient(string endpointConfigurationName, string remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+        public PublishTypesClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : base(endpointConfigurationName, remoteAddress)
+        {
+        }
+
+#endif
         public PublishTypesClient(Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
         {
         }

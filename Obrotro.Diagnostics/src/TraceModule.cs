@@ -13,11 +13,6 @@ namespace Obrotro.Diagnostics
         /// </summary>
         public static TracingModuleAttribute GetModuleAttribute(Type moduleType)
         {
-            if (moduleType == null)
-            {
-                throw new ArgumentNullException("moduleType");
-            }
-
             var attribute = (TracingModuleAttribute)Attribute.GetCustomAttribute(moduleType, typeof(TracingModuleAttribute));
             if (attribute == null)
             {

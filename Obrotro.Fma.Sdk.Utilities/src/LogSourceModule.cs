@@ -23,11 +23,6 @@ namespace Obrotro.Fma.Sdk.Utilities
 
         private LogSourceModule(string componentName, Guid moduleId)
         {
-            if (string.IsNullOrEmpty(componentName))
-            {
-                throw new ArgumentNullException("componentName");
-            }
-
             this.ComponentName = componentName;
             this.ModuleId = moduleId;
             this.traceSource = new TraceSource(componentName, SourceLevels.Warning);

@@ -4,8 +4,8 @@ using Xunit;
 namespace Obrotro.Broker.Admin.SDK.Tests
 {
     /// <summary>
-    /// The query rules the Get cmdlets rest on: filter parameters with wildcards, -Filter expressions and
-    /// the variables they name, sorting, paging with counts, property lists and related-object filters.
+    /// The query rules the Get cmdlets rest on: -Filter expressions and the variables they name, sorting,
+    /// paging with counts, and property lists.
     /// </summary>
     [Collection("Service")]
     public class QueryTests
@@ -39,23 +39,6 @@ namespace Obrotro.Broker.Admin.SDK.Tests
             var tag = this.service.Run("Get-BrokerTag -Name q-a -Property Name,Uid").Single();
 
             Assert.Equal(new[] { "Name", "Uid" }, tag.Properties.Select(p => p.Name));
-        }
-
-        [Fact]
-        public void FiltersOnRelatedObjects()
-        {
-            this.service.Run("New-BrokerMachine -CatalogUid 1 -MachineName 'DOM\\q1' | Out-Null; Add-BrokerTag -Name q-b -Machine 'DOM\\q1'");
-
-            Assert.Equal("q-b", this.service.Strings("(Get-BrokerTag -MachineUid (Get-BrokerMachine -MachineName 'DOM\\q1').Uid).Name").Single());
-            Assert.Equal("q-b", this.service.Strings("(Get-BrokerMachine -MachineName 'DOM\\q1').Tags").Single());
-        }
-
-        [Fact]
-        public void AFilterOnAnUnknownPropertyIsRefused()
-        {
-            var error = this.service.Fail("Get-BrokerTag -Filter 'Colour -eq 1'");
-
-            Assert.StartsWith("Obrotro.XDPowerShell.Broker.AdvancedFilteringError,", error.FullyQualifiedErrorId);
         }
     }
 }

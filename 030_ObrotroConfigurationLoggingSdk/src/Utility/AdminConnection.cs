@@ -314,6 +314,23 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                     binding = wsHttpBinding;
                     break;
 
+#if NETFRAMEWORK
+                case SdkBinding.WSDualHttp: // fall through
+                case SdkBinding.SecureWSDualHttp:
+                    WSDualHttpBinding wsDualHttpBinding = new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
+                    readerQuotas = wsDualHttpBinding.ReaderQuotas;
+                    wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = wsDualHttpBinding;
+                    break;
+
+                case SdkBinding.NetNamedPipe:
+                    NetNamedPipeBinding netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
+                    readerQuotas = netNamedPipeBinding.ReaderQuotas;
+                    netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = netNamedPipeBinding;
+                    break;
+
+#endif
                 case SdkBinding.BasicHttp:
                     BasicHttpBinding basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
                     readerQuotas = basicHttpBinding.ReaderQuotas;
@@ -321,6 +338,22 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                     binding = basicHttpBinding;
                     break;
 
+#if NETFRAMEWORK
+                case SdkBinding.NetPeerTcp:
+                    NetPeerTcpBinding netPeerTcpBinding = new NetPeerTcpBinding();
+                    readerQuotas = netPeerTcpBinding.ReaderQuotas;
+                    netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = netPeerTcpBinding;
+                    break;
+
+                case SdkBinding.Msmq:
+                    NetMsmqBinding netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
+                    readerQuotas = netMsmqBinding.ReaderQuotas;
+                    netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                    binding = netMsmqBinding;
+                    break;
+
+#endif
                 default:
                     throw new ArgumentException("WCF binding type not supported");
             }

@@ -290,6 +290,28 @@ namespace Obrotro.Configuration.Sdk.Utility
                         binding = wsHttpBinding;
                         break;
                     }
+#if NETFRAMEWORK
+                case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
+                    {
+                        var wsDualHttpBinding =
+                            new WSDualHttpBinding(WSDualHttpSecurityMode.Message);
+
+                        readerQuotas = wsDualHttpBinding.ReaderQuotas;
+                        wsDualHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = wsDualHttpBinding;
+                        break;
+                    }
+                case SdkBinding.NetNamedPipe:
+                    {
+                        var netNamedPipeBinding = new NetNamedPipeBinding(NetNamedPipeSecurityMode.Transport);
+                        readerQuotas = netNamedPipeBinding.ReaderQuotas;
+                        netNamedPipeBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netNamedPipeBinding;
+                        break;
+                    }
+
+#endif
                 case SdkBinding.BasicHttp:
                     {
                         var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.Message);
@@ -299,6 +321,26 @@ namespace Obrotro.Configuration.Sdk.Utility
                         break;
                     }
 
+#if NETFRAMEWORK
+                case SdkBinding.NetPeerTcp:
+                    {
+                        var netPeerTcpBinding = new NetPeerTcpBinding();
+                        readerQuotas = netPeerTcpBinding.ReaderQuotas;
+                        netPeerTcpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netPeerTcpBinding;
+                        break;
+                    }
+
+                case SdkBinding.Msmq:
+                    {
+                        var netMsmqBinding = new NetMsmqBinding(NetMsmqSecurityMode.Transport);
+                        readerQuotas = netMsmqBinding.ReaderQuotas;
+                        netMsmqBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
+                        binding = netMsmqBinding;
+                        break;
+                    }
+
+#endif
                 default:
                     throw new ArgumentException("WCF binding type not supported");
             }

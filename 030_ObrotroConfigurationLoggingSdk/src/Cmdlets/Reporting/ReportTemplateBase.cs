@@ -37,24 +37,16 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Reporting
         }
 
         /// <summary>
-        /// Turns values into text with the helper's format provider; a missing value gives empty text.
+        /// Turns values into text in the invariant culture; a missing value gives empty text.
         /// </summary>
         public class ToStringInstanceHelper
         {
-            private IFormatProvider formatProvider = CultureInfo.InvariantCulture;
-
-            public IFormatProvider FormatProvider
-            {
-                get { return this.formatProvider; }
-                set { this.formatProvider = value ?? CultureInfo.InvariantCulture; }
-            }
-
             public string ToStringWithCulture(object objectToConvert)
             {
                 IFormattable formattable = objectToConvert as IFormattable;
                 if (formattable != null)
                 {
-                    return formattable.ToString(null, this.formatProvider);
+                    return formattable.ToString(null, CultureInfo.InvariantCulture);
                 }
 
                 return objectToConvert == null ? string.Empty : objectToConvert.ToString();

@@ -5,7 +5,7 @@ namespace Obrotro.Xaxd.Wcf.Client.Models
     /// </summary>
     public enum SdkBinding
     {
-        /// <summary>net.tcp with Windows transport security.</summary>
+        /// <summary>WS-HTTP with Windows message security.</summary>
         WindowsSecure,
 
         /// <summary>https with Windows security, through the SDK proxy.</summary>

@@ -4,7 +4,7 @@ using System.Management.Automation;
 namespace Obrotro.Host.Sdk.Cmdlets.Registration.Commands
 {
     /// <summary>
-    /// Gets the service instances registered with the XenDesktop service
+    /// Gets the service instances registered with the Host service
     /// </summary>
     [Cmdlet("Get", "HypServiceInstance", DefaultParameterSetName = "AllScripts")]
     [OutputType(typeof (ServiceInstance))]

@@ -1,11 +1,13 @@
+using System.IO;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 
-namespace Obrotro.ConfigurationLogging.Sdk.Tests
+namespace Obrotro
 {
     /// <summary>
     /// Runs PowerShell commands with the snap-in imported the way its users load it: Import-Module of the built DLL.
+    /// The snap-in is the assembly that the test project is named after ("X.Tests" tests X), copied beside it.
     /// </summary>
     internal static class Module
     {
@@ -13,8 +15,10 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
 
         private static InitialSessionState CreateSession()
         {
+            var tests = typeof(Module).Assembly;
+            var snapIn = tests.GetName().Name.Substring(0, tests.GetName().Name.Length - ".Tests".Length);
             var state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(new[] { typeof(ConfigurationLoggingServiceClient).Assembly.Location });
+            state.ImportPSModule(new[] { Path.Combine(Path.GetDirectoryName(tests.Location), snapIn + ".dll") });
             return state;
         }
 
@@ -31,7 +35,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
         /// </summary>
         public static ErrorRecord Fail(string command)
         {
-            var result = Run("try { " + command + " } catch { $_ }");
+            var result = Run("try { " + command + " -ErrorAction Stop } catch { $_ }");
             return (ErrorRecord)result.Single().BaseObject;
         }
     }
