@@ -3,6 +3,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.Linq;
 
     using Obrotro.DeliveryServices.Security.Claims.Interfaces;
     using Obrotro.DeliveryServices.Security.Claims.Specializations.CredentialWallet;
@@ -71,12 +72,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
 
         public static Claim FirstHasPasswordClaim(this IClaimsPrincipal claimsPrincipal)
         {
-            return claimsPrincipal.Claims == null ? null : FirstOrDefault(Claim.FindClaims(claimsPrincipal.Claims, ClaimTypeName));
-        }
-
-        internal static Claim FirstOrDefault(List<Claim> claims)
-        {
-            return claims.Count > 0 ? claims[0] : null;
+            return Claim.FindClaims(claimsPrincipal.Claims, ClaimTypeName).FirstOrDefault();
         }
 
         private static DateTime CheckProperties(Claim claim)

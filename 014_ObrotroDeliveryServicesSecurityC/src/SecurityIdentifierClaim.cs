@@ -2,6 +2,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Text.RegularExpressions;
 
     using Obrotro.DeliveryServices.Security.Claims.Interfaces;
@@ -21,7 +22,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
         /// <exception cref="ArgumentException">A security identifier is not one.</exception>
         public static Claim CreateSecurityIdentiferClaim(IClaimsPrincipal claimsPrincipal, string issuerId, string nameClaimIssuer, string sid, string[] groupSids)
         {
-            foreach (var value in System.Linq.Enumerable.Concat(new[] { sid }, groupSids ?? new string[0]))
+            foreach (var value in new[] { sid }.Concat(groupSids ?? new string[0]))
             {
                 if (value == null || !SidPattern.IsMatch(value))
                 {
@@ -53,7 +54,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
 
         public static Claim FirstHasClientCertificateClaim(this IClaimsPrincipal claimsPrincipal)
         {
-            return claimsPrincipal.Claims == null ? null : HasPasswordClaim.FirstOrDefault(Claim.FindClaims(claimsPrincipal.Claims, HasClientCertificateClaimTypeName));
+            return Claim.FindClaims(claimsPrincipal.Claims, HasClientCertificateClaimTypeName).FirstOrDefault();
         }
 
         /// <summary>Whether the claim is a client certificate claim whose value is true.</summary>
@@ -65,7 +66,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
 
         public static Claim FirstFasServerClaim(this IClaimsPrincipal claimsPrincipal)
         {
-            return claimsPrincipal.Claims == null ? null : HasPasswordClaim.FirstOrDefault(Claim.FindClaims(claimsPrincipal.Claims, FasServerClaimTypeName));
+            return Claim.FindClaims(claimsPrincipal.Claims, FasServerClaimTypeName).FirstOrDefault();
         }
     }
 }

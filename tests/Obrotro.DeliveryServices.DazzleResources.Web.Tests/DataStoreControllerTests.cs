@@ -4,7 +4,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Xml.Linq;
-using Obrotro.DeliveryServices.ResourcesCommon.Web.Helpers;
+using Obrotro.DeliveryServices.Tests;
 using Xunit;
 
 namespace Obrotro.DeliveryServices.DazzleResources.Web.Tests
@@ -86,24 +86,6 @@ namespace Obrotro.DeliveryServices.DazzleResources.Web.Tests
             Assert.Matches("^STA01;[0-9A-F]{32};127\\.0\\.0\\.1:[0-9]+$", (string)viaGateway.Element("StaTicket"));
             Assert.Equal(this.host.BaseUrl + "ClientAssistant/ReportDetectionStatus", (string)viaUnknown.Element("PostbackUrl"));
             Assert.Null(viaUnknown.Element("StaTicket"));
-        }
-
-        [Fact]
-        public void HostAndPortStringsParseWithOrWithoutAPort()
-        {
-            string host;
-            int? port;
-
-            Assert.True(HostnameUtilities.TryParseHostAndPort("example.test:8080", out host, out port));
-            Assert.Equal("example.test", host);
-            Assert.Equal(8080, port);
-            Assert.True(HostnameUtilities.TryParseHostAndPort("[::1]", out host, out port));
-            Assert.Equal("::1", host);
-            Assert.Null(port);
-            Assert.Equal("[::1]:443", HostnameUtilities.FormatHostAndPortString(host, 443));
-            Assert.False(HostnameUtilities.TryParseHostAndPort("::1", out host, out port));
-            Assert.False(HostnameUtilities.TryParseHostAndPort("example.test:", out host, out port));
-            Assert.False(HostnameUtilities.TryParseHostAndPort("example.test:70000", out host, out port));
         }
 
         private static string Params(string key, string data)

@@ -1,6 +1,8 @@
+using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using Obrotro.DeliveryServices.Tests;
 using Xunit;
 
 namespace Obrotro.DeliveryServices.WebApplication.Tests
@@ -13,13 +15,13 @@ namespace Obrotro.DeliveryServices.WebApplication.Tests
         [Fact]
         public void ApplicationStartsServesTheDiscoveryDocumentAndStops()
         {
-            using (var host = new SiteHost(SiteHost.SiteFolder))
+            using (var host = new SiteHost())
             {
-                using (var response = host.Get("/discovery", DiscoveryType))
+                using (var response = Get(host, "discovery", DiscoveryType))
                 {
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                     Assert.StartsWith(DiscoveryType, response.ContentType);
-                    var document = XElement.Parse(SiteHost.ReadBody(response));
+                    var document = XElement.Parse(ReadBody(response));
                     Assert.Equal("discovery", document.Name.LocalName);
                     Assert.Equal("http://127.0.0.1/Obrotro/Store/discovery", (string)document.Element("endpoint"));
                     Assert.Equal("http://127.0.0.1/Obrotro/Store/", (string)document.Element("services").Element("service").Element("address"));
@@ -29,7 +31,7 @@ namespace Obrotro.DeliveryServices.WebApplication.Tests
                     Assert.Matches("ObrotroDSSessionId=[^;,]+", cookies);
                 }
 
-                using (var response = host.Get("/discovery", "text/xml, */*"))
+                using (var response = Get(host, "discovery", "text/xml, */*"))
                 {
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                     Assert.StartsWith(ProvisioningType, response.ContentType);
@@ -44,13 +46,11 @@ namespace Obrotro.DeliveryServices.WebApplication.Tests
         [Fact]
         public void WithoutTheDiscoverySectionTheDocumentIsNotFound()
         {
-            string site = SiteHost.CopySite(config => Regex.Replace(
+            using (var host = SiteHost.ServeSite(config => Regex.Replace(
                 Regex.Replace(config, "<section name=\"discovery\"[^>]*/>", string.Empty),
-                "<discovery .*?</discovery>", string.Empty, RegexOptions.Singleline));
-
-            using (var host = new SiteHost(site))
+                "<discovery .*?</discovery>", string.Empty, RegexOptions.Singleline)))
             {
-                using (var response = host.Get("/discovery", DiscoveryType))
+                using (var response = Get(host, "discovery", DiscoveryType))
                 {
                     Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
                 }
@@ -62,17 +62,43 @@ namespace Obrotro.DeliveryServices.WebApplication.Tests
         [Fact]
         public void WithoutRoutesTheStartFailsAndIsLogged()
         {
-            string site = SiteHost.CopySite(config => Regex.Replace(config, "<routing>.*?</routing>", string.Empty, RegexOptions.Singleline));
-
-            using (var host = new SiteHost(site))
+            using (var host = SiteHost.ServeSite(config => Regex.Replace(config, "<routing>.*?</routing>", string.Empty, RegexOptions.Singleline)))
             {
-                using (var response = host.Get("/discovery", DiscoveryType))
+                using (var response = Get(host, "discovery", DiscoveryType))
                 {
                     Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
                 }
 
                 host.Stop();
                 Assert.Contains("Error: 3 : Category 1: Web Application failed to parse routes", host.Output);
+            }
+        }
+
+        private static HttpWebResponse Get(SiteHost host, string path, string accept)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(host.BaseUrl + path);
+            request.Proxy = null;
+            request.Timeout = 30000;
+            if (accept != null)
+            {
+                request.Accept = accept;
+            }
+
+            try
+            {
+                return (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                return (HttpWebResponse)ex.Response;
+            }
+        }
+
+        private static string ReadBody(HttpWebResponse response)
+        {
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
             }
         }
     }

@@ -8,8 +8,7 @@ namespace Obrotro.DeliveryServices.Mvc.PeriodicTasks
 {
     /// <summary>
     /// Runs every registered periodic task on its own timer, first one Period after the runner is made. A run that
-    /// throws is traced and the task runs again at its next period; a run still going when the next falls due is
-    /// not overlapped.
+    /// throws is traced and the task runs again at its next period.
     /// </summary>
     public class PeriodicTaskRunner : IDisposable
     {
@@ -19,35 +18,17 @@ namespace Obrotro.DeliveryServices.Mvc.PeriodicTasks
 
         public PeriodicTaskRunner(IEnumerable<IPeriodicTask> tasks)
         {
-            this.timers = tasks.Select(task =>
+            this.timers = tasks.Select(task => new Timer(state =>
             {
-                int running = 0;
-                return new Timer(state =>
+                try
                 {
-                    if (Interlocked.Exchange(ref running, 1) == 1)
-                    {
-                        return;
-                    }
-
-                    try
-                    {
-                        task.Execute();
-                    }
-                    catch (Exception ex)
-                    {
-                        Tracer.WriteError("Periodic task {0} failed: {1}", task.GetType().FullName, ex);
-                    }
-                    finally
-                    {
-                        Interlocked.Exchange(ref running, 0);
-                    }
-                }, null, task.Period, task.Period);
-            }).ToList();
-        }
-
-        public int TaskCount
-        {
-            get { return this.timers.Count; }
+                    task.Execute();
+                }
+                catch (Exception ex)
+                {
+                    Tracer.WriteError("Periodic task {0} failed: {1}", task.GetType().FullName, ex);
+                }
+            }, null, task.Period, task.Period)).ToList();
         }
 
         public void Dispose()

@@ -17,11 +17,6 @@ namespace Obrotro.DeliveryServices.Diagnostics
             this.source = new TraceSource(name, SourceLevels.Warning);
         }
 
-        public string Name
-        {
-            get { return this.source.Name; }
-        }
-
         public bool TraceVerbose
         {
             get { return this.source.Switch.ShouldTrace(TraceEventType.Verbose); }

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Web.Mvc;
+using Obrotro.DeliveryServices.CoreUtilities;
 using Obrotro.DeliveryServices.Diagnostics;
 
 namespace Obrotro.DeliveryServices.Security.Messages.Attributes
@@ -35,7 +37,7 @@ namespace Obrotro.DeliveryServices.Security.Messages.Attributes
             {
                 var body = filterContext.HttpContext.Request.InputStream;
                 body.Position = 0;
-                consumer.RequestToken = RequestToken.Read(body);
+                consumer.RequestToken = XmlParser<RequestToken>.Parse(new StreamReader(body).ReadToEnd());
             }
             catch (Exception ex)
             {
