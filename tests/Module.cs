@@ -1,7 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using Xunit;
 
 namespace Obrotro
 {
@@ -37,6 +39,30 @@ namespace Obrotro
         {
             var result = Run("try { " + command + " -ErrorAction Stop } catch { $_ }");
             return (ErrorRecord)result.Single().BaseObject;
+        }
+
+        /// <summary>
+        /// Runs a command that must reach the admin connection, whose Windows message-security binding the .NET WCF
+        /// client refuses here, and gives the cmdlet's error record.
+        /// </summary>
+        public static ErrorRecord AssertReachesConnection(string command)
+        {
+            var error = Fail(command);
+            Assert.StartsWith("Obrotro.XDPowerShell.Status.CommunicationError,", error.FullyQualifiedErrorId);
+            if (!OperatingSystem.IsWindows())
+            {
+                Assert.IsType<PlatformNotSupportedException>(error.Exception.InnerException);
+            }
+
+            return error;
+        }
+
+        /// <summary>
+        /// Runs a command that the cmdlet's own validation must refuse with the given error id.
+        /// </summary>
+        public static void AssertRefused(string command, string errorId)
+        {
+            Assert.StartsWith(errorId + ",", Fail(command).FullyQualifiedErrorId);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Xunit;
 
@@ -15,18 +14,7 @@ namespace Obrotro.Configuration.Sdk.Tests
 
         internal static void AssertReachesConnection(string command)
         {
-            var error = Module.Fail(command);
-            Assert.StartsWith("Obrotro.XDPowerShell.Status.CommunicationError,", error.FullyQualifiedErrorId);
-            Assert.StartsWith("The supplied destination controller name is not valid", error.Exception.Message);
-            if (!OperatingSystem.IsWindows())
-            {
-                Assert.IsType<PlatformNotSupportedException>(error.Exception.InnerException);
-            }
-        }
-
-        private static void AssertRefused(string command, string errorId)
-        {
-            Assert.StartsWith(errorId + ",", Module.Fail(command).FullyQualifiedErrorId);
+            Assert.StartsWith("The supplied destination controller name is not valid", Module.AssertReachesConnection(command).Exception.Message);
         }
 
         [Fact]
@@ -45,8 +33,8 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigSite");
             AssertReachesConnection("Set-ConfigSiteMetadata -Name Owner -Value Ops");
-            AssertRefused("Set-ConfigSite -SiteName 'a<b'", "ParameterArgumentValidationError");
-            AssertRefused("Remove-ConfigSiteMetadata -Name ('x' * 65)", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-ConfigSite -SiteName 'a<b'", "ParameterArgumentValidationError");
+            Module.AssertRefused("Remove-ConfigSiteMetadata -Name ('x' * 65)", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -54,8 +42,8 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigProductEdition -ProductCode XDT");
             AssertReachesConnection("Import-ConfigFeatureTable -Content '<FeatureTable/>'");
-            AssertRefused("Get-ConfigLicensingModel -ProductCode ''", "ParameterArgumentValidationError");
-            AssertRefused("Import-ConfigFeatureTable -Path x -Content y", "AmbiguousParameterSet");
+            Module.AssertRefused("Get-ConfigLicensingModel -ProductCode ''", "ParameterArgumentValidationError");
+            Module.AssertRefused("Import-ConfigFeatureTable -Path x -Content y", "AmbiguousParameterSet");
         }
 
         [Fact]
@@ -65,10 +53,10 @@ namespace Obrotro.Configuration.Sdk.Tests
             AssertReachesConnection("Get-ConfigRegisteredServiceInstance -ServiceType Config");
             AssertReachesConnection("Unregister-ConfigRegisteredServiceInstance -ServiceInstanceUid ([guid]::NewGuid())");
             AssertReachesConnection("Test-ConfigServiceInstanceAvailability -ServiceInstance (" + Instance + ")");
-            AssertRefused("Set-ConfigRegisteredServiceInstance -ServiceInstanceUid x -Address a", "CannotConvertArgumentNoMessage");
-            AssertRefused("Register-ConfigServiceInstance -ServiceGroupUid ([guid]::NewGuid()) -ServiceGroupName g -ServiceType t -Address a "
+            Module.AssertRefused("Set-ConfigRegisteredServiceInstance -ServiceInstanceUid x -Address a", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Register-ConfigServiceInstance -ServiceGroupUid ([guid]::NewGuid()) -ServiceGroupName g -ServiceType t -Address a "
                 + "-Binding b -Version 0 -ServiceAccount x -InterfaceType i", "ParameterArgumentValidationError");
-            AssertRefused("Add-ConfigRegisteredServiceInstanceMetadata -ServiceInstanceUid ([guid]::NewGuid()) -Name 'a=b' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Add-ConfigRegisteredServiceInstanceMetadata -ServiceInstanceUid ([guid]::NewGuid()) -Name 'a=b' -Value v", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -76,8 +64,8 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigServiceGroup");
             AssertReachesConnection("Set-ConfigServiceGroupMetadata -ServiceGroupUid ([guid]::NewGuid()) -Map @{Owner='Ops'}");
-            AssertRefused("Remove-ConfigServiceGroup -ServiceGroupUid zz", "CannotConvertArgumentNoMessage");
-            AssertRefused("Add-ConfigServiceGroupMetadata -ServiceGroupUid ([guid]::NewGuid()) -Name 'a|b' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Remove-ConfigServiceGroup -ServiceGroupUid zz", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Add-ConfigServiceGroupMetadata -ServiceGroupUid ([guid]::NewGuid()) -Name 'a|b' -Value v", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -85,8 +73,8 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Set-ConfigDBConnection -DBConnection 'Server=db;Database=Site'");
             AssertReachesConnection("Get-ConfigDBSchema -DatabaseName Site");
-            AssertRefused("Test-ConfigDBConnection -DBConnection ''", "ParameterArgumentValidationError");
-            AssertRefused("Get-ConfigDBSchema -ScriptType Bogus", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Test-ConfigDBConnection -DBConnection ''", "ParameterArgumentValidationError");
+            Module.AssertRefused("Get-ConfigDBSchema -ScriptType Bogus", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -94,7 +82,7 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigServiceStatus");
             AssertReachesConnection("Remove-ConfigServiceMetadata -ServiceHostId ([guid]::NewGuid()) -Name Owner");
-            AssertRefused("Set-ConfigServiceMetadata -ServiceHostId ([guid]::NewGuid()) -Name 'a*' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-ConfigServiceMetadata -ServiceHostId ([guid]::NewGuid()) -Name 'a*' -Value v", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -102,7 +90,7 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigServiceInstance");
             AssertReachesConnection("Reset-ConfigServiceGroupMembership -ConfigServiceInstance (" + Instance + ")");
-            AssertRefused("Reset-ConfigServiceGroupMembership -ConfigServiceInstance 'text'", "ParameterArgumentValidationErrorEmptyArrayNotAllowed");
+            Module.AssertRefused("Reset-ConfigServiceGroupMembership -ConfigServiceInstance 'text'", "ParameterArgumentValidationErrorEmptyArrayNotAllowed");
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Xunit;
 
@@ -12,18 +11,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
     {
         private static void AssertReachesConnection(string command)
         {
-            var error = Module.Fail(command);
-            Assert.StartsWith("Obrotro.XDPowerShell.Status.CommunicationError,", error.FullyQualifiedErrorId);
-            Assert.StartsWith("The Admin Server specified was not recognized.", error.Exception.Message);
-            if (!OperatingSystem.IsWindows())
-            {
-                Assert.IsType<PlatformNotSupportedException>(error.Exception.InnerException);
-            }
-        }
-
-        private static void AssertRefused(string command, string errorId)
-        {
-            Assert.StartsWith(errorId + ",", Module.Fail(command).FullyQualifiedErrorId);
+            Assert.StartsWith("The Admin Server specified was not recognized.", Module.AssertReachesConnection(command).Exception.Message);
         }
 
         [Fact]
@@ -42,7 +30,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
         {
             AssertReachesConnection("Start-LogHighLevelOperation -Text 'New catalog' -Source Studio -OperationType AdminActivity -Parameters @{ Name = 'c1' }");
             AssertReachesConnection("Stop-LogHighLevelOperation -HighLevelOperationId 5b1c -IsSuccessful $true");
-            AssertRefused("Start-LogHighLevelOperation -Text 'New catalog' -Source Studio -OperationType Other", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Start-LogHighLevelOperation -Text 'New catalog' -Source Studio -OperationType Other", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -51,7 +39,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
             AssertReachesConnection("Get-LogHighLevelOperation -Text 'New catalog' -IsSuccessful $true");
             AssertReachesConnection("Get-LogLowLevelOperation -HighLevelOperationId 9d6b0a3e-0c1e-4f57-9b1d-2a4c6f0e5b11");
             AssertReachesConnection("Get-LogSummary -IntervalSeconds 3600 -OperationType ConfigurationChange");
-            AssertRefused("Get-LogSummary -IntervalSeconds -1", "ParameterArgumentValidationError");
+            Module.AssertRefused("Get-LogSummary -IntervalSeconds -1", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -60,7 +48,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
             AssertReachesConnection("Export-LogReportCsv -OutputFile report.csv");
             AssertReachesConnection("Export-LogReportHtml -OutputDirectory . -StartDateRange 2026-01-01");
             AssertReachesConnection("Remove-LogOperation -UserName 'DOMAIN\\dbadmin' -Password secret");
-            AssertRefused("Remove-LogOperation -UserName dbadmin -DatabaseCredentials ([pscredential]::new('dbadmin', (ConvertTo-SecureString secret -AsPlainText -Force)))", "AmbiguousParameterSet");
+            Module.AssertRefused("Remove-LogOperation -UserName dbadmin -DatabaseCredentials ([pscredential]::new('dbadmin', (ConvertTo-SecureString secret -AsPlainText -Force)))", "AmbiguousParameterSet");
         }
 
         [Fact]
@@ -68,8 +56,8 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
         {
             AssertReachesConnection("Get-LogSite");
             AssertReachesConnection("Set-LogSite -State Mandatory -Locale ja");
-            AssertRefused("Set-LogSite -Locale xx", "ParameterArgumentValidationError");
-            AssertRefused("Set-LogSite -State Off", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Set-LogSite -Locale xx", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-LogSite -State Off", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -78,7 +66,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
             AssertReachesConnection("Set-LogDBConnection -DBConnection 'Server=db;Initial Catalog=Logging'");
             AssertReachesConnection("Get-LogDBSchema -DatabaseName Logging -ScriptType Login -Sid S-1-5-20");
             AssertReachesConnection("Reset-LogDataStore -DataStore Logging");
-            AssertRefused("Get-LogDBSchema -ServiceGroupName 'a/b'", "ParameterArgumentValidationError");
+            Module.AssertRefused("Get-LogDBSchema -ServiceGroupName 'a/b'", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -95,7 +83,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
         {
             AssertReachesConnection("Set-LogSiteMetadata -Name Owner -Value Ops");
             AssertReachesConnection("Remove-LogServiceMetadata -ServiceHostId 9d6b0a3e-0c1e-4f57-9b1d-2a4c6f0e5b11 -Name Owner");
-            AssertRefused("Set-LogSiteMetadata -Name 'a:b' -Value Ops", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-LogSiteMetadata -Name 'a:b' -Value Ops", "ParameterArgumentValidationError");
         }
     }
 }

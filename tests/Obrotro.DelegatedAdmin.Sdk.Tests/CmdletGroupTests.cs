@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Management.Automation;
 using Xunit;
@@ -13,18 +12,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
     {
         private static void AssertReachesConnection(string command)
         {
-            var error = Module.Fail(command);
-            Assert.StartsWith("Obrotro.XDPowerShell.Status.CommunicationError,", error.FullyQualifiedErrorId);
-            Assert.Equal("Cannot find a valid administration service.", error.Exception.Message);
-            if (!OperatingSystem.IsWindows())
-            {
-                Assert.IsType<PlatformNotSupportedException>(error.Exception.InnerException);
-            }
-        }
-
-        private static void AssertRefused(string command, string errorId)
-        {
-            Assert.StartsWith(errorId + ",", Module.Fail(command).FullyQualifiedErrorId);
+            Assert.Equal("Cannot find a valid administration service.", Module.AssertReachesConnection(command).Exception.Message);
         }
 
         [Fact]
@@ -43,29 +31,29 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         {
             AssertReachesConnection("New-AdminAdministrator -Sid S-1-5-21-1-2-3-500 -Enabled $true");
             AssertReachesConnection("Get-AdminAdministrator -Name 'DOMAIN\\user'");
-            AssertRefused("New-AdminAdministrator -Name ''", "ParameterArgumentValidationErrorEmptyStringNotAllowed");
+            Module.AssertRefused("New-AdminAdministrator -Name ''", "ParameterArgumentValidationErrorEmptyStringNotAllowed");
         }
 
         [Fact]
         public void Roles()
         {
             AssertReachesConnection("Rename-AdminRole -Name Old -NewName New");
-            AssertRefused("Rename-AdminRole -Name Old -NewName 'a:b'", "ParameterArgumentValidationError");
-            AssertRefused("Remove-AdminRole -Id not-a-guid", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Rename-AdminRole -Name Old -NewName 'a:b'", "ParameterArgumentValidationError");
+            Module.AssertRefused("Remove-AdminRole -Id not-a-guid", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
         public void Scopes()
         {
             AssertReachesConnection("Set-AdminScope -Name Sales -Description 'Sales machines'");
-            AssertRefused("New-AdminScope -Name ('x' * 65)", "ParameterArgumentValidationError");
+            Module.AssertRefused("New-AdminScope -Name ('x' * 65)", "ParameterArgumentValidationError");
         }
 
         [Fact]
         public void Rights()
         {
             AssertReachesConnection("Add-AdminRight -Scope Sales -Role Helpdesk -Administrator 'DOMAIN\\user'");
-            AssertRefused("Remove-AdminRight -Scope Sales -Role Helpdesk", "MissingMandatoryParameter");
+            Module.AssertRefused("Remove-AdminRight -Scope Sales -Role Helpdesk", "MissingMandatoryParameter");
         }
 
         [Fact]
@@ -73,7 +61,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         {
             AssertReachesConnection("Add-AdminPermission -Role Helpdesk -Permission Admin_Read");
             AssertReachesConnection("Get-AdminPermissionGroup");
-            AssertRefused("Remove-AdminPermission -Role Helpdesk -All -Permission Admin_Read", "AmbiguousParameterSet");
+            Module.AssertRefused("Remove-AdminPermission -Role Helpdesk -All -Permission Admin_Read", "AmbiguousParameterSet");
         }
 
         [Fact]
@@ -82,7 +70,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
             AssertReachesConnection("Get-AdminEffectiveAdministrator -Name 'DOMAIN\\user'");
             AssertReachesConnection("Test-AdminAccess -Operation Admin_Read");
             AssertReachesConnection("Get-AdminEffectiveRight");
-            AssertRefused("Get-AdminEffectiveAdministrator -Name $null", "ParameterArgumentValidationErrorNullNotAllowed");
+            Module.AssertRefused("Get-AdminEffectiveAdministrator -Name $null", "ParameterArgumentValidationErrorNullNotAllowed");
         }
 
         [Fact]
@@ -90,7 +78,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         {
             AssertReachesConnection("Import-AdminRoleConfiguration -Content '<RoleConfiguration/>' -Force");
             AssertReachesConnection("Get-AdminRoleConfiguration -Locale en");
-            AssertRefused("Import-AdminRoleConfiguration -Path a.xml -Content '<x/>'", "AmbiguousParameterSet");
+            Module.AssertRefused("Import-AdminRoleConfiguration -Path a.xml -Content '<x/>'", "AmbiguousParameterSet");
         }
 
         [Fact]
@@ -98,8 +86,8 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         {
             AssertReachesConnection("Get-AdminServiceStatus");
             AssertReachesConnection("Get-AdminDBVersionChangeScript -DatabaseName Site -TargetVersion 7.1");
-            AssertRefused("Test-AdminDBConnection -DBConnection ''", "ParameterArgumentValidationError");
-            AssertRefused("Get-AdminDBSchema -ServiceGroupName 'a;b'", "ParameterArgumentValidationError");
+            Module.AssertRefused("Test-AdminDBConnection -DBConnection ''", "ParameterArgumentValidationError");
+            Module.AssertRefused("Get-AdminDBSchema -ServiceGroupName 'a;b'", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -109,7 +97,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
             AssertReachesConnection("[pscustomobject]@{ Address = 'http://h/a'; ServiceGroupUid = [guid]::NewGuid(); ServiceGroupName = 'G'; "
                 + "ServiceType = 'Admin'; Binding = 'wcf'; Version = 1; InterfaceType = 'SDK'; ServiceAccount = 'DOMAIN\\h$' } | Reset-AdminServiceGroupMembership");
             // A misspelt property leaves an object that is no ServiceInstance.
-            AssertRefused("Reset-AdminServiceGroupMembership -ConfigServiceInstance ([pscustomobject]@{ Adress = 'http://h/a' })", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Reset-AdminServiceGroupMembership -ConfigServiceInstance ([pscustomobject]@{ Adress = 'http://h/a' })", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -117,7 +105,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         {
             AssertReachesConnection("Set-AdminRoleMetadata -RoleName Helpdesk -Name Owner -Value Ops");
             AssertReachesConnection("Remove-AdminScopeMetadata -ScopeName Sales -Map @{ Owner = 'Ops' }");
-            AssertRefused("Set-AdminAdministratorMetadata -AdministratorSid S-1-5-21-1 -Name 'bad=key' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-AdminAdministratorMetadata -AdministratorSid S-1-5-21-1 -Name 'bad=key' -Value v", "ParameterArgumentValidationError");
         }
 
         [Fact]

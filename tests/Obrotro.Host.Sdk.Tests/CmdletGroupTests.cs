@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Management.Automation;
 using Xunit;
@@ -13,18 +12,7 @@ namespace Obrotro.Host.Sdk.Tests
     {
         internal static void AssertReachesConnection(string command)
         {
-            var error = Module.Fail(command);
-            Assert.StartsWith("Obrotro.XDPowerShell.Status.CommunicationError,", error.FullyQualifiedErrorId);
-            Assert.StartsWith("The supplied destination controller name is not valid", error.Exception.Message);
-            if (!OperatingSystem.IsWindows())
-            {
-                Assert.IsType<PlatformNotSupportedException>(error.Exception.InnerException);
-            }
-        }
-
-        private static void AssertRefused(string command, string errorId)
-        {
-            Assert.StartsWith(errorId + ",", Module.Fail(command).FullyQualifiedErrorId);
+            Assert.StartsWith("The supplied destination controller name is not valid", Module.AssertReachesConnection(command).Exception.Message);
         }
 
         [Fact]
@@ -44,21 +32,21 @@ namespace Obrotro.Host.Sdk.Tests
         {
             AssertReachesConnection("Get-HypDBConnection");
             AssertReachesConnection("Set-HypDBConnection -DBConnection 'Server=db;Database=Site'");
-            AssertRefused("Test-HypDBConnection -DBConnection ''", "ParameterArgumentValidationError");
+            Module.AssertRefused("Test-HypDBConnection -DBConnection ''", "ParameterArgumentValidationError");
         }
 
         [Fact]
         public void ServiceManagement()
         {
             AssertReachesConnection("Get-HypServiceStatus");
-            AssertRefused("Set-HypServiceMetadata -ServiceHostId ([guid]::NewGuid()) -Name 'a;b' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Set-HypServiceMetadata -ServiceHostId ([guid]::NewGuid()) -Name 'a;b' -Value v", "ParameterArgumentValidationError");
         }
 
         [Fact]
         public void ServiceRegistration()
         {
             AssertReachesConnection("Get-HypServiceInstance");
-            AssertRefused("Reset-HypServiceGroupMembership", "MissingMandatoryParameter");
+            Module.AssertRefused("Reset-HypServiceGroupMembership", "MissingMandatoryParameter");
         }
 
         [Fact]
@@ -66,8 +54,8 @@ namespace Obrotro.Host.Sdk.Tests
         {
             AssertReachesConnection("Add-HypHostingUnitMetadata -HostingUnitName Unit1 -Name Owner -Value Sales");
             AssertReachesConnection("Set-HypHypervisorConnectionMetadata -HypervisorConnectionName Conn1 -Map @{ Owner = 'Sales' }");
-            AssertRefused("Add-HypHostingUnitMetadata -HostingUnitName Unit1 -Name 'a/b' -Value v", "ParameterArgumentValidationError");
-            AssertRefused("Remove-HypHypervisorConnectionMetadata -HypervisorConnectionUid not-a-guid -Name Owner", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Add-HypHostingUnitMetadata -HostingUnitName Unit1 -Name 'a/b' -Value v", "ParameterArgumentValidationError");
+            Module.AssertRefused("Remove-HypHypervisorConnectionMetadata -HypervisorConnectionUid not-a-guid -Name Owner", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -76,7 +64,7 @@ namespace Obrotro.Host.Sdk.Tests
             AssertReachesConnection("Test-HypHypervisorConnectionNameAvailable -HypervisorConnectionName Conn1");
             AssertReachesConnection("Add-HypHypervisorConnectionAddress -LiteralPath XDHyp:\\Connections\\Conn1 -HypervisorAddress http://hv1");
             AssertReachesConnection("Get-HypHypervisorPlugin");
-            AssertRefused("Test-HypHypervisorConnectionNameAvailable -HypervisorConnectionName Conn1, 'a:b'", "ParameterArgumentValidationError");
+            Module.AssertRefused("Test-HypHypervisorConnectionNameAvailable -HypervisorConnectionName Conn1, 'a:b'", "ParameterArgumentValidationError");
         }
 
         [Fact]
@@ -84,7 +72,7 @@ namespace Obrotro.Host.Sdk.Tests
         {
             AssertReachesConnection("Add-HypHostingUnitStorage -LiteralPath XDHyp:\\HostingUnits\\Unit1 -StoragePath XDHyp:\\Connections\\Conn1\\ds1.storage -StorageType PersonalvDiskStorage");
             AssertReachesConnection("Test-HypHostingUnitNameAvailable -HostingUnitName Unit1");
-            AssertRefused("Remove-HypHostingUnitStorage -LiteralPath XDHyp:\\HostingUnits\\Unit1 -StoragePath x -StorageType Tape", "CannotConvertArgumentNoMessage");
+            Module.AssertRefused("Remove-HypHostingUnitStorage -LiteralPath XDHyp:\\HostingUnits\\Unit1 -StoragePath x -StorageType Tape", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]
@@ -92,7 +80,7 @@ namespace Obrotro.Host.Sdk.Tests
         {
             AssertReachesConnection("Start-HypVM -LiteralPath XDHyp:\\Connections\\Conn1\\vm1.vm");
             AssertReachesConnection("Get-HypVMMacAddress -LiteralPath XDHyp:\\Connections\\Conn1");
-            AssertRefused("Start-HypVM -LiteralPath $null", "ParameterArgumentValidationError");
+            Module.AssertRefused("Start-HypVM -LiteralPath $null", "ParameterArgumentValidationError");
         }
 
         [Fact]
