@@ -19,7 +19,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
             this.DefaultLifetime = defaultLifetime;
         }
 
-        /// <summary>How long a password is kept when the request token asks for no lifetime.</summary>
+        /// <summary>The token service's lifetime: how long a password is kept when the request token asks for none or for longer.</summary>
         public TimeSpan DefaultLifetime { get; private set; }
 
         public IEnumerable<Claim> BuildClaims(HttpContextBase httpContext, RequestToken requestToken, AuthenticationResult authenticationResult,
@@ -34,7 +34,7 @@ namespace Obrotro.DeliveryServices.Security.Claims.Specializations
 
             if (user != null && !string.IsNullOrEmpty(user.Password))
             {
-                var lifetime = requestToken != null && requestToken.RequestedLifetime > TimeSpan.Zero ? requestToken.RequestedLifetime : this.DefaultLifetime;
+                var lifetime = requestToken != null && requestToken.RequestedLifetime > TimeSpan.Zero && requestToken.RequestedLifetime < this.DefaultLifetime ? requestToken.RequestedLifetime : this.DefaultLifetime;
                 claims.Add(HasPasswordClaim.CreateHasPasswordClaim(null, issuer, originalIssuer, user.Password, lifetime));
             }
 

@@ -203,7 +203,8 @@ namespace ScoutUtil.Utils
                 return string.Format(Resources.HealthCheckCLI_MessageCheckNotFound, checkName, Constants.ScriptsDir);
             }
 
-            var parameters = arguments.Where(p => !p.Key.Equals(CheckParameter, StringComparison.OrdinalIgnoreCase)).ToDictionary(p => p.Key, p => p.Value);
+            // A name with no value goes as "-Name" alone, bound as on a command line: a switch, or a missing argument.
+            var parameters = arguments.Where(p => !p.Key.Equals(CheckParameter, StringComparison.OrdinalIgnoreCase)).ToDictionary(p => p.Value.Length == 0 ? "-" + p.Key : p.Key, p => p.Value.Length == 0 ? null : p.Value);
             LogAction(string.Format(Resources.HealthCheckCLI_MessageRunningCheck, checkName));
             try
             {

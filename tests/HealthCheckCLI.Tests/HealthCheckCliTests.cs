@@ -96,6 +96,7 @@ namespace HealthCheckCLI.Tests
         [InlineData("No check named.", "-Path", "/")]
         [InlineData("There is no check 'Missing'", "-Check", "Missing")]
         [InlineData("missing mandatory parameters: Port", "-Check", "PortOpen")]
+        [InlineData("Missing an argument for parameter 'MinimumFreePercent'", "-Check", "DiskSpace", "-MinimumFreePercent")]
         public void WrongOrMissingArgument_TakesTheExceptionPath(string message, params string[] args)
         {
             var result = Run(args);

@@ -82,6 +82,8 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
         public void Metadata()
         {
             AssertReachesConnection("Set-LogSiteMetadata -Name Owner -Value Ops");
+            AssertReachesConnection("Set-LogSiteMetadata -Map @{ Owner = 'Ops' }");
+            AssertReachesConnection("Remove-LogSiteMetadata -Map @{ Owner = 'Ops' }");
             AssertReachesConnection("Remove-LogServiceMetadata -ServiceHostId 9d6b0a3e-0c1e-4f57-9b1d-2a4c6f0e5b11 -Name Owner");
             Module.AssertRefused("Set-LogSiteMetadata -Name 'a:b' -Value Ops", "ParameterArgumentValidationError");
         }

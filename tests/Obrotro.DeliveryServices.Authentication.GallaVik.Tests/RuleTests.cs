@@ -179,7 +179,7 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
         }
 
         [Fact]
-        public void APasswordClaimKeepsThePasswordInTheWalletUntilItIsDeleted()
+        public void APasswordClaimKeepsThePasswordInTheWalletForTheTokensLifetimeUntilItIsDeleted()
         {
             WindsorServiceLocatorInitializer.Initialize();
             WindsorServiceLocatorInitializer.Locator.Container.Register(Component.For<ICredentialWallet>().Named("defaultCredentialWallet")
@@ -198,6 +198,11 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
 
             HasPasswordClaim.DeletePassword(claim);
             Assert.Throws<PasswordNotFoundException>(() => HasPasswordClaim.GetPassword(claim));
+
+            // The claims factory keeps it as long as the token lives: the lifetime asked for, up to the token service's.
+            var signedIn = new AuthenticationResult { UserInfo = UserInfo.Parse(@"CORP\alice", null, null, "Alice-Pass1", false) };
+            var kept = new ClaimsFactory(TimeSpan.FromHours(8)).BuildClaims(null, new RequestToken { RequestedLifetime = TimeSpan.FromHours(10) }, signedIn, "issuer", "issuer", null).Single();
+            Assert.InRange(DateTime.Parse(kept.Properties[HasPasswordClaim.ExpiryProperty]).ToUniversalTime() - DateTime.UtcNow, TimeSpan.FromHours(7.9), TimeSpan.FromHours(8));
         }
 
         [Fact]

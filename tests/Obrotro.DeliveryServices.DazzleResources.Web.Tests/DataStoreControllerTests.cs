@@ -71,6 +71,7 @@ namespace Obrotro.DeliveryServices.DazzleResources.Web.Tests
             string body = Params("k", null);
 
             Assert.Equal(HttpStatusCode.UnsupportedMediaType, this.Call("Retrieve", body, "text/xml", ResultType).Item1);
+            Assert.Equal(HttpStatusCode.UnsupportedMediaType, this.Call("Update", "{\"key\":\"k\"}", "application/json", ResultType).Item1);
             Assert.Equal(HttpStatusCode.NotAcceptable, this.Call("Retrieve", body, ParamsType, "text/html").Item1);
             Assert.Equal(HttpStatusCode.InternalServerError, this.Call("Retrieve", "<DataStoreParametersDto><Key>", ParamsType, ResultType).Item1);
             Assert.Equal(HttpStatusCode.InternalServerError, this.Call("Retrieve", "<Other/>", ParamsType, ResultType).Item1);

@@ -9,10 +9,10 @@ namespace Obrotro.DeliveryServices.Mvc.Controllers.Attributes
 {
     /// <summary>
     /// Answers 415 unless the request body has one of the given media types; an IRequestContentTypeHolder
-    /// controller is given the accepted type.
+    /// controller is given the accepted type. It runs as an authorization filter, before the body is bound.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = false)]
-    public class AcceptRequestContentTypesAttribute : ActionFilterAttribute
+    public class AcceptRequestContentTypesAttribute : FilterAttribute, IAuthorizationFilter
     {
         private readonly string[] contentTypes;
 
@@ -21,7 +21,7 @@ namespace Obrotro.DeliveryServices.Mvc.Controllers.Attributes
             this.contentTypes = contentTypes;
         }
 
-        public override void OnActionExecuting(ActionExecutingContext filterContext)
+        public void OnAuthorization(AuthorizationContext filterContext)
         {
             string requestContentType = new ContentTypeHelper(filterContext.HttpContext.Request).RequestContentType;
             if (!this.contentTypes.Contains(requestContentType, StringComparer.OrdinalIgnoreCase))

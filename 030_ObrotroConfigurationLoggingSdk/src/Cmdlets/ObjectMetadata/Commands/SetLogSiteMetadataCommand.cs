@@ -45,7 +45,6 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.ObjectMetadata.Commands
         /// PSObject that can be cast to Dictionary<string, string>
         /// </summary>
         [Parameter(Mandatory = true, ParameterSetName = "ByIdMap", ValueFromPipeline = true)]
-        [Parameter(Mandatory = true, ParameterSetName = "ByInputObjectMap", ValueFromPipeline = true)]
         public PSObject Map
         {
             get;
