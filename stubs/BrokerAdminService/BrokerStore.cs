@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Obrotro.Broker.Admin.SDK;
+using Obrotro.Fenvavel.FenvavelController;
 
 namespace Obrotro.Broker.Admin.Stub
 {
@@ -25,6 +26,8 @@ namespace Obrotro.Broker.Admin.Stub
         private readonly Dictionary<string, object> named = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         private readonly Guid instanceId = Guid.NewGuid();
+
+        private readonly List<(string Operation, object[] Arguments)> commands = new List<(string, object[])>();
 
         private long lastUid;
 
@@ -105,7 +108,7 @@ namespace Obrotro.Broker.Admin.Stub
         private object Dispatch(MethodInfo method, object[] args)
         {
             var parameters = method.GetParameters();
-            Func<string, object> arg = name => args[Array.FindIndex(parameters, p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase))];
+            Func<string, object> arg = name => args.ElementAtOrDefault(Array.FindIndex(parameters, p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase)));
             switch (method.Name)
             {
                 case "GetSdkDetails":
@@ -113,7 +116,7 @@ namespace Obrotro.Broker.Admin.Stub
                     args[1] = SnapIn.Version;
                     return this.instanceId;
                 case "GetServiceStatus":
-                    args[0] = "OK";
+                    args[0] = this.Named("DBConnection") == null ? "DBUnconfigured" : "OK";
                     args[1] = this.objects.ToDictionary(o => o.Key.Name, o => o.Value.Count.ToString(CultureInfo.InvariantCulture));
                     return null;
                 case "GetServiceInstance":
@@ -133,9 +136,8 @@ namespace Obrotro.Broker.Admin.Stub
                     this.Referenced<Machine>(arg("objRefs")).ForEach(m => m.InMaintenanceMode = (bool)arg("MaintenanceMode"));
                     return null;
                 case "SetBrokerMachineCatalog":
-                    var machines = this.Referenced<Machine>(arg("objRefs"));
-                    machines.ForEach(m => m.CatalogUid = (int)arg("CatalogUid"));
-                    machines.ForEach(m => this.LinkNamed(m, new[] { "CatalogUid" }));
+                    var newCatalog = this.Get(typeof(Catalog), arg("CatalogUid"));
+                    this.Referenced<Machine>(arg("objRefs")).ForEach(m => Link(m, newCatalog, true));
                     return null;
                 case "AddMachinesToDesktopGroup":
                     var catalog = this.Referenced<object>(new[] { arg("CatalogRef") }).Single();
@@ -182,7 +184,11 @@ namespace Obrotro.Broker.Admin.Stub
                 case "StartBrokerSessionRecordingBySessions":
                 case "StopBrokerSessionRecordingBySessions":
                 case "GetBrokerSessionRecordingStatus":
-                    var sessions = this.Referenced<Session>(arg("objRefs"));
+                case "StartBrokerSessionRecordingByUser":
+                case "StopBrokerSessionRecordingByUser":
+                    var sessions = arg("objRef") is SdkObjectReference byUser
+                        ? this.All(typeof(Session)).Cast<Session>().Where(session => Stub.Query.Compare(Property(typeof(Session), "User" + byUser.PropertyName)?.GetValue(session), "-eq", byUser.PropertyValue)).ToList()
+                        : this.Referenced<Session>(arg("objRefs"));
                     var recorded = (HashSet<Guid>)(this.Named("RecordedSessions") ?? (this.named["RecordedSessions"] = new HashSet<Guid>()));
                     sessions.ForEach(session => { if (method.Name.StartsWith("Start", StringComparison.Ordinal)) { recorded.Add(session.SessionKey); } else if (method.Name.StartsWith("Stop", StringComparison.Ordinal)) { recorded.Remove(session.SessionKey); } });
                     return method.Name.StartsWith("Get", StringComparison.Ordinal)
@@ -214,7 +220,7 @@ namespace Obrotro.Broker.Admin.Stub
                 case "ExportConfigurationZip":
                     return this.ExportConfiguration(args, (Guid)arg("existingRequestId"));
                 case "GetBrokerServiceAddedCapability":
-                    args[0] = new[] { "TagRemoveAllVisibleRelations", "XmlServiceKeys" };
+                    args[0] = new[] { "TagRemoveAllVisibleRelations", "XmlServiceKeys", "FlushScopeCache" };
                     return null;
                 case "GetChbCommon":
                 case "GetChbTagUsage":
@@ -252,6 +258,227 @@ namespace Obrotro.Broker.Admin.Stub
                     return null;
                 case "UpdateGpoPolicySetBlob":
                     this.named["PolicySetBlob:" + arg("policySetGuid")] = this.PolicySetBlob((Guid)arg("policySetGuid"));
+                    return null;
+                case "CopyGpoPolicy":
+                case "MoveGpoPolicy":
+                    var policies = ((Guid[])arg("policyGuids") ?? new Guid[0]).Select(g => (GpoPolicy)this.Get(typeof(GpoPolicy), g, SdkErrorId.GpoPolicyNotFound)).ToList();
+                    foreach (var toSet in ((Guid[])arg("toPolicySets") ?? new[] { (Guid)arg("toPolicySet") }).Select(g => (GpoPolicySet)this.Get(typeof(GpoPolicySet), g, SdkErrorId.GpoPolicySetNotFound)))
+                    {
+                        policies.ForEach(policy => this.MoveOrCopyPolicy(policy, toSet.PolicySetGuid, method.Name == "CopyGpoPolicy", (bool?)arg("withFilters") ?? false));
+                    }
+
+                    return null;
+                case "CopyGpoPolicySet":
+                    var sourceSet = this.Get(typeof(GpoPolicySet), arg("policySetGuid"), SdkErrorId.GpoPolicySetNotFound);
+                    var setCopy = (GpoPolicySet)this.Copy(sourceSet, ("Name", arg("name")));
+                    this.All(typeof(GpoPolicy)).Cast<GpoPolicy>().Where(p => p.PolicySetGuid == (Guid)arg("policySetGuid")).ToList()
+                        .ForEach(policy => this.MoveOrCopyPolicy(policy, setCopy.PolicySetGuid, true, (bool)arg("withFilters")));
+                    args[0] = setCopy;
+                    return null;
+                case "RankChbGpoPolicies":
+                    // The policies given first, in their order, then the set's others as they were.
+                    var ranked = ((Guid[])arg("policyGuids") ?? new Guid[0]).Select(g => (GpoPolicy)this.Get(typeof(GpoPolicy), g, SdkErrorId.GpoPolicyNotFound)).ToList();
+                    var rankedSet = (Guid?)arg("policySetGuid") ?? ranked.FirstOrDefault()?.PolicySetGuid;
+                    if (ranked.Any(p => p.PolicySetGuid != rankedSet))
+                    {
+                        throw new Failure(SdkErrorId.GpoPoliciesInMultipleSets, "The policies are not all in policy set " + rankedSet + ".");
+                    }
+
+                    var order = ranked.Concat(this.All(typeof(GpoPolicy)).Cast<GpoPolicy>().Where(p => p.PolicySetGuid == rankedSet && !ranked.Contains(p)).OrderBy(p => p.Priority)).ToList();
+                    for (int i = 0; i < order.Count; i++)
+                    {
+                        order[i].Priority = i + 1;
+                    }
+
+                    return null;
+                case "MoveApplication":
+                case "MoveApplicationGroup":
+                case "MoveCatalog":
+                case "MoveDesktopGroup":
+                    // Into another admin folder and/or under a new name; the object's name is its folder's path and its own name.
+                    var moveType = SdkType(method.Name.Substring("Move".Length));
+                    var moved = this.Referenced<object>(args[2]);
+                    var toFolder = arg("newAdminFolder") == null ? null : this.Referenced<AdminFolder>(new[] { arg("newAdminFolder") }).Single();
+                    foreach (var item in moved)
+                    {
+                        var own = Property(moveType, moveType.Name + "Name");
+                        var fullName = (string)Property(moveType, "Name").GetValue(item);
+                        var leaf = (string)arg("newName") ?? (string)own.GetValue(item) ?? fullName.Substring(fullName.LastIndexOf('\\') + 1);
+                        var path = (toFolder?.Name ?? (string)Property(moveType, "AdminFolderName").GetValue(item)) + leaf;
+                        if (this.Clash(item, path) != null)
+                        {
+                            throw new Failure(SdkErrorId.DuplicateObject, moveType.Name + " '" + path + "' already exists.");
+                        }
+
+                        if (toFolder != null)
+                        {
+                            Link(item, toFolder, true);
+                        }
+
+                        own.SetValue(item, leaf);
+                        Property(moveType, "Name").SetValue(item, path);
+                    }
+
+                    args[1] = (bool)arg("isSilent") ? null : ToArray(moved, moveType);
+                    return null;
+                case "DisconnectBrokerSession":
+                    this.Referenced<Session>(arg("objRefs")).ForEach(session => { session.SessionState = SessionState.Disconnected; session.SessionStateChangeTime = DateTime.UtcNow; });
+                    return null;
+                case "StopBrokerSession":
+                    this.Referenced<Session>(arg("objRefs")).ForEach(session => this.All(typeof(Session)).Remove(session));
+                    return null;
+                case "StartBrokerRebootCycle":
+                case "StartBrokerDesktopGroupRebootCycle":
+                case "StartBrokerNaturalRebootCycle":
+                case "StartBrokerNaturalDesktopGroupRebootCycle":
+                    // A reboot cycle of each catalog or desktop group, over the machines it holds.
+                    var tag = arg("RestrictToTagUid") == null ? null : (Tag)this.Get(typeof(Tag), arg("RestrictToTagUid"));
+                    var cycles = new List<RebootCycle>();
+                    foreach (var target in this.Referenced<object>(arg("objRefs")))
+                    {
+                        var cycle = (RebootCycle)RuntimeHelpers.GetUninitializedObject(typeof(RebootCycle));
+                        parameters.Where(p => !p.IsOut && Property(typeof(RebootCycle), p.Name) != null).ToList().ForEach(p => this.Assign(cycle, p.Name, args[p.Position], false));
+                        Link(cycle, target, true);
+                        cycle.RebootDuration = (int?)arg("Duration") ?? 0;
+                        cycle.RestrictToTag = tag?.Name;
+                        cycle.StartTime = DateTime.UtcNow;
+                        cycle.State = RebootCycleState.Active;
+                        cycle.MachinesPending = this.All(typeof(Machine)).Count(m => Equals(Property(typeof(Machine), target.GetType().Name + "Uid")?.GetValue(m), UidProperty(target.GetType()).GetValue(target)));
+                        this.Add(cycle);
+                        cycles.Add(cycle);
+                    }
+
+                    if (parameters[0].IsOut)
+                    {
+                        args[0] = cycles.ToArray();
+                    }
+
+                    return null;
+                case "StopBrokerRebootCycle":
+                    this.Referenced<RebootCycle>(arg("objRefs")).ForEach(cycle => { cycle.State = RebootCycleState.Canceled; cycle.EndTime = DateTime.UtcNow; });
+                    return null;
+                case "GetHypervisorConnectionStatus":
+                    args[0] = this.Computed(typeof(HypervisorConnectionStatus)).Cast<HypervisorConnectionStatus>().ToArray();
+                    return null;
+                case "GetProjectedAutoscaleMachines":
+                    // The machines the desktop group holds, for each day asked about.
+                    var projected = (DesktopGroup)this.Get(typeof(DesktopGroup), arg("desktopGroupUid"));
+                    var managed = this.All(typeof(Machine)).Count(m => ((Machine)m).DesktopGroupUid == projected.Uid);
+                    var from = DateTime.Parse((string)arg("fromDate"), CultureInfo.InvariantCulture);
+                    args[0] = new ProjectedAutoscaleMachines
+                    {
+                        DesktopGroupUid = projected.Uid, ManagedMachineCount = managed,
+                        ProjectedMachines = new JObject(Enumerable.Range(0, (int)arg("daySpan")).Select(d => new JProperty(from.AddDays(d).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), managed))).ToString()
+                    };
+                    return null;
+                case "GetBrokerDesktopGroupAnalysisReport":
+                    args[0] = this.Referenced<DesktopGroup>(arg("objRefs")).Select(g => new AnalysisReport { DesktopGroupUid = g.Uid, ReportLocations = new string[0], Base64FileContents = new string[0] }).ToArray();
+                    return null;
+                case "GetMachineStartMenuShortcuts":
+                case "GetMachineStartMenuShortcutIcon":
+                    // The start menu is on the machine itself, which the stand-in does not reach.
+                    throw this.Find(typeof(Machine), arg("machineName"), false) == null
+                        ? new Failure(SdkErrorId.UnknownMachineName, "Machine '" + arg("machineName") + "' was not found.")
+                        : new Failure(SdkErrorId.NoStartMenuShortcuts, "No start menu shortcuts were read from " + arg("machineName") + ".");
+                case "NewChbMachineSynchronousCommand":
+                    // Each command is recorded as sent to the machine (Get-BrokerMachineCommand lists it).
+                    var commandMachine = this.Get(typeof(Machine), arg("machineUid"));
+                    var commands = ((Dictionary<string, object>[])arg("commandList") ?? new Dictionary<string, object>[0]).Select(c => new MachineCommand(0L)
+                    {
+                        Category = (string)arg("category"), CommandName = (string)c["CommandName"], CommandData = (byte[])c["CommandData"], Synchronous = true,
+                        State = MachineCommandState.Sent, RequestTime = DateTime.UtcNow, CompletionTime = DateTime.UtcNow
+                    }).ToList();
+                    commands.ForEach(c => { Link(c, commandMachine, true); this.Add(c); });
+                    args[0] = commands.Select(c => new MachineSynchronousCommandResponse { Category = c.Category, CommandName = c.CommandName, Status = c.State.ToString() }).ToArray();
+                    return null;
+                case "GetChbResource":
+                    // The applications and desktop groups open to the user or one of the groups.
+                    var accounts = new[] { (string)arg("user") }.Concat((string[])arg("groups") ?? new string[0]).ToList();
+                    args[0] = this.All(typeof(Application)).Cast<Application>().Where(a => a.Enabled && (!a.UserFilterEnabled || (a.AssociatedUserNames ?? new string[0]).Intersect(accounts, StringComparer.OrdinalIgnoreCase).Any())).Cast<object>()
+                        .Concat(this.All(typeof(AccessPolicyRule)).Cast<AccessPolicyRule>().Where(r => r.Enabled && (!r.IncludedUserFilterEnabled || (r.IncludedUsers ?? new User[0]).Any(u => accounts.Contains(u.Name, StringComparer.OrdinalIgnoreCase))))
+                            .Select(r => this.Find(typeof(DesktopGroup), r.DesktopGroupUid, true)).Where(g => g != null).Distinct()).ToArray();
+                    return null;
+                case "TestLicenseServer":
+                    // No licence server is reached from here: the test always fails to connect.
+                    args[0] = LicensingServerState.NotConnected.ToString();
+                    return null;
+                case "ExportPiiData":
+                    // The user names, SIDs and UPNs the stored objects hold.
+                    var pii = this.objects.Values.SelectMany(list => list).SelectMany(o => o.GetType().GetProperties()
+                        .Where(p => (o is User || p.Name.Contains("User")) && p.PropertyType == typeof(string) && p.GetValue(o) != null)
+                        .Select(p => (Key: o.GetType().Name + "(" + (UidProperty(o.GetType()) ?? NameProperty(o.GetType())).GetValue(o) + ")." + p.Name, Value: (string)p.GetValue(o)))).ToList();
+                    args[0] = (pii.Select(p => p.Key).ToArray(), pii.Select(p => p.Value).ToArray());
+                    return null;
+                case "GetDBSchema":
+                case "GetDBSchemaUsingConfiguration":
+                    var schema = (SchemaConfiguration)arg("schemaConfiguration") ?? new SchemaConfiguration
+                    {
+                        ScriptType = (string)arg("scriptType"), DatabaseName = (string)arg("databaseName"), ServiceGroupName = (string)arg("serviceGroupName"), Sid = (string)arg("sidString")
+                    };
+                    args[0] = this.Schema(schema.ScriptType, schema.DatabaseName, schema.ServiceGroupName, schema.Sid);
+                    return null;
+                case "GetDBVersionChangeScript":
+                    var targetVersion = (Version)arg("targetVersion");
+                    if (targetVersion == null || targetVersion == SnapIn.Version)
+                    {
+                        throw new Failure(SdkErrorId.NoDatabaseUpgradeAvailable, "The database is at version " + SnapIn.Version + " already.");
+                    }
+
+                    args[0] = "USE [" + arg("databaseName") + "]\nUPDATE [Broker].[Version] SET [Version] = '" + targetVersion + "' WHERE [Version] = '" + SnapIn.Version + "'\n";
+                    return null;
+                case "NewLocalDb":
+                case "NewImportDb":
+                    // The local host cache databases on this machine, named LocalDb and ImportDb.
+                    var database = method.Name.Substring("New".Length);
+                    if (this.Named(database) != null)
+                    {
+                        throw new Failure(SdkErrorId.DuplicateObject, database + " exists already.");
+                    }
+
+                    args[0] = this.named[database] = "Server=localhost;Database=" + database;
+                    return null;
+                case "RenameImportDb":
+                    // The import database, renamed, becomes the local one.
+                    if (!this.named.Remove("ImportDb"))
+                    {
+                        throw new Failure(SdkErrorId.UnknownObject, "No import database was created.");
+                    }
+
+                    args[0] = this.named["LocalDb"] = "Server=localhost;Database=LocalDb";
+                    return null;
+                case "RemoveLocalDb":
+                case "RemoveImportDb":
+                    this.named.Remove(method.Name.Substring("Remove".Length));
+                    return null;
+                case "SetDBCredentials":
+                    this.named["DBCredentials"] = arg("login");
+                    return null;
+                case "RemoveImportedFTA":
+                    this.All(typeof(ImportedFTA)).RemoveAll(f => ((int[])arg("appDesktopGroupUids") ?? new int[0]).Contains(((ImportedFTA)f).DesktopGroupUid));
+                    return null;
+                case "ResetHypervisorConnection":
+                case "SendBrokerSessionMessage":
+                case "StartBrokerCatalogAnalysis":
+                case "StartBrokerCatalogPvdImagePrepare":
+                case "StartBrokerMachinePvdImagePrepare":
+                case "ResetBrokerLicensingConnection":
+                case "ResetBrokerEnabledFeatureList":
+                case "ResetDbInstance":
+                case "ResetLhcDbInstance":
+                case "ResetServiceGroupMembership":
+                case "UpdateBrokerLocalLeaseCache":
+                case "UpdateScopeCache":
+                case "UpdateNameCache":
+                case "UpdateImportedFTA":
+                    // Operations that only command machines or the service itself: the objects they
+                    // name must exist, and the command is recorded.
+                    this.Referenced<object>(arg("objRefs"));
+                    if (arg("hypervisorConnectionUid") != null)
+                    {
+                        this.Get(typeof(HypervisorConnection), arg("hypervisorConnectionUid"));
+                    }
+
+                    this.commands.Add((method.Name, args.ToArray()));
                     return null;
             }
 
@@ -358,6 +585,86 @@ namespace Obrotro.Broker.Admin.Stub
                 }).ToList());
         }
 
+        // The script a database needs: the database, the service's schema in it, the logins of the
+        // controllers, or (by its SID) a controller's removal; a full database is the first two.
+        private string Schema(string scriptType, string database, string serviceGroup, string sid)
+        {
+            var kind = (DatabaseScriptType)Enum.Parse(typeof(DatabaseScriptType), scriptType, true);
+            if ((kind == DatabaseScriptType.Evict) == string.IsNullOrEmpty(sid))
+            {
+                throw new Failure(string.IsNullOrEmpty(sid) ? SdkErrorId.SidMissingForEvictScript : SdkErrorId.SidSuppliedForNonEvictScript, "A SID is given for the evict script alone.");
+            }
+
+            var use = "USE [" + database + "]\nGO\n";
+            switch (kind)
+            {
+                case DatabaseScriptType.Database:
+                    return "CREATE DATABASE [" + database + "]\nGO\n";
+                case DatabaseScriptType.Instance:
+                    return use + "CREATE SCHEMA [Broker]\nGO\n" + (string.IsNullOrEmpty(serviceGroup) ? string.Empty : "EXEC [Broker].[JoinServiceGroup] '" + serviceGroup.Replace("'", "''") + "'\nGO\n");
+                case DatabaseScriptType.Login:
+                    return use + string.Concat(this.All(typeof(Controller)).Select(c => "CREATE LOGIN [" + ((Controller)c).MachineName + "] FROM WINDOWS\nGO\n"));
+                case DatabaseScriptType.Evict:
+                    return use + "EXEC [Broker].[EvictController] '" + sid.Replace("'", "''") + "'\nGO\n";
+                default:
+                    return this.Schema("Database", database, serviceGroup, null) + this.Schema("Instance", database, serviceGroup, null);
+            }
+        }
+
+        // A copy of an object under a new identity, with the given properties changed; its name must be free.
+        private object Copy(object source, params (string Name, object Value)[] changes)
+        {
+            var type = source.GetType();
+            var copy = RuntimeHelpers.GetUninitializedObject(type);
+            foreach (var property in type.GetProperties().Where(p => p.CanWrite && p.Name != UidProperty(type).Name))
+            {
+                property.SetValue(copy, property.GetValue(source));
+            }
+
+            foreach (var (name, value) in changes)
+            {
+                this.Assign(copy, name, value, false);
+            }
+
+            var copyName = NameProperty(type)?.GetValue(copy);
+            if (copyName != null && this.Clash(copy, copyName) != null)
+            {
+                throw new Failure(SdkErrorId.DuplicateObject, type.Name + " '" + copyName + "' already exists.");
+            }
+
+            this.Add(copy);
+            return copy;
+        }
+
+        // A policy into another policy set: moved, or copied with its settings (and its filters).
+        private void MoveOrCopyPolicy(GpoPolicy policy, Guid toSet, bool copy, bool withFilters)
+        {
+            if (copy)
+            {
+                var policyCopy = (GpoPolicy)this.Copy(policy, ("PolicySetGuid", toSet));
+                foreach (var part in this.All(typeof(GpoSetting)).Concat(withFilters ? this.All(typeof(GpoFilter)) : new List<object>()).Where(p => Equals(Property(p.GetType(), "PolicyGuid").GetValue(p), policy.PolicyGuid)).ToList())
+                {
+                    this.Copy(part, ("PolicyGuid", policyCopy.PolicyGuid));
+                }
+
+                return;
+            }
+
+            var fromSet = policy.PolicySetGuid;
+            policy.PolicySetGuid = toSet;
+            if (this.Clash(policy, policy.Name) != null)
+            {
+                policy.PolicySetGuid = fromSet;
+                throw new Failure(SdkErrorId.DuplicateObject, "GpoPolicy '" + policy.Name + "' already exists in policy set " + toSet + ".");
+            }
+        }
+
+        // The object a uid or Guid identifies; an unknown one fails the call.
+        private object Get(Type type, object key, SdkErrorId missing = SdkErrorId.UnknownObject)
+        {
+            return this.Find(type, key, true) ?? throw new Failure(missing, type.Name + " '" + key + "' was not found.");
+        }
+
         // The objects references name; an unknown one fails the call.
         private List<T> Referenced<T>(object references)
         {
@@ -400,7 +707,7 @@ namespace Obrotro.Broker.Admin.Stub
                 return Error(SdkErrorId.UnknownOperation, "Unknown query " + name);
             }
 
-            var items = operation == "GetChbTagUsage" ? this.TagUsages() : this.All(type);
+            var items = this.Computed(type);
             var found = items.Where(o => Stub.Query.Matches(o, arguments, variables, this.IsRelated)).ToList();
             object sortBy;
             arguments.TryGetValue("SortBy", out sortBy);
@@ -420,19 +727,43 @@ namespace Obrotro.Broker.Admin.Stub
             return found.Count - skip > max ? new ReturnRecord { ReturnValue = SdkErrorId.PartialData.ToString() } : null;
         }
 
+        // The objects the service works out from those it holds: tag usage, hypervisor connection status.
+        private IEnumerable<object> Computed(Type type)
+        {
+            if (type == typeof(TagUsage))
+            {
+                return this.TagUsages();
+            }
+
+            return type != typeof(HypervisorConnectionStatus) ? this.All(type) : this.All(typeof(HypervisorConnection)).Cast<HypervisorConnection>().Select(h => new HypervisorConnectionStatus
+            {
+                HypervisorConnectionUid = h.Uid, HypervisorConnectionGuid = h.HypHypervisorConnectionUid, HypervisorType = h.HypHypervisorType, ZoneHealthy = h.ZoneHealthy,
+                HclCurrentlyConnected = h.IsReady, TotalMachines = this.All(typeof(Machine)).Count(m => ((Machine)m).HypervisorConnectionUid == h.Uid)
+            });
+        }
+
         private IEnumerable<object> TagUsages()
         {
             foreach (Tag tag in this.All(typeof(Tag)))
             {
-                var usage = (TagUsage)RuntimeHelpers.GetUninitializedObject(typeof(TagUsage));
-                foreach (var count in typeof(TagUsage).GetProperties().Where(p => p.Name.EndsWith("Count", StringComparison.Ordinal) && p.PropertyType == typeof(int)))
+                // TaggedMachines: the machines the tag is added to; TagRestrictedApplicationGroups: the
+                // application groups restricted to the tag (RestrictToTag).
+                var usage = new TagUsage(tag.Uid) { TagName = tag.Name, TagUUID = tag.UUID };
+                foreach (var count in typeof(TagUsage).GetProperties().Where(p => p.PropertyType == typeof(int)))
                 {
-                    var related = SdkType(count.Name.Substring(0, count.Name.Length - "Count".Length).Replace("Tagged", string.Empty));
-                    count.SetValue(usage, related == null ? 0 : this.relations.Count(r => r.Item == tag && r.Related.GetType() == related));
+                    var match = Regex.Match(count.Name, "^(?<how>Tagged|TagRestricted)(?<type>\\w+?)s?$");
+                    var related = match.Success ? SdkType(match.Groups["type"].Value) : null;
+                    if (related != null)
+                    {
+                        count.SetValue(usage, match.Groups["how"].Value == "Tagged"
+                            ? this.relations.Count(r => r.Item == tag && r.Related.GetType() == related)
+                            : this.All(related).Count(o => Equals(Property(related, "RestrictToTag")?.GetValue(o), tag.Name)));
+                    }
                 }
 
-                Property(typeof(TagUsage), "TagName")?.SetValue(usage, tag.Name);
-                Property(typeof(TagUsage), "TagUid")?.SetValue(usage, tag.Uid);
+                usage.TagRestrictedAutoscale = this.All(typeof(DesktopGroup)).Count(g => ((DesktopGroup)g).RestrictAutoscaleTagUid == tag.Uid);
+                usage.TotalTaggedObjects = usage.TaggedApplicationGroups + usage.TaggedApplications + usage.TaggedCatalogs + usage.TaggedDesktopGroups + usage.TaggedMachines;
+                usage.TotalTagRestrictedObjects = usage.TagRestrictedApplicationGroups + usage.TagRestrictedAutoscale + usage.TagRestrictedEntitlementPolicyRules + usage.TagRestrictedRebootSchedules;
                 yield return usage;
             }
         }
@@ -482,17 +813,18 @@ namespace Obrotro.Broker.Admin.Stub
             return list;
         }
 
-        // The property that identifies an object: Uid, else the Guid property named after the type.
+        // The property that identifies an object: Uid, else the Guid property named after the type
+        // (PolicySetGuid of a GpoPolicySet).
         private static PropertyInfo UidProperty(Type type)
         {
-            return Property(type, "Uid") ?? Property(type, type.Name + "Guid") ?? Property(type, "UUID")
+            return Property(type, "Uid") ?? Property(type, Regex.Replace(type.Name, "^Gpo", string.Empty) + "Guid") ?? Property(type, "UUID")
                 ?? type.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(Guid) && p.Name.EndsWith("Guid", StringComparison.Ordinal));
         }
 
-        // The property that names an object: Name, else <Type>Name, else Key.
+        // The property that names an object: Name, else <Type>Name (SettingName of a GpoSetting), else Key.
         private static PropertyInfo NameProperty(Type type)
         {
-            return Property(type, "Name") ?? Property(type, type.Name + "Name") ?? Property(type, "Key") ?? Property(type, "SessionKey");
+            return Property(type, "Name") ?? Property(type, Regex.Replace(type.Name, "^Gpo", string.Empty) + "Name") ?? Property(type, "Key") ?? Property(type, "SessionKey");
         }
 
         private void Add(object item)
@@ -541,6 +873,15 @@ namespace Obrotro.Broker.Admin.Stub
             return property == null ? null : this.All(type).FirstOrDefault(o => Stub.Query.Compare(property.GetValue(o), "-eq", key));
         }
 
+        // Another object of the type with this name under the same parent: a policy's name need only be
+        // unique within its policy set, a setting's within its policy.
+        private object Clash(object item, object name)
+        {
+            var type = item.GetType();
+            var parents = type.GetProperties().Where(p => p.Name != UidProperty(type)?.Name && IdentifiedBy(p.Name) != null).ToList();
+            return this.All(type).FirstOrDefault(o => o != item && Stub.Query.Compare(NameProperty(type).GetValue(o), "-eq", name) && parents.All(p => Equals(p.GetValue(o), p.GetValue(item))));
+        }
+
         private List<object> Targets(Type type, object[] args, ParameterInfo[] parameters, out object missing)
         {
             int index = Array.FindIndex(parameters, p => p.Name == "uniqueIDs" || p.Name == "origName" || p.Name == "name");
@@ -578,7 +919,7 @@ namespace Obrotro.Broker.Admin.Stub
 
         private static void SetErrorUid(object[] args, ParameterInfo[] parameters, object key)
         {
-            if (parameters[0].IsOut && parameters[0].Name == "errorUniqueID" && key != null && !(key is string && parameters[0].ParameterType.GetElementType() != typeof(string)))
+            if (parameters[0].IsOut && parameters[0].Name == "errorUniqueID" && key != null && (key.GetType() == parameters[0].ParameterType.GetElementType() || (key is IConvertible && !(key is string))))
             {
                 args[0] = ConvertTo(key, parameters[0].ParameterType.GetElementType());
             }
@@ -613,7 +954,7 @@ namespace Obrotro.Broker.Admin.Stub
 
                 var name = NameProperty(type);
                 var value = name?.GetValue(item) as string;
-                if (name != null && name.PropertyType == typeof(string) && value != null && this.Find(type, value, false) != null)
+                if (name != null && name.PropertyType == typeof(string) && value != null && this.Clash(item, value) != null)
                 {
                     throw new Failure(SdkErrorId.DuplicateObject, type.Name + " '" + value + "' already exists.");
                 }
@@ -633,14 +974,15 @@ namespace Obrotro.Broker.Admin.Stub
             var property = Property(item.GetType(), change ? Regex.Replace(name, "^(Add|Remove)", string.Empty) : name);
             if (property == null || !property.CanWrite)
             {
-                var related = value is SdkObjectReference reference ? this.Find(item.GetType(), reference, false) : null;
-                if (related != null)
+                // References to other objects ("IncludedDesktopGroups") relate the object to them.
+                var references = value is SdkObjectReference reference ? new[] { reference } : value as SdkObjectReference[]
+                    ?? throw new Failure(SdkErrorId.InvalidArgument, item.GetType().Name + " has no settable property " + name + ".");
+                foreach (var related in references.Select(r => this.Find(item.GetType(), r, false) ?? throw new Failure(SdkErrorId.UnknownObject, r.TypeName + " '" + r.PropertyValue + "' was not found.")).ToList())
                 {
                     this.relations.Add(new Relation { Name = name, Related = related, Item = item });
-                    return;
                 }
 
-                throw new Failure(SdkErrorId.InvalidArgument, item.GetType().Name + " has no settable property " + name + ".");
+                return;
             }
 
             var converted = this.Resolve(value, property.PropertyType);
@@ -767,8 +1109,8 @@ namespace Obrotro.Broker.Admin.Stub
                     string property = parameters[i].Name.Substring(3);
                     if (property == "Name" || property == NameProperty(type)?.Name)
                     {
-                        var clash = this.Find(type, args[i + 1], false);
-                        if (clash != null && !targets.Contains(clash))
+                        var clash = targets.Select(t => this.Clash(t, args[i + 1])).FirstOrDefault(c => c != null && !targets.Contains(c));
+                        if (clash != null)
                         {
                             throw new Failure(SdkErrorId.DuplicateObject, type.Name + " '" + args[i + 1] + "' already exists.");
                         }
@@ -922,6 +1264,7 @@ namespace Obrotro.Broker.Admin.Stub
                     }
 
                     this.Reflect(related, item, add);
+                    this.Reflect(item, related, add);
                     Link(item, related, add);
                 }
             }
@@ -973,7 +1316,8 @@ namespace Obrotro.Broker.Admin.Stub
             }
         }
 
-        // Keeps the related object's list of such objects ("Tags" of a machine: names; "TagUids": uids) in step.
+        // Keeps the related object's list of such objects ("Tags" of a machine: names; "TagUids": uids;
+        // "AssociatedApplicationGroupUids" of an application) in step.
         private void Reflect(object related, object item, bool add)
         {
             if (item == null)
@@ -982,9 +1326,11 @@ namespace Obrotro.Broker.Admin.Stub
             }
 
             var itemType = item.GetType();
-            foreach (var (property, key) in new[] { (Property(related.GetType(), itemType.Name + "s"), NameProperty(itemType)), (Property(related.GetType(), itemType.Name + "Uids"), UidProperty(itemType)) })
+            var lists = new[] { (Property(related.GetType(), itemType.Name + "s"), NameProperty(itemType)), (Property(related.GetType(), itemType.Name + "Uids"), UidProperty(itemType)) }
+                .Concat(itemType.GetProperties().Select(key => (Property(related.GetType(), "Associated" + itemType.Name + key.Name + "s"), key)));
+            foreach (var (property, key) in lists)
             {
-                if (property == null || !property.PropertyType.IsArray || key == null)
+                if (property == null || !property.PropertyType.IsArray || key?.GetValue(item) == null)
                 {
                     continue;
                 }

@@ -92,15 +92,20 @@ namespace Obrotro.Broker.Admin.Stub
 
         /// <summary>
         /// PowerShell's comparison of a property value with a filter value: a collection matches when
-        /// any element does; strings compare without case, and -like takes wildcards.
+        /// any element does; strings compare without case (with case after a -c prefix, as -clike),
+        /// and -like takes wildcards.
         /// </summary>
-        public static bool Compare(object left, string op, object right)
+        public static bool Compare(object left, string op, object right, bool caseSensitive = false)
         {
             op = op.ToLowerInvariant();
-            if (op.StartsWith("-i", StringComparison.Ordinal) || op.StartsWith("-c", StringComparison.Ordinal))
+            var prefixed = Regex.Match(op, "^-(?<case>[ci])(?<op>eq|ne|gt|ge|lt|le|like|notlike|match|notmatch|contains|notcontains|in|notin)$");
+            if (prefixed.Success)
             {
-                op = "-" + op.Substring(2);
+                caseSensitive = prefixed.Groups["case"].Value == "c";
+                op = "-" + prefixed.Groups["op"].Value;
             }
+
+            var comparer = caseSensitive ? Comparer.CaseSensitive : Comparer.Instance;
 
             if (left is IDictionary map)
             {
@@ -110,47 +115,47 @@ namespace Obrotro.Broker.Admin.Stub
             switch (op)
             {
                 case "-contains":
-                    return Items(left).Any(l => Compare(l, "-eq", right));
+                    return Items(left).Any(l => Compare(l, "-eq", right, caseSensitive));
                 case "-notcontains":
-                    return !Compare(left, "-contains", right);
+                    return !Compare(left, "-contains", right, caseSensitive);
                 case "-in":
-                    return Items(right).Any(r => Compare(left, "-eq", r));
+                    return Items(right).Any(r => Compare(left, "-eq", r, caseSensitive));
                 case "-notin":
-                    return !Compare(left, "-in", right);
+                    return !Compare(left, "-in", right, caseSensitive);
                 case "-ne":
                 case "-notlike":
                 case "-notmatch":
-                    return !Compare(left, op.Replace("-ne", "-eq").Replace("-not", "-"), right);
+                    return !Compare(left, op.Replace("-ne", "-eq").Replace("-not", "-"), right, caseSensitive);
             }
 
             if (!(left is string) && left is IEnumerable)
             {
-                return Items(left).Any(l => Compare(l, op, right));
+                return Items(left).Any(l => Compare(l, op, right, caseSensitive));
             }
 
             if (right is object[] || right is Array && !(right is string))
             {
-                return Items(right).Any(r => Compare(left, op, r));
+                return Items(right).Any(r => Compare(left, op, r, caseSensitive));
             }
 
             switch (op)
             {
                 case "-like":
                     return right is string pattern && left != null && !(left is bool)
-                        ? new WildcardPattern(pattern, WildcardOptions.IgnoreCase).IsMatch(Text(left))
-                        : Compare(left, "-eq", right);
+                        ? new WildcardPattern(pattern, caseSensitive ? WildcardOptions.None : WildcardOptions.IgnoreCase).IsMatch(Text(left))
+                        : Compare(left, "-eq", right, caseSensitive);
                 case "-match":
-                    return left != null && Regex.IsMatch(Text(left), Text(right), RegexOptions.IgnoreCase);
+                    return left != null && Regex.IsMatch(Text(left), Text(right), caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
                 case "-eq":
-                    return Comparer.Instance.Compare(left, Convert(right, left)) == 0;
+                    return comparer.Compare(left, Convert(right, left)) == 0;
                 case "-gt":
-                    return left != null && Comparer.Instance.Compare(left, Convert(right, left)) > 0;
+                    return left != null && comparer.Compare(left, Convert(right, left)) > 0;
                 case "-ge":
-                    return left != null && Comparer.Instance.Compare(left, Convert(right, left)) >= 0;
+                    return left != null && comparer.Compare(left, Convert(right, left)) >= 0;
                 case "-lt":
-                    return left != null && Comparer.Instance.Compare(left, Convert(right, left)) < 0;
+                    return left != null && comparer.Compare(left, Convert(right, left)) < 0;
                 case "-le":
-                    return left != null && Comparer.Instance.Compare(left, Convert(right, left)) <= 0;
+                    return left != null && comparer.Compare(left, Convert(right, left)) <= 0;
                 default:
                     throw new QueryException("Unknown operator '" + op + "'.");
             }
@@ -186,7 +191,16 @@ namespace Obrotro.Broker.Admin.Stub
 
         private sealed class Comparer : IComparer<object>
         {
-            public static readonly Comparer Instance = new Comparer();
+            public static readonly Comparer Instance = new Comparer(StringComparison.OrdinalIgnoreCase);
+
+            public static readonly Comparer CaseSensitive = new Comparer(StringComparison.Ordinal);
+
+            private readonly StringComparison comparison;
+
+            private Comparer(StringComparison comparison)
+            {
+                this.comparison = comparison;
+            }
 
             public int Compare(object x, object y)
             {
@@ -197,7 +211,7 @@ namespace Obrotro.Broker.Admin.Stub
 
                 if (x is string || y is string)
                 {
-                    return string.Compare(Text(x), Text(y), StringComparison.OrdinalIgnoreCase);
+                    return string.Compare(Text(x), Text(y), this.comparison);
                 }
 
                 return x is IComparable comparable && x.GetType() == y.GetType() ? comparable.CompareTo(y) : string.CompareOrdinal(Text(x), Text(y));
@@ -206,7 +220,8 @@ namespace Obrotro.Broker.Admin.Stub
 
         /// <summary>
         /// The filter language: comparisons "Property -op value" joined by -and, -or, -not and
-        /// parentheses; values are quoted strings, numbers, $true, $false, $null or $variables.
+        /// parentheses; values are quoted strings, numbers, $true, $false, $null or $variables, and
+        /// lists of them separated by commas.
         /// </summary>
         private sealed class Parser
         {
@@ -319,7 +334,14 @@ namespace Obrotro.Broker.Admin.Stub
                 }
 
                 this.Next();
-                return Compare(left, op, this.Operand());
+                var values = new List<object> { this.Operand() };
+                while (this.Peek == ",")
+                {
+                    this.Next();
+                    values.Add(this.Operand());
+                }
+
+                return Compare(left, op, values.Count == 1 ? values[0] : values.ToArray());
             }
 
             private object Operand()

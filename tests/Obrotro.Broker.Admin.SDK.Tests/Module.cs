@@ -81,7 +81,8 @@ namespace Obrotro.Broker.Admin.SDK.Tests
               ""DesktopGroup"": [ { ""Name"": ""dg1"", ""PublishedName"": ""Desktops"" } ],
               ""HypervisorConnection"": [ { ""Name"": ""hyp1"" } ],
               ""Session"": [ { ""SessionKey"": ""6f9619ff-8b86-d011-b42d-00c04fc964ff"", ""UserName"": ""DOM\\ann"" } ],
-              ""Application"": [ { ""Name"": ""Notepad"" } ]
+              ""Application"": [ { ""Name"": ""Notepad"", ""Enabled"": true } ],
+              ""ApplicationGroup"": [ { ""Name"": ""ag1"" } ]
             }");
             this.app = Program.Build(this.Port, store);
             this.app.StartAsync().GetAwaiter().GetResult();

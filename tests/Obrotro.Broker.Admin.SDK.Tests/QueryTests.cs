@@ -25,6 +25,13 @@ namespace Obrotro.Broker.Admin.SDK.Tests
         }
 
         [Fact]
+        public void ListOperatorsAndCasePrefixes()
+        {
+            Assert.Equal(new[] { "q-a" }, this.service.Strings("(Get-BrokerTag -Filter { Name -in 'q-a','q-b' -and Name -notin 'q-b','x' }).Name"));
+            Assert.Equal(new[] { "q-c" }, this.service.Strings("(Get-BrokerTag -Filter { Name -contains 'Q-C' -and -not (Name -clike 'Q-*') }).Name"));
+        }
+
+        [Fact]
         public void SortingAndPagingReportTheTotal()
         {
             var result = this.service.Run("Get-BrokerTag -Name q-* -SortBy '-Name' -Skip 1 -MaxRecordCount 1 -ReturnTotalRecordCount -ErrorVariable e -ErrorAction SilentlyContinue; $e");
