@@ -3,6 +3,7 @@ using System;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
+using Obrotro.DeliveryServices.CloudServices.Interfaces;
 using Obrotro.DeliveryServices.CredentialWallet.ClientProxy;
 using Obrotro.DeliveryServices.CredentialWallet.ClientProxy.Configuration;
 using Obrotro.DeliveryServices.CredentialWallet.Configuration;

@@ -9,7 +9,7 @@ using Obrotro.DeliveryServices.ResourcesCommon.Contract.DataTransferObjects.Data
 using Obrotro.DeliveryServicesClients.DataStore;
 using Obrotro.DeliveryServicesClients.Utilities;
 using Obrotro.Web.DeliveryServicesProxy.Config.Server;
-using Obrotro.Web.DeliveryServicesProxy.ConfigLoader;
+using static Obrotro.Web.DeliveryServicesProxy.ConfigLoader;
 using Obrotro.Web.DeliveryServicesProxy.Logging;
 using Obrotro.Web.JsonDataContract;
 using Obrotro.Web.Proxy.Filters;

@@ -16,7 +16,7 @@ using Obrotro.DeliveryServices.Framework;
 using Obrotro.DeliveryServices.Framework.FeatureToggle;
 using Obrotro.DeliveryServices.ServiceLocator;
 using Obrotro.Web.DeliveryServicesProxy.Config.Server;
-using Obrotro.Web.DeliveryServicesProxy.ConfigLoader;
+using static Obrotro.Web.DeliveryServicesProxy.ConfigLoader;
 using Obrotro.Web.DeliveryServicesProxy.Logging;
 using Obrotro.Web.Proxy.Filters;
 using Obrotro.Web.Proxy.Utilities;

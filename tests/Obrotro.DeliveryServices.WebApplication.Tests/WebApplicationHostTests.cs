@@ -23,7 +23,7 @@ namespace Obrotro.DeliveryServices.WebApplication.Tests
                     Assert.StartsWith(DiscoveryType, response.ContentType);
                     var document = XElement.Parse(ReadBody(response));
                     Assert.Equal("discovery", document.Name.LocalName);
-                    Assert.Equal("http://127.0.0.1/Obrotro/Store/discovery", (string)document.Element("endpoint"));
+                    Assert.Equal("http://127.0.0.1:18093/Obrotro/Store/discovery", (string)document.Element("endpoint"));
                     Assert.Equal("http://127.0.0.1/Obrotro/Store/", (string)document.Element("services").Element("service").Element("address"));
 
                     // Session_OnStart copies the session id into the application's own cookie.

@@ -10,14 +10,16 @@ namespace Obrotro.DeliveryServices.Tests
 {
     /// <summary>
     /// Runs a program of the repository with mono on a 127.0.0.1 port, as the README starts it, and stops it:
-    /// stubs/WebHost over a copy of 017's site folder (so a build touching the site's bin meanwhile does not recycle
-    /// it), or a stand-in server. The constructor returns once the program listens. Linked into each web test project.
+    /// stubs/WebHost over a copy of a site folder, 017's unless another is named (so a build touching the site's bin
+    /// meanwhile does not recycle it), over HTTP or HTTPS, or a stand-in server. The constructor returns once the
+    /// program listens. Linked into each web test project.
     /// </summary>
     public sealed class SiteHost : IDisposable
     {
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
         private readonly string siteCopy;
+        private readonly bool https;
 
         /// <summary>Serves a copy of the site as it is.</summary>
         public SiteHost()
@@ -26,7 +28,7 @@ namespace Obrotro.DeliveryServices.Tests
         }
 
         private SiteHost(Func<string, string> editWebConfig)
-            : this(CopySite(editWebConfig), FreePort())
+            : this(CopySite(Path.Combine("017_ObrotroDeliveryServicesWebApplic", "site"), editWebConfig), FreePort(), false)
         {
         }
 
@@ -68,16 +70,26 @@ namespace Obrotro.DeliveryServices.Tests
             throw new TimeoutException(program + " did not start listening on " + port);
         }
 
-        private SiteHost(string siteCopy, int port)
-            : this(Path.Combine(RepositoryRoot, "stubs", "WebHost", "bin", "WebHost.exe"), "--port " + port + " --root \"" + siteCopy + "\"", port)
+        private SiteHost(string siteCopy, int port, bool https)
+            : this(Path.Combine(RepositoryRoot, "stubs", "WebHost", "bin", "WebHost.exe"), "--port " + port + " --root \"" + siteCopy + "\"" + (https ? " --https" : string.Empty), port)
         {
             this.siteCopy = siteCopy;
+            this.https = https;
         }
 
         /// <summary>Serves a copy of the site with its Web.config changed by editWebConfig.</summary>
         public static SiteHost ServeSite(Func<string, string> editWebConfig)
         {
             return new SiteHost(editWebConfig);
+        }
+
+        /// <summary>
+        /// Serves a copy of the site folder (a path from the repository's root) on the port, over HTTPS when https is
+        /// set, with its Web.config changed by editWebConfig.
+        /// </summary>
+        public static SiteHost ServeSite(string siteFolder, int port, bool https, Func<string, string> editWebConfig)
+        {
+            return new SiteHost(CopySite(siteFolder, editWebConfig), port, https);
         }
 
         /// <summary>Runs the program (a stand-in in stubs/) with arguments that make it listen on the port.</summary>
@@ -104,7 +116,7 @@ namespace Obrotro.DeliveryServices.Tests
 
         public string BaseUrl
         {
-            get { return "http://127.0.0.1:" + this.Port + "/"; }
+            get { return (this.https ? "https" : "http") + "://127.0.0.1:" + this.Port + "/"; }
         }
 
         /// <summary>What the program wrote to its standard output and error.</summary>
@@ -153,9 +165,9 @@ namespace Obrotro.DeliveryServices.Tests
             }
         }
 
-        private static string CopySite(Func<string, string> editWebConfig)
+        private static string CopySite(string siteFolder, Func<string, string> editWebConfig)
         {
-            string site = Path.Combine(RepositoryRoot, "017_ObrotroDeliveryServicesWebApplic", "site");
+            string site = Path.Combine(RepositoryRoot, siteFolder);
             string copy = Path.Combine(Path.GetTempPath(), "obrotro-site-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(site, "*", SearchOption.AllDirectories))
             {

@@ -14,6 +14,7 @@ namespace WebHost
         public string Path;
         public string Query;
         public string Protocol;
+        public bool Secure;
         public string[][] Headers;
         public byte[] Body;
         public string RemoteAddress;

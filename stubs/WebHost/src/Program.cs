@@ -2,13 +2,19 @@
 // on this Mono). It listens on 127.0.0.1 with HttpListener and hands each request to System.Web's HttpRuntime in the
 // site's application domain: method, path, query, headers (cookies included) and body in; status, response headers
 // (cookies included) and body out. SIGINT or SIGTERM shuts the application down (Application_End) and exits.
+// With --https it serves HTTPS instead, under a self-signed certificate for 127.0.0.1 made at start. A request for a
+// folder is served by the folder's index.html when it has one (the default document).
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Hosting;
+using Mono.Security.Interface;
+using Mono.Security.X509;
 using Mono.Unix;
 using Mono.Unix.Native;
 
@@ -20,19 +26,26 @@ namespace WebHost
         {
             int port = 8080;
             string root = ".";
-            for (int i = 0; i + 1 < args.Length; i += 2)
+            bool https = false;
+            for (int i = 0; i < args.Length; i++)
             {
-                switch (args[i].TrimStart('-'))
+                string name = args[i].TrimStart('-');
+                if (name == "https")
                 {
-                    case "port":
-                        port = int.Parse(args[i + 1]);
-                        break;
-                    case "root":
-                        root = args[i + 1];
-                        break;
-                    default:
-                        Console.Error.WriteLine("usage: WebHost.exe --port N --root <site folder>");
-                        return 2;
+                    https = true;
+                }
+                else if (name == "port" && i + 1 < args.Length)
+                {
+                    port = int.Parse(args[++i]);
+                }
+                else if (name == "root" && i + 1 < args.Length)
+                {
+                    root = args[++i];
+                }
+                else
+                {
+                    Console.Error.WriteLine("usage: WebHost.exe --port N --root <site folder> [--https]");
+                    return 2;
                 }
             }
 
@@ -45,10 +58,11 @@ namespace WebHost
             CopyIfChanged(location, hostCopy);
 
             var host = (ApplicationProxy)ApplicationHost.CreateApplicationHost(typeof(ApplicationProxy), "/", root);
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            var listener = https ? MonoTlsProviderFactory.CreateHttpListener(MakeCertificate(), null, null) : new HttpListener();
+            string prefix = (https ? "https" : "http") + "://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(prefix);
             listener.Start();
-            Console.WriteLine("WebHost: serving {0} on http://127.0.0.1:{1}/", root, port);
+            Console.WriteLine("WebHost: serving {0} on {1}", root, prefix);
 
             var stop = new ManualResetEvent(false);
             var signals = new Thread(() =>
@@ -72,7 +86,7 @@ namespace WebHost
                         return;
                     }
 
-                    Task.Run(() => Serve(host, context));
+                    Task.Run(() => Serve(host, root, context));
                 }
             }) { IsBackground = true }.Start();
 
@@ -116,7 +130,29 @@ namespace WebHost
             }
         }
 
-        private static void Serve(ApplicationProxy host, HttpListenerContext context)
+        /// <summary>
+        /// A self-signed certificate for 127.0.0.1, with its private key, valid for a year from yesterday.
+        /// </summary>
+        private static X509Certificate2 MakeCertificate()
+        {
+            var key = new RSACryptoServiceProvider(2048);
+            var builder = new X509CertificateBuilder(3)
+            {
+                SerialNumber = Guid.NewGuid().ToByteArray(),
+                IssuerName = "CN=127.0.0.1",
+                SubjectName = "CN=127.0.0.1",
+                NotBefore = DateTime.UtcNow.AddDays(-1),
+                NotAfter = DateTime.UtcNow.AddYears(1),
+                SubjectPublicKey = key,
+                Hash = "SHA256",
+            };
+            var pkcs12 = new PKCS12 { Password = "WebHost" };
+            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
+            pkcs12.AddPkcs8ShroudedKeyBag(key);
+            return new X509Certificate2(pkcs12.GetBytes(), "WebHost");
+        }
+
+        private static void Serve(ApplicationProxy host, string root, HttpListenerContext context)
         {
             try
             {
@@ -134,11 +170,18 @@ namespace WebHost
                     headers[i] = new[] { request.Headers.GetKey(i), request.Headers.Get(i) };
                 }
 
+                string path = request.Url.AbsolutePath;
+                if (path.EndsWith("/") && File.Exists(Path.Combine(root + path, "index.html")))
+                {
+                    path += "index.html";
+                }
+
                 var data = new RequestData
                 {
                     Method = request.HttpMethod,
                     RawUrl = request.RawUrl,
-                    Path = request.Url.AbsolutePath,
+                    Path = path,
+                    Secure = request.IsSecureConnection,
                     Query = request.Url.Query.TrimStart('?'),
                     Protocol = "HTTP/" + request.ProtocolVersion,
                     Headers = headers,

@@ -50,6 +50,8 @@ namespace WebHost
 
         public override string GetServerName() { return this.request.LocalAddress; }
 
+        public override bool IsSecure() { return this.request.Secure; }
+
         public override string GetKnownRequestHeader(int index)
         {
             return this.FindHeader(GetKnownRequestHeaderName(index));

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Obrotro.DeliveryServices.Tests;
+
+namespace Obrotro.Web.DeliveryServicesProxy.Tests
+{
+    /// <summary>
+    /// The store's side and the web site as the README starts them, each on a free port: stubs/StoreServices with
+    /// the seed's endpoints documents, 017's site (discovery document, data store) and the web site over HTTPS. The
+    /// web site offers a Windows client (a file of its bin) and its start page as the HTML5 client.
+    /// </summary>
+    public sealed class WebSiteFixture : IDisposable
+    {
+        public const string WebSiteFolder = "Obrotro.Web.Proxy/site";
+
+        private readonly List<SiteHost> hosts = new List<SiteHost>();
+        private readonly string seed = Path.GetTempFileName();
+
+        public WebSiteFixture()
+        {
+            this.StorePort = SiteHost.FreePort();
+            this.DeliveryServicesPort = SiteHost.FreePort();
+            string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", "StoreServices");
+            File.WriteAllText(this.seed, File.ReadAllText(Path.Combine(stub, "store.xml")).Replace(":18080/", ":" + this.DeliveryServicesPort + "/"));
+            this.hosts.Add(SiteHost.RunStandIn(Path.Combine(stub, "bin", "StoreServices.exe"), "--port " + this.StorePort + " --seed \"" + this.seed + "\"", this.StorePort));
+            this.hosts.Add(this.DeliveryServices = this.ServeDeliveryServices(this.DeliveryServicesPort, true));
+            this.hosts.Add(this.Site = ServeWebSite(this.DeliveryServicesPort, true, config => config
+                .Replace("clients/Windows/ObrotroReceiver.exe", "bin/Obrotro.Web.Proxy.dll")
+                .Replace("clients/HTML5Client/index.html", "index.html")));
+        }
+
+        public int StorePort { get; private set; }
+
+        public int DeliveryServicesPort { get; private set; }
+
+        /// <summary>017's site.</summary>
+        public SiteHost DeliveryServices { get; private set; }
+
+        /// <summary>The web site, over HTTPS.</summary>
+        public SiteHost Site { get; private set; }
+
+        /// <summary>Serves 017's site on the port, its discovery document naming this stand-in's documents.</summary>
+        public SiteHost ServeDeliveryServices(int port, bool withServiceRecord)
+        {
+            return SiteHost.ServeSite("017_ObrotroDeliveryServicesWebApplic/site", port, false, config =>
+            {
+                config = config.Replace(":18093/", ":" + this.StorePort + "/");
+                return withServiceRecord ? config : Regex.Replace(config, "<service>.*?</service>", string.Empty, RegexOptions.Singleline);
+            });
+        }
+
+        /// <summary>Serves the web site, its discovery URL on 017's site at the port.</summary>
+        public static SiteHost ServeWebSite(int deliveryServicesPort, bool https, Func<string, string> editWebConfig)
+        {
+            return SiteHost.ServeSite(WebSiteFolder, SiteHost.FreePort(), https, config => editWebConfig(config.Replace(":18080/", ":" + deliveryServicesPort + "/")));
+        }
+
+        public void Dispose()
+        {
+            this.hosts.ForEach(h => h.Dispose());
+            File.Delete(this.seed);
+        }
+    }
+
+    /// <summary>
+    /// A browser of the web site: keeps its cookies and sends the session's CSRF token once Home/Index has started the
+    /// session.
+    /// </summary>
+    public sealed class Browser : IDisposable
+    {
+        private readonly CookieContainer cookies = new CookieContainer();
+        private readonly HttpClient client;
+        private readonly Uri site;
+
+        public Browser(SiteHost site)
+        {
+            this.site = new Uri(site.BaseUrl);
+            // The web host serves HTTPS under a certificate it made itself at start.
+            this.client = new HttpClient(new HttpClientHandler
+            {
+                CookieContainer = this.cookies,
+                AllowAutoRedirect = false,
+                ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => true,
+            });
+        }
+
+        public string CsrfToken { get; set; }
+
+        /// <summary>Home/Index, which starts the session; the token is the session's id from the site's cookie.</summary>
+        public HttpResponseMessage StartSession()
+        {
+            HttpResponseMessage response = this.Send(HttpMethod.Get, "Home/Index");
+            this.CsrfToken = this.cookies.GetCookies(this.site)["ObrotroWebSessionId"].Value;
+            return response;
+        }
+
+        public HttpResponseMessage Send(HttpMethod method, string path, params string[] form)
+        {
+            return this.Send(this.Request(method, path, form));
+        }
+
+        public HttpResponseMessage Send(HttpRequestMessage request)
+        {
+            return this.client.SendAsync(request).Result;
+        }
+
+        /// <summary>A request with the CSRF token, and for POST the form of name, value, name, value, ...</summary>
+        public HttpRequestMessage Request(HttpMethod method, string path, params string[] form)
+        {
+            var request = new HttpRequestMessage(method, new Uri(this.site, path));
+            if (this.CsrfToken != null)
+            {
+                request.Headers.Add("Csrf-Token", this.CsrfToken);
+            }
+
+            if (method == HttpMethod.Post)
+            {
+                var fields = new List<KeyValuePair<string, string>>();
+                for (int i = 0; i + 1 < form.Length; i += 2)
+                {
+                    fields.Add(new KeyValuePair<string, string>(form[i], form[i + 1]));
+                }
+
+                request.Content = new FormUrlEncodedContent(fields);
+            }
+
+            return request;
+        }
+
+        public string Body(HttpMethod method, string path, params string[] form)
+        {
+            return this.Send(method, path, form).Content.ReadAsStringAsync().Result;
+        }
+
+        public void Dispose()
+        {
+            this.client.Dispose();
+        }
+    }
+}
