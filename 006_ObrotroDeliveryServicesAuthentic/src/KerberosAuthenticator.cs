@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.ServiceModel;
+using System.Web;
 using Obrotro.DeliveryServices.Authentication.Kerberos.Delegated;
 using Obrotro.DeliveryServices.Authentication.Kerberos.Delegated.Client;
 using Obrotro.DeliveryServices.Authentication.Kerberos.Properties;
@@ -19,6 +20,9 @@ namespace Obrotro.DeliveryServices.Authentication.Kerberos
     public interface IKerberosAuthenticator
     {
         AuthenticationResult Authenticate(string userPrincipalName, string clientRealm);
+
+        /// <summary>Signs in the owner of the client certificate (a smart card's), as the delegated service maps it.</summary>
+        AuthenticationResult Authenticate(HttpClientCertificate clientCertificate, string userPrincipalName, string clientRealm);
     }
 
     /// <summary>
@@ -40,10 +44,20 @@ namespace Obrotro.DeliveryServices.Authentication.Kerberos
 
         public AuthenticationResult Authenticate(string userPrincipalName, string clientRealm)
         {
+            return this.Call(proxy => proxy.Authenticate(userPrincipalName, clientRealm), userPrincipalName);
+        }
+
+        public AuthenticationResult Authenticate(HttpClientCertificate clientCertificate, string userPrincipalName, string clientRealm)
+        {
+            return this.Call(proxy => proxy.AuthenticateCertificate(clientCertificate.Certificate), userPrincipalName);
+        }
+
+        private AuthenticationResult Call(Func<DelegatedKerberosAuthenticationClientProxy, AuthenticationResult> operation, string userPrincipalName)
+        {
             var proxy = (DelegatedKerberosAuthenticationClientProxy)this.proxyPool.GetProxy();
             try
             {
-                var result = proxy.Authenticate(userPrincipalName, clientRealm);
+                var result = operation(proxy);
                 this.proxyPool.ReturnProxy(proxy);
                 proxy = null;
                 return result;

@@ -1,8 +1,9 @@
 // Stand-in for the store's services that no part of the repository holds, which the web site calls over HTTP. It
-// listens on 127.0.0.1 and answers from its seed file (store.xml): for now the endpoints documents (GET of the path
-// an <endpoints path="…"> element names), which the store's discovery document points to. Each answer is written
-// with the same document definitions that the site's clients read (Obrotro.DeliveryServicesClients). Other paths
-// answer 404.
+// listens on 127.0.0.1 and answers from its seed file (store.xml): the endpoints documents (GET of the path an
+// <endpoints path="…"> element names), which the store's discovery document points to, and the authentication
+// services of its <authentication> element (AuthenticationServices.cs), with the users of the --users file. Each
+// answer is written with the same document definitions that the site's clients read (Obrotro.DeliveryServicesClients).
+// Other paths answer 404.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,22 +23,24 @@ namespace StoreServices
         {
             int port = 0;
             string seed = null;
+            string users = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i].TrimStart('-'))
                 {
                     case "port": port = int.Parse(args[i + 1]); break;
                     case "seed": seed = args[i + 1]; break;
+                    case "users": users = args[i + 1]; break;
                 }
             }
 
             if (port <= 0 || seed == null)
             {
-                Console.Error.WriteLine("usage: StoreServices.exe --port N --seed <file>");
+                Console.Error.WriteLine("usage: StoreServices.exe --port N --seed <file> [--users <file>]");
                 return 2;
             }
 
-            var services = new StoreServiceDispatcher(XDocument.Load(seed));
+            var services = new StoreServiceDispatcher(XDocument.Load(seed), users);
             var listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Start();
@@ -56,9 +59,12 @@ namespace StoreServices
     public class StoreServiceDispatcher
     {
         private readonly Dictionary<string, EndpointsDocument> endpointsDocuments;
+        private readonly AuthenticationServices authentication;
 
-        public StoreServiceDispatcher(XDocument seed)
+        public StoreServiceDispatcher(XDocument seed, string usersFile)
         {
+            XElement authentication = seed.Root.Element("authentication");
+            this.authentication = authentication == null ? null : new AuthenticationServices(authentication, usersFile);
             var serializer = new XmlSerializer(typeof(EndpointsDocument));
             this.endpointsDocuments = seed.Root.Elements("endpoints").ToDictionary(
                 e => (string)e.Attribute("path"),
@@ -77,6 +83,11 @@ namespace StoreServices
                     return;
                 }
 
+                if (this.authentication != null && this.authentication.Dispatch(context))
+                {
+                    return;
+                }
+
                 context.Response.StatusCode = 404;
             }
             catch (Exception ex)
@@ -88,7 +99,7 @@ namespace StoreServices
             context.Response.Close();
         }
 
-        private static void Write(HttpListenerResponse response, object document, string contentType)
+        internal static void Write(HttpListenerResponse response, object document, string contentType)
         {
             response.ContentType = contentType;
             var namespaces = new XmlSerializerNamespaces();

@@ -10,7 +10,8 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
 {
     /// <summary>
     /// The store's side and the web site as the README starts them, each on a free port: stubs/StoreServices with
-    /// the seed's endpoints documents, 017's site (discovery document, data store) and the web site over HTTPS. The
+    /// the seed's endpoints documents and authentication services, the gateway callback and delegated sign-in
+    /// stand-ins, 017's site (discovery document, data store, gateway sign-in) and the web site over HTTPS. The
     /// web site offers a Windows client (a file of its bin) and its start page as the HTML5 client.
     /// </summary>
     public sealed class WebSiteFixture : IDisposable
@@ -19,6 +20,8 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
 
         private readonly List<SiteHost> hosts = new List<SiteHost>();
         private readonly string seed = Path.GetTempFileName();
+        private readonly int gatewayCallbackPort;
+        private readonly int delegatedAuthenticationPort;
 
         public WebSiteFixture()
         {
@@ -26,7 +29,9 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             this.DeliveryServicesPort = SiteHost.FreePort();
             string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", "StoreServices");
             File.WriteAllText(this.seed, File.ReadAllText(Path.Combine(stub, "store.xml")).Replace(":18080/", ":" + this.DeliveryServicesPort + "/"));
-            this.hosts.Add(SiteHost.RunStandIn(Path.Combine(stub, "bin", "StoreServices.exe"), "--port " + this.StorePort + " --seed \"" + this.seed + "\"", this.StorePort));
+            this.hosts.Add(SiteHost.RunStandIn(Path.Combine(stub, "bin", "StoreServices.exe"), "--port " + this.StorePort + " --seed \"" + this.seed + "\" --users \"" + Path.Combine(stub, "users.txt") + "\"", this.StorePort));
+            this.hosts.Add(RunStandIn("GatewayCallback", "--sessions", "sessions.txt", out this.gatewayCallbackPort));
+            this.hosts.Add(RunStandIn("DelegatedAuthentication", "--users", "users.txt", out this.delegatedAuthenticationPort));
             this.hosts.Add(this.DeliveryServices = this.ServeDeliveryServices(this.DeliveryServicesPort, true));
             this.hosts.Add(this.Site = ServeWebSite(this.DeliveryServicesPort, true, config => config
                 .Replace("clients/Windows/ObrotroReceiver.exe", "bin/Obrotro.Web.Proxy.dll")
@@ -48,7 +53,8 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         {
             return SiteHost.ServeSite("017_ObrotroDeliveryServicesWebApplic/site", port, false, config =>
             {
-                config = config.Replace(":18093/", ":" + this.StorePort + "/");
+                config = config.Replace(":18093/", ":" + this.StorePort + "/").Replace(":18091/", ":" + this.gatewayCallbackPort + "/")
+                    .Replace(":18092/", ":" + this.delegatedAuthenticationPort + "/");
                 return withServiceRecord ? config : Regex.Replace(config, "<service>.*?</service>", string.Empty, RegexOptions.Singleline);
             });
         }
@@ -57,6 +63,14 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         public static SiteHost ServeWebSite(int deliveryServicesPort, bool https, Func<string, string> editWebConfig)
         {
             return SiteHost.ServeSite(WebSiteFolder, SiteHost.FreePort(), https, config => editWebConfig(config.Replace(":18080/", ":" + deliveryServicesPort + "/")));
+        }
+
+        /// <summary>Runs the stand-in stubs/NAME on a free port with its sample file.</summary>
+        private static SiteHost RunStandIn(string name, string option, string file, out int port)
+        {
+            port = SiteHost.FreePort();
+            string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", name);
+            return SiteHost.RunStandIn(Path.Combine(stub, "bin", name + ".exe"), "--port " + port + " " + option + " \"" + Path.Combine(stub, file) + "\"", port);
         }
 
         public void Dispose()

@@ -9,5 +9,11 @@ namespace Obrotro.DeliveryServices.CoreUtilities
         {
             return source.Where(item => item != null);
         }
+
+        /// <summary>The items' texts joined by the separator, e.g. "HttpBasic, GallaVik".</summary>
+        public static string ToArrayString<T>(this IEnumerable<T> source, string separator)
+        {
+            return string.Join(separator, source);
+        }
     }
 }

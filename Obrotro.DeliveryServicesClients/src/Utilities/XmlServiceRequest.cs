@@ -16,6 +16,59 @@ namespace Obrotro.DeliveryServicesClients.Utilities
     {
         public static string Send(string method, string url, string accept, object body, string contentType, IDictionary<string, string> headers)
         {
+            using (WebResponse response = Create(method, url, accept, body, contentType, headers).GetResponse())
+            {
+                return Read(response);
+            }
+        }
+
+        /// <summary>
+        /// The call to a service that takes a token (sent as Authorization: ObrotroAuth token="…" when there is one):
+        /// a 401 with the service's ObrotroAuth challenge gives the challenge and the answer's text; any other answer
+        /// than 2xx throws a WebException.
+        /// </summary>
+        public static string Send(string method, string url, string accept, object body, string contentType, string token, IDictionary<string, string> headers, out ObrotroAuthChallenge challenge)
+        {
+            var allHeaders = new Dictionary<string, string>(headers ?? new Dictionary<string, string>());
+            if (token != null)
+            {
+                allHeaders["Authorization"] = ObrotroAuthToken.ToAuthorizationHeader(token);
+            }
+
+            XmlServiceResponse response = Call(method, url, accept, body, contentType, allHeaders);
+            challenge = response.StatusCode == HttpStatusCode.Unauthorized ? ObrotroAuthChallenge.Parse(response.Headers["WWW-Authenticate"]) : null;
+            if (challenge == null && (int)response.StatusCode / 100 != 2)
+            {
+                throw new WebException(url + " answered " + (int)response.StatusCode + " " + response.StatusCode, WebExceptionStatus.ProtocolError);
+            }
+
+            return response.Text;
+        }
+
+        /// <summary>
+        /// The call, whatever its answer: a challenge or a refusal comes back with its status, headers and text instead
+        /// of throwing. No answer at all throws a WebException.
+        /// </summary>
+        public static XmlServiceResponse Call(string method, string url, string accept, object body, string contentType, IDictionary<string, string> headers)
+        {
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)Create(method, url, accept, body, contentType, headers).GetResponse();
+            }
+            catch (WebException ex) when (ex.Response is HttpWebResponse)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+
+            using (response)
+            {
+                return new XmlServiceResponse { StatusCode = response.StatusCode, Headers = response.Headers, ContentType = response.ContentType, Text = Read(response) };
+            }
+        }
+
+        private static HttpWebRequest Create(string method, string url, string accept, object body, string contentType, IDictionary<string, string> headers)
+        {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = method;
             request.Accept = accept;
@@ -38,12 +91,32 @@ namespace Obrotro.DeliveryServicesClients.Utilities
                     new XmlSerializer(body.GetType()).Serialize(writer, body, namespaces);
                 }
             }
+            else if (method == "POST")
+            {
+                request.ContentLength = 0;
+            }
 
-            using (WebResponse response = request.GetResponse())
+            return request;
+        }
+
+        private static string Read(WebResponse response)
+        {
             using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
             {
                 return reader.ReadToEnd();
             }
         }
+    }
+
+    /// <summary>A service's answer: its status, headers, content type and text.</summary>
+    public class XmlServiceResponse
+    {
+        public HttpStatusCode StatusCode { get; set; }
+
+        public WebHeaderCollection Headers { get; set; }
+
+        public string ContentType { get; set; }
+
+        public string Text { get; set; }
     }
 }

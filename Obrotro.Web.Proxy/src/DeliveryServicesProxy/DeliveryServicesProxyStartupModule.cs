@@ -6,6 +6,7 @@ using System.Web.Hosting;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Castle.MicroKernel.Registration;
+using Obrotro.DeliveryServices.Authentication.Kerberos;
 using Obrotro.DeliveryServices.Mvc;
 using Obrotro.DeliveryServices.WindsorServiceLocator;
 using Obrotro.Web.DeliveryServicesProxy.Config;
@@ -15,7 +16,9 @@ using Obrotro.Web.Proxy.Utilities;
 namespace Obrotro.Web.DeliveryServicesProxy
 {
     /// <summary>
-    /// The web site's start: registers the site's pages ("fileCache") and its offline manifest ("manifestFile"), lets
+    /// The web site's start: registers the site's pages ("fileCache"), its offline manifest ("manifestFile") and the
+    /// delegated Kerberos authenticator of smart card sign-in ("delegatedKerberosAuthenticator", 006's client of the
+    /// service its Web.config's delegatedKerberosAuthentication section names), lets
     /// actions exclude their controller's filters, maps {controller}/{action}/{id} after the configured routes, puts
     /// the native clients' paths and versions and the HTML5 client's path into the application state, and runs
     /// discovery of the store's services (a failure is logged; DiscoveryComplete runs it again when it is needed).
@@ -36,6 +39,8 @@ namespace Obrotro.Web.DeliveryServicesProxy
                 .UsingFactoryMethod(() => new FileCache(ManifestFileName)));
             container.Register(Component.For<Manifest>().Named("manifestFile")
                 .UsingFactoryMethod(() => new Manifest(HostingEnvironment.MapPath("~/" + ManifestFileName))));
+            container.Register(Component.For<IKerberosAuthenticator>().Named("delegatedKerberosAuthenticator")
+                .UsingFactoryMethod(() => KerberosAuthenticator.FromConfiguration(), false));
         }
 
         public void PostRegisterComponents()

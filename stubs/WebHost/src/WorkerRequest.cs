@@ -32,6 +32,15 @@ namespace WebHost
 
         public override string GetHttpVerbName() { return this.request.Method; }
 
+        /// <summary>
+        /// The host sends each answer whole, with its length, so System.Web must not frame it in chunks: Mono's
+        /// HttpResponse chunks an HTTP/1.1 answer that is written unbuffered unless the gateway interface is CGI.
+        /// </summary>
+        public override string GetServerVariable(string name)
+        {
+            return name == "GATEWAY_INTERFACE" ? "CGI/1.1" : base.GetServerVariable(name);
+        }
+
         public override string GetHttpVersion() { return this.request.Protocol; }
 
         public override string GetRawUrl() { return this.request.RawUrl; }

@@ -4,6 +4,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using Obrotro.DeliveryServices.Security.Claims.Abstractions;
+using Obrotro.DeliveryServices.Security.Claims.Interfaces;
 using Obrotro.DeliveryServices.Security.Messages;
 using Obrotro.DeliveryServices.Security.Tokens.Interfaces;
 
@@ -29,6 +31,8 @@ namespace Obrotro.DeliveryServices.Security.Tokens
         public string Id { get; private set; }
 
         public TimeSpan TokenLifetime { get; private set; }
+
+        public IClaimsPrincipalFactory ClaimsPrincipalFactory { get; } = new ClaimsPrincipalFactoryBase();
 
         public void Sign(RequestTokenResponse response)
         {

@@ -15,6 +15,9 @@ namespace Obrotro.DeliveryServices.Security.Tokens.Interfaces
         /// <summary>The longest lifetime of a token it issues.</summary>
         TimeSpan TokenLifetime { get; }
 
+        /// <summary>Makes the claims principals of the tokens it issues.</summary>
+        IClaimsPrincipalFactory ClaimsPrincipalFactory { get; }
+
         /// <summary>Signs the response as it stands, filling its Signature.</summary>
         void Sign(RequestTokenResponse response);
     }

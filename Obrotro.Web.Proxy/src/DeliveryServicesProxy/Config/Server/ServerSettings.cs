@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Obrotro.DeliveryServices.Security.Tokens;
+using Obrotro.DeliveryServices.Security.Tokens.Interfaces;
 using System.Xml.Linq;
 
 namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
 {
     /// <summary>
     /// How the site reaches the store: the &lt;serverSettings&gt; element of its configuration
-    /// (&lt;discoveryService url="…" /&gt;, the store's discovery document), and the service URLs that discovery reads
-    /// from the endpoints documents, by endpoint id.
+    /// (&lt;discoveryService url="…" /&gt;, the store's discovery document; &lt;authentication&gt;, see
+    /// AuthenticationSettings), and the service URLs that discovery reads from the endpoints documents, by endpoint id.
     /// </summary>
     public class ServerSettings
     {
@@ -18,6 +21,8 @@ namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
             XElement discovery = element.Element("discoveryService");
             this.DiscoveryServiceUrl = discovery == null ? null : (string)discovery.Attribute("url");
             this.DataStoreService = new DataStoreServiceSettings(this);
+            this.Authentication = new AuthenticationSettings(element.Element("authentication") ?? new XElement("authentication"));
+            this.TokenValidationService = new TokenValidationServiceSettings(this);
         }
 
         public string DiscoveryServiceUrl { get; private set; }
@@ -29,6 +34,10 @@ namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
         public string ServiceRecord { get; private set; }
 
         public DataStoreServiceSettings DataStoreService { get; private set; }
+
+        public AuthenticationSettings Authentication { get; private set; }
+
+        public TokenValidationServiceSettings TokenValidationService { get; private set; }
 
         /// <summary>The URL of the endpoint with the id, or null before discovery or when no document names it.</summary>
         public string GetEndpointUrl(string id)
@@ -65,5 +74,82 @@ namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
         {
             get { return this.settings.GetEndpointUrl("DataStoreRetrieve"); }
         }
+    }
+
+    /// <summary>The token validation service's URL (endpoint TokenValidation).</summary>
+    public class TokenValidationServiceSettings
+    {
+        private readonly ServerSettings settings;
+
+        public TokenValidationServiceSettings(ServerSettings settings)
+        {
+            this.settings = settings;
+        }
+
+        public string Url
+        {
+            get { return this.settings.GetEndpointUrl("TokenValidation"); }
+        }
+    }
+
+    /// <summary>
+    /// How users sign in to the site: &lt;authentication tokenLifetime="08:00:00" locationUrl="…"&gt; with the
+    /// methods the site offers (&lt;authMethods&gt;&lt;method name="Gateway" /&gt;…, names of AuthenticationMethod)
+    /// and the site's own token services (&lt;tokenService displayName="…" id="…" signingKey="base64"
+    /// tokenLifetime="…" /&gt;), which sign what the site vouches for. The location is where the browser is sent to
+    /// sign in when a service asks for a token the session lacks.
+    /// </summary>
+    public class AuthenticationSettings
+    {
+        public AuthenticationSettings(XElement element)
+        {
+            string lifetime = (string)element.Attribute("tokenLifetime");
+            this.TokenLifeTime = string.IsNullOrEmpty(lifetime) ? TimeSpan.FromHours(8) : TimeSpan.Parse(lifetime);
+            this.LocationUrl = (string)element.Attribute("locationUrl");
+            this.AuthMethods = new AuthMethodsSettings(element.Element("authMethods"));
+            this.TokenServices = element.Elements("tokenService").ToDictionary(
+                e => (string)e.Attribute("displayName"),
+                e => (ITokenService)new TokenService((string)e.Attribute("id"), Convert.FromBase64String((string)e.Attribute("signingKey")),
+                    string.IsNullOrEmpty((string)e.Attribute("tokenLifetime")) ? this.TokenLifeTime : TimeSpan.Parse((string)e.Attribute("tokenLifetime"))));
+        }
+
+        public TimeSpan TokenLifeTime { get; private set; }
+
+        public string LocationUrl { get; private set; }
+
+        public AuthMethodsSettings AuthMethods { get; private set; }
+
+        /// <summary>The site's token services, by display name.</summary>
+        public IDictionary<string, ITokenService> TokenServices { get; private set; }
+    }
+
+    public class AuthMethodsSettings
+    {
+        private readonly List<AuthenticationMethod> methods;
+
+        public AuthMethodsSettings(XElement element)
+        {
+            this.methods = element == null
+                ? new List<AuthenticationMethod>()
+                : element.Elements("method").Select(m => (AuthenticationMethod)Enum.Parse(typeof(AuthenticationMethod), (string)m.Attribute("name"), true)).ToList();
+        }
+
+        public List<AuthenticationMethod> ToAuthMethodList()
+        {
+            return new List<AuthenticationMethod>(this.methods);
+        }
+    }
+
+    /// <summary>The ways to sign in to the site, as its configuration and the sign-in views name them.</summary>
+    public enum AuthenticationMethod
+    {
+        ExplicitForms,
+        GenericForms,
+        Certificate,
+        Gateway,
+        DomainPassthrough,
+        Smartcard,
+        SubsequentCredsUpdateAccess,
+        ObrotroAuth
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 
-namespace Obrotro.Web.StoreProxy.Helpers
+namespace Obrotro.DeliveryServicesClients.Utilities
 {
     public static class HeadersHelper
     {
