@@ -41,9 +41,9 @@ namespace Obrotro.Web.StoreProxy.Controllers
     {
         #region Members
 
-        protected const string StatusSuccess = "success";
-        protected const string StatusFailure = "failure";
-        protected const string StatusRetry = "retry";
+        protected readonly string StatusSuccess = "success";
+        protected readonly string StatusFailure = "failure";
+        protected readonly string StatusRetry = "retry";
 
         protected const string DEVICEID_COOKIE = "NorsavanDeviceId";
 

@@ -130,6 +130,24 @@ namespace StoreServices
             }
         }
 
+        /// <summary>
+        /// The user of the request's token, when it is a token for the service at the realm (the store's other services
+        /// call this); else the request is answered with the realm's challenge, which names the token issuing service,
+        /// and null returned.
+        /// </summary>
+        public string Authenticate(HttpListenerContext context, string realm)
+        {
+            string reason;
+            RequestTokenResponse token = this.Verify(ObrotroAuthToken.FromAuthorizationHeader(context.Request.Headers["Authorization"]), out reason);
+            if (token != null && string.Equals(token.ForService, realm, StringComparison.OrdinalIgnoreCase))
+            {
+                return token.Subject;
+            }
+
+            Challenge(context.Response, realm, token != null ? "invalidtoken" : reason, new Uri(context.Request.Url, this.issuingPath).ToString(), null);
+            return null;
+        }
+
         /// <summary>The token of a token string when a trusted issuer signed it and it has not expired; else null and why.</summary>
         private RequestTokenResponse Verify(string tokenString, out string reason)
         {

@@ -3,6 +3,8 @@
 // <endpoints path="…"> element names), which the store's discovery document points to, and the authentication
 // services of its <authentication> element (AuthenticationServices.cs), with the users of the --users file. Each
 // answer is written with the same document definitions that the site's clients read (Obrotro.DeliveryServicesClients).
+// The resources, sessions and app controller services of its <resources>, <sessions> and <appController> elements are
+// in StoreResources.cs; their calls carry tokens that the authentication services issued.
 // Other paths answer 404.
 using System;
 using System.Collections.Generic;
@@ -60,11 +62,13 @@ namespace StoreServices
     {
         private readonly Dictionary<string, EndpointsDocument> endpointsDocuments;
         private readonly AuthenticationServices authentication;
+        private readonly StoreResources resources;
 
         public StoreServiceDispatcher(XDocument seed, string usersFile)
         {
             XElement authentication = seed.Root.Element("authentication");
             this.authentication = authentication == null ? null : new AuthenticationServices(authentication, usersFile);
+            this.resources = new StoreResources(seed.Root, this.authentication == null ? null : new Func<HttpListenerContext, string, string>(this.authentication.Authenticate));
             var serializer = new XmlSerializer(typeof(EndpointsDocument));
             this.endpointsDocuments = seed.Root.Elements("endpoints").ToDictionary(
                 e => (string)e.Attribute("path"),
@@ -80,6 +84,11 @@ namespace StoreServices
                 if (context.Request.HttpMethod == "GET" && this.endpointsDocuments.TryGetValue(context.Request.Url.AbsolutePath, out endpoints))
                 {
                     Write(context.Response, endpoints, EndpointsDocument.ContentType);
+                    return;
+                }
+
+                if (this.resources.TryDispatch(context))
+                {
                     return;
                 }
 

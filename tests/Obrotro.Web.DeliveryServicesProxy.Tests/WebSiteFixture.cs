@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Runtime.Serialization.Json;
 using System.Text.RegularExpressions;
 using Obrotro.DeliveryServices.Tests;
 
@@ -148,6 +149,20 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         public string Body(HttpMethod method, string path, params string[] form)
         {
             return this.Send(method, path, form).Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The answer's JSON (a data contract) as a T.</summary>
+        public T Json<T>(HttpMethod method, string path, params string[] form)
+        {
+            return (T)new DataContractJsonSerializer(typeof(T)).ReadObject(this.Send(method, path, form).Content.ReadAsStreamAsync().Result);
+        }
+
+        /// <summary>Starts the session and signs the user in with a password (PostCredentialsAuth/Login).</summary>
+        public Browser SignIn(string user, string password)
+        {
+            this.StartSession();
+            this.Send(HttpMethod.Post, "PostCredentialsAuth/Login", "username", user, "password", password);
+            return this;
         }
 
         public void Dispose()

@@ -8,6 +8,9 @@ using System.Web.Routing;
 using Castle.MicroKernel.Registration;
 using Obrotro.DeliveryServices.Authentication.Kerberos;
 using Obrotro.DeliveryServices.Mvc;
+using Obrotro.DeliveryServices.Security.Cryptography.Algorithm;
+using Obrotro.DeliveryServices.Security.Cryptography.Algorithms;
+using Obrotro.DeliveryServices.Web.IconCache;
 using Obrotro.DeliveryServices.WindsorServiceLocator;
 using Obrotro.Web.DeliveryServicesProxy.Config;
 using Obrotro.Web.Proxy.Filters;
@@ -18,15 +21,19 @@ namespace Obrotro.Web.DeliveryServicesProxy
     /// <summary>
     /// The web site's start: registers the site's pages ("fileCache"), its offline manifest ("manifestFile") and the
     /// delegated Kerberos authenticator of smart card sign-in ("delegatedKerberosAuthenticator", 006's client of the
-    /// service its Web.config's delegatedKerberosAuthentication section names), lets
-    /// actions exclude their controller's filters, maps {controller}/{action}/{id} after the configured routes, puts
-    /// the native clients' paths and versions and the HTML5 client's path into the application state, and runs
-    /// discovery of the store's services (a failure is logged; DiscoveryComplete runs it again when it is needed).
+    /// service its Web.config's delegatedKerberosAuthentication section names) and the signer of app shortcuts
+    /// ("appShortcuts", under a key made at each start), lets actions exclude their controller's filters, maps
+    /// {controller}/{action}/{id} after the configured routes, puts the native clients' paths and versions, the HTML5
+    /// client's path and the icon cache (kept in the application's temporary folder) into the application state, and
+    /// runs discovery of the store's services (a failure is logged; DiscoveryComplete runs it again when it is needed).
     /// </summary>
     public class DeliveryServicesProxyStartupModule : IStartupModule
     {
         /// <summary>The offline manifest's file in the site, at the URL where Web.config maps RfWebManifestHandler.</summary>
         public const string ManifestFileName = "receiver.appcache";
+
+        /// <summary>The application state's key of the icon cache, which the resources controller reads.</summary>
+        public const string IconCacheKey = "CTXS_ICON_CACHE";
 
         public void PreRegisterComponents()
         {
@@ -41,6 +48,8 @@ namespace Obrotro.Web.DeliveryServicesProxy
                 .UsingFactoryMethod(() => new Manifest(HostingEnvironment.MapPath("~/" + ManifestFileName))));
             container.Register(Component.For<IKerberosAuthenticator>().Named("delegatedKerberosAuthenticator")
                 .UsingFactoryMethod(() => KerberosAuthenticator.FromConfiguration(), false));
+            container.Register(Component.For<Hmac>().Named("appShortcuts")
+                .UsingFactoryMethod(() => new Hmac(SymmetricCipher.GenerateNewKeyData())));
         }
 
         public void PostRegisterComponents()
@@ -52,6 +61,15 @@ namespace Obrotro.Web.DeliveryServicesProxy
             ExcludeFilterProvider.Install();
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { id = UrlParameter.Optional });
             DetectClients(HttpContext.Current.Application);
+            try
+            {
+                HttpContext.Current.Application[IconCacheKey] = new IconCache(Path.Combine(HttpRuntime.CodegenDir, "IconCache"));
+            }
+            catch (Exception exception)
+            {
+                Discovery.Logger.LogInitializeIconCacheFailure(exception);
+            }
+
             try
             {
                 Discovery.RunDiscovery();

@@ -4,13 +4,15 @@ using System.Linq;
 using Obrotro.DeliveryServices.Security.Tokens;
 using Obrotro.DeliveryServices.Security.Tokens.Interfaces;
 using System.Xml.Linq;
+using Obrotro.StoreFront.Configuration;
 
 namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
 {
     /// <summary>
     /// How the site reaches the store: the &lt;serverSettings&gt; element of its configuration
     /// (&lt;discoveryService url="…" /&gt;, the store's discovery document; &lt;authentication&gt;, see
-    /// AuthenticationSettings), and the service URLs that discovery reads from the endpoints documents, by endpoint id.
+    /// AuthenticationSettings; &lt;resourcesService&gt;, &lt;appShortcuts&gt; and &lt;bundles&gt;, see
+    /// StoreServiceSettings.cs), and the service URLs that discovery reads from the endpoints documents, by endpoint id.
     /// </summary>
     public class ServerSettings
     {
@@ -23,6 +25,10 @@ namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
             this.DataStoreService = new DataStoreServiceSettings(this);
             this.Authentication = new AuthenticationSettings(element.Element("authentication") ?? new XElement("authentication"));
             this.TokenValidationService = new TokenValidationServiceSettings(this);
+            this.ResourcesService = new ResourcesServiceSettings(this, element.Element("resourcesService"));
+            this.SessionsService = new SessionsServiceSettings(this);
+            this.AppShortcuts = new AppShortcutsSettings(element.Element("appShortcuts"));
+            this.Bundles = new BundleElementCollection(element.Element("bundles"));
         }
 
         public string DiscoveryServiceUrl { get; private set; }
@@ -38,6 +44,14 @@ namespace Obrotro.Web.DeliveryServicesProxy.Config.Server
         public AuthenticationSettings Authentication { get; private set; }
 
         public TokenValidationServiceSettings TokenValidationService { get; private set; }
+
+        public ResourcesServiceSettings ResourcesService { get; private set; }
+
+        public SessionsServiceSettings SessionsService { get; private set; }
+
+        public AppShortcutsSettings AppShortcuts { get; private set; }
+
+        public BundleElementCollection Bundles { get; private set; }
 
         /// <summary>The URL of the endpoint with the id, or null before discovery or when no document names it.</summary>
         public string GetEndpointUrl(string id)
