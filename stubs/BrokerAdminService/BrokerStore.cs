@@ -41,6 +41,7 @@ namespace Obrotro.Broker.Admin.Stub
             public string Name;
             public object Related;
             public object Item;
+            public object Priority;
         }
 
         private sealed class Failure : Exception
@@ -160,14 +161,22 @@ namespace Obrotro.Broker.Admin.Stub
                             throw new Failure(SdkErrorId.DuplicateObject, "AdminFolder '" + path + "' already exists.");
                         }
 
-                        foreach (AdminFolder inside in this.All(typeof(AdminFolder)).Where(f => ((AdminFolder)f).Name.StartsWith(folder.Name, StringComparison.OrdinalIgnoreCase) && f != folder))
+                        // The new path in the names of the folder and of the folders and objects inside it, and in
+                        // their AdminFolderName.
+                        var oldPath = folder.Name;
+                        foreach (var inside in this.objects.Values.SelectMany(list => list).Where(o => o is AdminFolder || Property(o.GetType(), "AdminFolderName") != null).ToList())
                         {
-                            inside.Name = path + inside.Name.Substring(folder.Name.Length);
+                            var oldName = NameProperty(inside.GetType()).GetValue(inside) as string;
+                            foreach (var property in new[] { NameProperty(inside.GetType()), Property(inside.GetType(), "AdminFolderName") }.Where(p => (p?.GetValue(inside) as string)?.StartsWith(oldPath, StringComparison.OrdinalIgnoreCase) == true))
+                            {
+                                property.SetValue(inside, path + ((string)property.GetValue(inside)).Substring(oldPath.Length));
+                            }
+
+                            this.Renamed(inside, oldName);
                         }
 
                         folder.FolderName = (string)arg("newName") ?? folder.FolderName;
                         folder.ParentAdminFolderUid = parent?.Uid ?? folder.ParentAdminFolderUid;
-                        folder.Name = path;
                     }
 
                     args[1] = (bool)arg("isSilent") ? null : folders.ToArray();
@@ -291,10 +300,7 @@ namespace Obrotro.Broker.Admin.Stub
                     }
 
                     return null;
-                case "MoveApplication":
                 case "MoveApplicationGroup":
-                case "MoveCatalog":
-                case "MoveDesktopGroup":
                     // Into another admin folder and/or under a new name; the object's name is its folder's path and its own name.
                     var moveType = SdkType(method.Name.Substring("Move".Length));
                     var moved = this.Referenced<object>(args[2]);
@@ -317,15 +323,10 @@ namespace Obrotro.Broker.Admin.Stub
 
                         own.SetValue(item, leaf);
                         Property(moveType, "Name").SetValue(item, path);
+                        this.Renamed(item, fullName);
                     }
 
                     args[1] = (bool)arg("isSilent") ? null : ToArray(moved, moveType);
-                    return null;
-                case "DisconnectBrokerSession":
-                    this.Referenced<Session>(arg("objRefs")).ForEach(session => { session.SessionState = SessionState.Disconnected; session.SessionStateChangeTime = DateTime.UtcNow; });
-                    return null;
-                case "StopBrokerSession":
-                    this.Referenced<Session>(arg("objRefs")).ForEach(session => this.All(typeof(Session)).Remove(session));
                     return null;
                 case "StartBrokerRebootCycle":
                 case "StartBrokerDesktopGroupRebootCycle":
@@ -357,29 +358,17 @@ namespace Obrotro.Broker.Admin.Stub
                 case "StopBrokerRebootCycle":
                     this.Referenced<RebootCycle>(arg("objRefs")).ForEach(cycle => { cycle.State = RebootCycleState.Canceled; cycle.EndTime = DateTime.UtcNow; });
                     return null;
-                case "GetHypervisorConnectionStatus":
-                    args[0] = this.Computed(typeof(HypervisorConnectionStatus)).Cast<HypervisorConnectionStatus>().ToArray();
-                    return null;
                 case "GetProjectedAutoscaleMachines":
-                    // The machines the desktop group holds, for each day asked about.
+                    // The machines the desktop group holds, for each day asked about (from today when no date is given).
                     var projected = (DesktopGroup)this.Get(typeof(DesktopGroup), arg("desktopGroupUid"));
                     var managed = this.All(typeof(Machine)).Count(m => ((Machine)m).DesktopGroupUid == projected.Uid);
-                    var from = DateTime.Parse((string)arg("fromDate"), CultureInfo.InvariantCulture);
+                    var from = string.IsNullOrWhiteSpace((string)arg("fromDate")) ? DateTime.Today : DateTime.Parse((string)arg("fromDate"), CultureInfo.InvariantCulture);
                     args[0] = new ProjectedAutoscaleMachines
                     {
                         DesktopGroupUid = projected.Uid, ManagedMachineCount = managed,
                         ProjectedMachines = new JObject(Enumerable.Range(0, (int)arg("daySpan")).Select(d => new JProperty(from.AddDays(d).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), managed))).ToString()
                     };
                     return null;
-                case "GetBrokerDesktopGroupAnalysisReport":
-                    args[0] = this.Referenced<DesktopGroup>(arg("objRefs")).Select(g => new AnalysisReport { DesktopGroupUid = g.Uid, ReportLocations = new string[0], Base64FileContents = new string[0] }).ToArray();
-                    return null;
-                case "GetMachineStartMenuShortcuts":
-                case "GetMachineStartMenuShortcutIcon":
-                    // The start menu is on the machine itself, which the stand-in does not reach.
-                    throw this.Find(typeof(Machine), arg("machineName"), false) == null
-                        ? new Failure(SdkErrorId.UnknownMachineName, "Machine '" + arg("machineName") + "' was not found.")
-                        : new Failure(SdkErrorId.NoStartMenuShortcuts, "No start menu shortcuts were read from " + arg("machineName") + ".");
                 case "NewChbMachineSynchronousCommand":
                     // Each command is recorded as sent to the machine (Get-BrokerMachineCommand lists it).
                     var commandMachine = this.Get(typeof(Machine), arg("machineUid"));
@@ -403,10 +392,10 @@ namespace Obrotro.Broker.Admin.Stub
                     args[0] = LicensingServerState.NotConnected.ToString();
                     return null;
                 case "ExportPiiData":
-                    // The user names, SIDs and UPNs the stored objects hold.
+                    // The user names, SIDs and UPNs the stored objects hold, also those of the users they name (IncludedUsers).
                     var pii = this.objects.Values.SelectMany(list => list).SelectMany(o => o.GetType().GetProperties()
-                        .Where(p => (o is User || p.Name.Contains("User")) && p.PropertyType == typeof(string) && p.GetValue(o) != null)
-                        .Select(p => (Key: o.GetType().Name + "(" + (UidProperty(o.GetType()) ?? NameProperty(o.GetType())).GetValue(o) + ")." + p.Name, Value: (string)p.GetValue(o)))).ToList();
+                        .Where(p => (o is User || p.Name.Contains("User")) && p.GetValue(o) != null)
+                        .SelectMany(p => PiiValues(o.GetType().Name + "(" + (UidProperty(o.GetType()) ?? NameProperty(o.GetType())).GetValue(o) + ")." + p.Name, p.GetValue(o)))).ToList();
                     args[0] = (pii.Select(p => p.Key).ToArray(), pii.Select(p => p.Value).ToArray());
                     return null;
                 case "GetDBSchema":
@@ -453,11 +442,7 @@ namespace Obrotro.Broker.Admin.Stub
                 case "SetDBCredentials":
                     this.named["DBCredentials"] = arg("login");
                     return null;
-                case "RemoveImportedFTA":
-                    this.All(typeof(ImportedFTA)).RemoveAll(f => ((int[])arg("appDesktopGroupUids") ?? new int[0]).Contains(((ImportedFTA)f).DesktopGroupUid));
-                    return null;
                 case "ResetHypervisorConnection":
-                case "SendBrokerSessionMessage":
                 case "StartBrokerCatalogAnalysis":
                 case "StartBrokerCatalogPvdImagePrepare":
                 case "StartBrokerMachinePvdImagePrepare":
@@ -468,8 +453,6 @@ namespace Obrotro.Broker.Admin.Stub
                 case "ResetServiceGroupMembership":
                 case "UpdateBrokerLocalLeaseCache":
                 case "UpdateScopeCache":
-                case "UpdateNameCache":
-                case "UpdateImportedFTA":
                     // Operations that only command machines or the service itself: the objects they
                     // name must exist, and the command is recorded.
                     this.Referenced<object>(arg("objRefs"));
@@ -511,6 +494,14 @@ namespace Obrotro.Broker.Admin.Stub
             }
 
             return Error(SdkErrorId.UnknownOperation, method.Name + " is not served by this stand-in.");
+        }
+
+        // A string property's value, or the name, SID and UPN of each user a property holds ("IncludedUsers[0].Name").
+        private static IEnumerable<(string Key, string Value)> PiiValues(string key, object value)
+        {
+            var users = value as User[] ?? (value is User user ? new[] { user } : new User[0]);
+            return value is string text ? new[] { (key, text) } : users.SelectMany((u, i) => new[] { ("Name", u.Name), ("SID", u.SID), ("UPN", u.UPN) }
+                .Where(field => field.Item2 != null).Select(field => (key + "[" + i + "]." + field.Item1, field.Item2)));
         }
 
         private static bool ValidConnectionString(string connection)
@@ -727,13 +718,18 @@ namespace Obrotro.Broker.Admin.Stub
             return found.Count - skip > max ? new ReturnRecord { ReturnValue = SdkErrorId.PartialData.ToString() } : null;
         }
 
-        // The objects the service works out from those it holds: tag usage, hypervisor connection status.
+        // The objects the service works out from those it holds: tag usage, hypervisor connection status;
+        // and the counts the objects held give of their policies (PolicyCount) and applications (TotalApplications).
         private IEnumerable<object> Computed(Type type)
         {
             if (type == typeof(TagUsage))
             {
                 return this.TagUsages();
             }
+
+            this.All(typeof(GpoPolicySet)).Cast<GpoPolicySet>().ToList().ForEach(set => set.PolicyCount = this.All(typeof(GpoPolicy)).Count(p => ((GpoPolicy)p).PolicySetGuid == set.PolicySetGuid));
+            this.All(typeof(ApplicationGroup)).Cast<ApplicationGroup>().ToList()
+                .ForEach(group => group.TotalApplications = this.All(typeof(Application)).Count(a => ((Application)a).AssociatedApplicationGroupUids?.Contains(group.Uid) == true));
 
             return type != typeof(HypervisorConnectionStatus) ? this.All(type) : this.All(typeof(HypervisorConnection)).Cast<HypervisorConnection>().Select(h => new HypervisorConnectionStatus
             {
@@ -972,14 +968,23 @@ namespace Obrotro.Broker.Admin.Stub
         private void Assign(object item, string name, object value, bool change)
         {
             var property = Property(item.GetType(), change ? Regex.Replace(name, "^(Add|Remove)", string.Empty) : name);
+            if (property == null && value is bool && name.EndsWith("FilterEnabled", StringComparison.Ordinal))
+            {
+                // A legacy filter switch the object holds no property for (IncludedDesktopGroupFilterEnabled):
+                // its filter is the objects it is related to.
+                return;
+            }
+
             if (property == null || !property.CanWrite)
             {
-                // References to other objects ("IncludedDesktopGroups") relate the object to them.
+                // References to other objects ("IncludedDesktopGroups") relate the object to them, and set
+                // its references to them ("DesktopGroupUid").
                 var references = value is SdkObjectReference reference ? new[] { reference } : value as SdkObjectReference[]
                     ?? throw new Failure(SdkErrorId.InvalidArgument, item.GetType().Name + " has no settable property " + name + ".");
                 foreach (var related in references.Select(r => this.Find(item.GetType(), r, false) ?? throw new Failure(SdkErrorId.UnknownObject, r.TypeName + " '" + r.PropertyValue + "' was not found.")).ToList())
                 {
                     this.relations.Add(new Relation { Name = name, Related = related, Item = item });
+                    Link(item, related, true);
                 }
 
                 return;
@@ -1119,8 +1124,10 @@ namespace Obrotro.Broker.Admin.Stub
                     bool change = Regex.IsMatch(property, "^(Add|Remove)[A-Z]") && Property(type, property) == null;
                     foreach (var item in targets)
                     {
+                        var oldName = NameProperty(type)?.GetValue(item) as string;
                         this.Assign(item, property, args[i + 1], change);
                         this.LinkNamed(item, new[] { property });
+                        this.Renamed(item, oldName);
                     }
                 }
             }
@@ -1203,6 +1210,8 @@ namespace Obrotro.Broker.Admin.Stub
             var relationship = relIndex >= 0 ? (string)args[relIndex] : null;
             var relatedArg = relIndex >= 0 ? args[relIndex + 1] : null;
             var relatedRefs = relatedArg is SdkObjectReference[] many ? many : relatedArg is SdkObjectReference one ? new[] { one } : new SdkObjectReference[0];
+            int names = Array.FindIndex(parameters, p => p.Name == "parameterNames");
+            var priority = names < 0 ? null : ((object[])args[names + 1] ?? new object[0]).ElementAtOrDefault(Array.IndexOf((string[])args[names] ?? new string[0], "Priority"));
             if (fromAll)
             {
                 this.relations.RemoveAll(r => targets.Contains(r.Item) || targets.Contains(r.Related));
@@ -1251,7 +1260,7 @@ namespace Obrotro.Broker.Admin.Stub
                     bool linked = this.relations.Any(r => r.Item == item && r.Related == related);
                     if (add && !linked)
                     {
-                        this.relations.Add(new Relation { Name = relationship, Related = related, Item = item });
+                        this.relations.Add(new Relation { Name = relationship, Related = related, Item = item, Priority = priority });
                     }
                     else if (!add)
                     {
@@ -1316,6 +1325,30 @@ namespace Obrotro.Broker.Admin.Stub
             }
         }
 
+        // A renamed object's new name where other objects hold its old one ("Tags" of a machine,
+        // "CatalogName", "RestrictToTag").
+        private void Renamed(object item, string oldName)
+        {
+            var type = item.GetType();
+            var newName = NameProperty(type)?.GetValue(item) as string;
+            if (oldName == null || newName == oldName)
+            {
+                return;
+            }
+
+            foreach (var other in this.objects.Values.SelectMany(list => list).Where(o => o.GetType() != type))
+            {
+                foreach (var property in new[] { type.Name + "Name", type.Name + "s", "RestrictTo" + type.Name }.Select(n => Property(other.GetType(), n))
+                    .Where(p => p != null && p.CanWrite && (p.PropertyType == typeof(string) || p.PropertyType == typeof(string[]))))
+                {
+                    var value = property.GetValue(other);
+                    property.SetValue(other, value is string[] names
+                        ? names.Select(n => string.Equals(n, oldName, StringComparison.OrdinalIgnoreCase) ? newName : n).ToArray()
+                        : string.Equals((string)value, oldName, StringComparison.OrdinalIgnoreCase) ? newName : value);
+                }
+            }
+        }
+
         // Keeps the related object's list of such objects ("Tags" of a machine: names; "TagUids": uids;
         // "AssociatedApplicationGroupUids" of an application) in step.
         private void Reflect(object related, object item, bool add)
@@ -1345,6 +1378,12 @@ namespace Obrotro.Broker.Admin.Stub
 
                 property.SetValue(related, ToArray(current, property.PropertyType.GetElementType()));
             }
+
+            // "AssociatedDesktopGroupPriorities" of an application: the priority each of its AssociatedDesktopGroupUids was added with.
+            var priorities = Property(related.GetType(), "Associated" + itemType.Name + "Priorities");
+            var uids = Property(related.GetType(), "Associated" + itemType.Name + "Uids");
+            priorities?.SetValue(related, ((int[])uids?.GetValue(related) ?? new int[0]).Select(uid => Convert.ToInt32(this.relations
+                .FirstOrDefault(r => r.Item == related && r.Related.GetType() == itemType && Equals(UidProperty(itemType).GetValue(r.Related), uid))?.Priority ?? 0, CultureInfo.InvariantCulture)).ToArray());
         }
     }
 }

@@ -93,7 +93,7 @@ namespace Obrotro.Broker.Admin.Stub
         /// <summary>
         /// PowerShell's comparison of a property value with a filter value: a collection matches when
         /// any element does; strings compare without case (with case after a -c prefix, as -clike),
-        /// and -like takes wildcards.
+        /// -like takes wildcards, and a user compares by its name, SID or UPN.
         /// </summary>
         public static bool Compare(object left, string op, object right, bool caseSensitive = false)
         {
@@ -136,6 +136,13 @@ namespace Obrotro.Broker.Admin.Stub
             if (right is object[] || right is Array && !(right is string))
             {
                 return Items(right).Any(r => Compare(left, op, r, caseSensitive));
+            }
+
+            if (left is Obrotro.Broker.Admin.SDK.User user)
+            {
+                // A user matches by its name, SID or UPN: a user given is compared by the first of these it holds.
+                var key = right is Obrotro.Broker.Admin.SDK.User other ? other.Name ?? other.SID ?? other.UPN : right;
+                return new[] { user.Name, user.SID, user.UPN }.Any(value => value != null && Compare(value, op, key, caseSensitive));
             }
 
             switch (op)
