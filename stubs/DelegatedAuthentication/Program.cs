@@ -1,11 +1,14 @@
 // Stand-in for the delegated explicit (user name and password) and delegated Kerberos sign-in services, which run
 // on the domain's servers. It serves both contracts over basic HTTP on 127.0.0.1 (/explicit and /kerberos) and
 // checks the user list file it is given: one user a line, "DOMAIN\user upn password [sid]"; '#' starts a comment.
+// A certificate (smart card sign-in) signs in the user its UPN names, or else its subject's CN (DOMAIN\user or upn).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using Obrotro.DeliveryServices.Authentication.Explicit.Delegated;
 using Obrotro.DeliveryServices.Authentication.Kerberos.Delegated;
@@ -115,10 +118,12 @@ namespace DelegatedAuthentication
             return new AuthenticationResult { AuthenticationStatus = AuthenticationStatus.AuthenticationOk, UserInfo = Resolved(info, user) };
         }
 
-        /// <summary>No user here signs in with a certificate.</summary>
+        /// <summary>Signs in the user the certificate names: its UPN (subject alternative name), else its subject's CN.</summary>
         public AuthenticationResult AuthenticateCertificate(byte[] userCertificate)
         {
-            return new AuthenticationResult { AuthenticationStatus = AuthenticationStatus.InvalidCredentials };
+            var certificate = new X509Certificate2(userCertificate);
+            string upn = certificate.GetNameInfo(X509NameType.UpnName, false);
+            return this.Authenticate(string.IsNullOrEmpty(upn) ? certificate.GetNameInfo(X509NameType.SimpleName, false) : upn, null);
         }
     }
 
@@ -150,8 +155,10 @@ namespace DelegatedAuthentication
                 .ToList();
 
             var host = new ServiceHost(new Service(users), new Uri(string.Format("http://127.0.0.1:{0}/", port)));
-            host.AddServiceEndpoint(typeof(IDelegatedExplicitAuthenticator), new BasicHttpBinding(), "explicit");
-            host.AddServiceEndpoint(typeof(IDelegatedKerberosAuthenticator), new BasicHttpBinding(), "kerberos");
+            // Mono's WCF listens on every address (http://*:port/) unless host names compare exactly; so would the help page.
+            host.Description.Behaviors.Find<ServiceDebugBehavior>().HttpHelpPageEnabled = false;
+            host.AddServiceEndpoint(typeof(IDelegatedExplicitAuthenticator), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, "explicit");
+            host.AddServiceEndpoint(typeof(IDelegatedKerberosAuthenticator), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, "kerberos");
             host.Open();
             Console.WriteLine("DelegatedAuthentication: {0} users on http://127.0.0.1:{1}/explicit and /kerberos", users.Count, port);
 

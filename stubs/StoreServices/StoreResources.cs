@@ -59,7 +59,7 @@ namespace StoreServices
             foreach (XElement session in seed.Elements("sessions").Elements("session"))
             {
                 string resourceId = (string)session.Attribute("resource");
-                this.sessions.Add(new Session { User = (string)session.Attribute("user"), ResourceId = resourceId, Host = this.Machines(resourceId).First() });
+                this.sessions.Add(new Session { User = (string)session.Attribute("user"), ResourceId = resourceId, Host = this.Machines(resourceId).FirstOrDefault() });
             }
         }
 
@@ -132,7 +132,7 @@ namespace StoreServices
                     WriteIcon(context, (string)seedResource.Attribute("iconColor") ?? "#808080");
                     return true;
                 case "POST launch":
-                    string host = resource.IsDesktop ? resource.DesktopHostname : this.Machines(resource.Id).First();
+                    string host = resource.IsDesktop ? resource.DesktopHostname : this.Machines(resource.Id).FirstOrDefault();
                     Session session = this.sessions.FirstOrDefault(s => s.User == user && s.ResourceId == resource.Id && s.Host == host)
                         ?? new Session { User = user, ResourceId = resource.Id, Host = host };
                     StoreServiceDispatcher.Write(context.Response, this.Launch(session, resource, Read<LaunchParametersDto>(request), request.Url.ToString(), authority), ResourcesClient.LaunchResultContentType);

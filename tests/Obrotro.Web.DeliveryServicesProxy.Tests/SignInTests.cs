@@ -1,10 +1,14 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
+using Mono.Security.X509;
 using Obrotro.DeliveryServices.Tests;
 using Xunit;
 
@@ -34,6 +38,28 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
                 Assert.Equal(
                     new[] { "SubsequentCredsUpdateAccess=PostCredentialsAuth/Login", "DomainPassthrough=DomainPassthroughAuth/Login", "Smartcard=SmartcardAuth/Login", "Gateway=GatewayAuth/Login", "ObrotroAuth=ObrotroAuth/Login" },
                     methods.Elements("method").Select(m => (string)m.Attribute("name") + "=" + (string)m.Attribute("url")));
+            }
+        }
+
+        [Fact]
+        public void GetAuthMethodsListsObrotroAuthWhenTheSignInServicesCannotBeReached()
+        {
+            // The site starts against a store of its own (discovery reads its documents), whose services then stop.
+            int storePort = SiteHost.FreePort();
+            int deliveryServicesPort = SiteHost.FreePort();
+            string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", "StoreServices");
+            using (var store = SiteHost.RunStandIn(Path.Combine(stub, "bin", "StoreServices.exe"), "--port " + storePort + " --seed \"" + Path.Combine(stub, "store.xml") + "\"", storePort))
+            using (SiteHost.ServeSite("017_ObrotroDeliveryServicesWebApplic/site", deliveryServicesPort, false, config => config.Replace(":18093/", ":" + storePort + "/")))
+            using (var site = WebSiteFixture.ServeWebSite(deliveryServicesPort, true, config => config))
+            using (var browser = new Browser(site))
+            {
+                browser.StartSession();
+                store.Stop();
+                HttpResponseMessage response = browser.Send(HttpMethod.Post, "Authentication/GetAuthMethods");
+
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Equal(new[] { "ObrotroAuth=ObrotroAuth/Login" }, XElement.Parse(response.Content.ReadAsStringAsync().Result)
+                    .Elements("method").Select(m => (string)m.Attribute("name") + "=" + (string)m.Attribute("url")));
             }
         }
 
@@ -138,6 +164,23 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         }
 
         [Fact]
+        public void SmartcardLoginSignsInTheUserTheClientCertificateNames()
+        {
+            using (var browser = this.StartSession(ClientCertificate("alice@corp.example")))
+            {
+                XElement success = XElement.Parse(browser.Body(HttpMethod.Post, "SmartcardAuth/Login"));
+                Assert.Equal("success Smartcard", (string)success.Element("result") + " " + (string)success.Element("authType"));
+                Assert.Equal("CORP\\alice", browser.Body(HttpMethod.Post, "Authentication/GetUserName"));
+            }
+
+            // The delegated Kerberos service refuses a certificate that names none of its users.
+            using (var browser = this.StartSession(ClientCertificate("nobody@corp.example")))
+            {
+                Assert.Equal("Fail", (string)XElement.Parse(browser.Body(HttpMethod.Post, "SmartcardAuth/Login")).Element("result"));
+            }
+        }
+
+        [Fact]
         public void IdpLogoffRedirectsToTheIdentityProvidersLogoff()
         {
             using (var browser = this.StartSession())
@@ -172,9 +215,29 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
-        private Browser StartSession()
+        /// <summary>A self-signed client certificate, with its key, whose subject's CN is the name.</summary>
+        private static X509Certificate2 ClientCertificate(string name)
         {
-            var browser = new Browser(this.fixture.Site);
+            var key = new RSACryptoServiceProvider(2048);
+            var builder = new X509CertificateBuilder(3)
+            {
+                SerialNumber = Guid.NewGuid().ToByteArray(),
+                IssuerName = "CN=" + name,
+                SubjectName = "CN=" + name,
+                NotBefore = DateTime.UtcNow.AddDays(-1),
+                NotAfter = DateTime.UtcNow.AddDays(1),
+                SubjectPublicKey = key,
+                Hash = "SHA256",
+            };
+            var pkcs12 = new PKCS12 { Password = "test" };
+            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
+            pkcs12.AddPkcs8ShroudedKeyBag(key);
+            return new X509Certificate2(pkcs12.GetBytes(), "test");
+        }
+
+        private Browser StartSession(X509Certificate2 clientCertificate = null)
+        {
+            var browser = new Browser(this.fixture.Site, clientCertificate);
             browser.StartSession();
             return browser;
         }

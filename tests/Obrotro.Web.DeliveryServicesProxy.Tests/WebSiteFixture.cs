@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using Obrotro.DeliveryServices.Tests;
 
@@ -35,6 +36,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             this.hosts.Add(RunStandIn("DelegatedAuthentication", "--users", "users.txt", out this.delegatedAuthenticationPort));
             this.hosts.Add(this.DeliveryServices = this.ServeDeliveryServices(this.DeliveryServicesPort, true));
             this.hosts.Add(this.Site = ServeWebSite(this.DeliveryServicesPort, true, config => config
+                .Replace(":18092/", ":" + this.delegatedAuthenticationPort + "/")
                 .Replace("clients/Windows/ObrotroReceiver.exe", "bin/Obrotro.Web.Proxy.dll")
                 .Replace("clients/HTML5Client/index.html", "index.html")));
         }
@@ -91,16 +93,23 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         private readonly HttpClient client;
         private readonly Uri site;
 
-        public Browser(SiteHost site)
+        /// <summary>A browser that sends the client certificate, if one is given, over HTTPS.</summary>
+        public Browser(SiteHost site, X509Certificate2 clientCertificate = null)
         {
             this.site = new Uri(site.BaseUrl);
             // The web host serves HTTPS under a certificate it made itself at start.
-            this.client = new HttpClient(new HttpClientHandler
+            var handler = new HttpClientHandler
             {
                 CookieContainer = this.cookies,
                 AllowAutoRedirect = false,
                 ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) => true,
-            });
+            };
+            if (clientCertificate != null)
+            {
+                handler.ClientCertificates.Add(clientCertificate);
+            }
+
+            this.client = new HttpClient(handler);
         }
 
         public string CsrfToken { get; set; }

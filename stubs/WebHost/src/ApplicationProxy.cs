@@ -21,6 +21,7 @@ namespace WebHost
         public int RemotePort;
         public string LocalAddress;
         public int LocalPort;
+        public byte[] ClientCertificate;
     }
 
     [Serializable]

@@ -2,12 +2,15 @@
 // on this Mono). It listens on 127.0.0.1 with HttpListener and hands each request to System.Web's HttpRuntime in the
 // site's application domain: method, path, query, headers (cookies included) and body in; status, response headers
 // (cookies included) and body out. SIGINT or SIGTERM shuts the application down (Application_End) and exits.
-// With --https it serves HTTPS instead, under a self-signed certificate for 127.0.0.1 made at start. A request for a
-// folder is served by the folder's index.html when it has one (the default document).
+// With --https it serves HTTPS instead, under a self-signed certificate for 127.0.0.1 made at start, and passes the
+// certificate the client sent on to System.Web (Request.ClientCertificate), as IIS does. Each file of the site is
+// served at its path; a request for a folder is served by the folder's index.html when it has one (the default document).
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -152,6 +155,18 @@ namespace WebHost
             return new X509Certificate2(pkcs12.GetBytes(), "WebHost");
         }
 
+        /// <summary>
+        /// The certificate the client sent over HTTPS, or null. Mono's HttpListenerRequest.GetClientCertificate() gives
+        /// the object its TLS layer checked, which that layer has disposed of by then; the connection's stream keeps one.
+        /// </summary>
+        private static byte[] ClientCertificate(HttpListenerContext context)
+        {
+            const BindingFlags Internal = BindingFlags.NonPublic | BindingFlags.Instance;
+            object connection = typeof(HttpListenerContext).GetProperty("Connection", Internal).GetValue(context);
+            var tls = (SslStream)connection.GetType().GetField("ssl_stream", Internal).GetValue(connection);
+            return tls == null || tls.RemoteCertificate == null ? null : tls.RemoteCertificate.GetRawCertData();
+        }
+
         private static void Serve(ApplicationProxy host, string root, HttpListenerContext context)
         {
             try
@@ -189,6 +204,7 @@ namespace WebHost
                     RemoteAddress = "127.0.0.1",
                     LocalAddress = "127.0.0.1",
                     LocalPort = request.Url.Port,
+                    ClientCertificate = ClientCertificate(context),
                 };
 
                 ResponseData result = host.Process(data);

@@ -38,14 +38,27 @@ namespace WebHost
         /// </summary>
         public override string GetServerVariable(string name)
         {
+            if (name == "CERT_FLAGS")
+            {
+                // Bit 1: the client sent a certificate (Request.ClientCertificate.IsPresent), as IIS says.
+                return this.request.ClientCertificate == null ? "0" : "1";
+            }
+
             return name == "GATEWAY_INTERFACE" ? "CGI/1.1" : base.GetServerVariable(name);
         }
+
+        public override byte[] GetClientCertificate() { return this.request.ClientCertificate ?? new byte[0]; }
 
         public override string GetHttpVersion() { return this.request.Protocol; }
 
         public override string GetRawUrl() { return this.request.RawUrl; }
 
         public override string GetUriPath() { return this.request.Path; }
+
+        /// <summary>The whole path is the file's (SimpleWorkerRequest would take only its first segment), as IIS gives it.</summary>
+        public override string GetFilePath() { return this.request.Path; }
+
+        public override string GetPathInfo() { return string.Empty; }
 
         public override string GetQueryString() { return this.request.Query; }
 

@@ -20,7 +20,7 @@ namespace Obrotro.DeliveryServicesClients.Authentication.ProtocolEnumerator
         private TimeSpan primaryTokenLifetime;
         private IDictionary<string, string> headers;
 
-        public RequestTokenChoices ProtocolChoices { get; private set; }
+        public RequestTokenChoices ProtocolChoices { get; private set; } = new RequestTokenChoices();
 
         public ObrotroAuthChallenge TokenIssuingServiceChallenge { get; private set; }
 
@@ -54,7 +54,7 @@ namespace Obrotro.DeliveryServicesClients.Authentication.ProtocolEnumerator
         /// <summary>The choice of the protocol, or null when it is not offered (or nothing was enumerated yet).</summary>
         public RequestTokenChoice FindProtocol(string protocol)
         {
-            return this.ProtocolChoices == null ? null : this.ProtocolChoices.Choices.FirstOrDefault(c => c.Protocol == protocol);
+            return this.ProtocolChoices.Choices.FirstOrDefault(c => c.Protocol == protocol);
         }
     }
 }
