@@ -149,7 +149,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             using (var browser = this.StartSession())
             {
                 Assert.Equal("Fail", (string)XElement.Parse(browser.Body(HttpMethod.Post, "DomainPassthroughAuth/Login")).Element("result"));
-                Assert.Contains("No user identity found", this.fixture.Site.Output);
+                WebSiteTests.WaitFor(() => this.fixture.Site.Output.Contains("No user identity found"), this.fixture.Site);
             }
         }
 
@@ -159,7 +159,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             using (var browser = this.StartSession())
             {
                 Assert.Equal("Fail", (string)XElement.Parse(browser.Body(HttpMethod.Post, "SmartcardAuth/Login")).Element("result"));
-                Assert.Contains("No certificate present", this.fixture.Site.Output);
+                WebSiteTests.WaitFor(() => this.fixture.Site.Output.Contains("No certificate present"), this.fixture.Site);
             }
         }
 

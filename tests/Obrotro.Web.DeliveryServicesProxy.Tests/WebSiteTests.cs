@@ -214,7 +214,8 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             return (T)new DataContractJsonSerializer(typeof(T)).ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(json)));
         }
 
-        private static void WaitFor(Func<bool> condition, SiteHost site)
+        /// <summary>Waits for what the site writes (its output is read as it comes).</summary>
+        internal static void WaitFor(Func<bool> condition, SiteHost site)
         {
             for (int i = 0; i < 50 && !condition(); i++)
             {
