@@ -727,8 +727,8 @@ namespace Obrotro.Broker.Admin.Stub
                 return this.TagUsages();
             }
 
-            this.All(typeof(GpoPolicySet)).Cast<GpoPolicySet>().ToList().ForEach(set => set.PolicyCount = this.All(typeof(GpoPolicy)).Count(p => ((GpoPolicy)p).PolicySetGuid == set.PolicySetGuid));
-            this.All(typeof(ApplicationGroup)).Cast<ApplicationGroup>().ToList()
+            this.All(type).OfType<GpoPolicySet>().ToList().ForEach(set => set.PolicyCount = this.All(typeof(GpoPolicy)).Count(p => ((GpoPolicy)p).PolicySetGuid == set.PolicySetGuid));
+            this.All(type).OfType<ApplicationGroup>().ToList()
                 .ForEach(group => group.TotalApplications = this.All(typeof(Application)).Count(a => ((Application)a).AssociatedApplicationGroupUids?.Contains(group.Uid) == true));
 
             return type != typeof(HypervisorConnectionStatus) ? this.All(type) : this.All(typeof(HypervisorConnection)).Cast<HypervisorConnection>().Select(h => new HypervisorConnectionStatus

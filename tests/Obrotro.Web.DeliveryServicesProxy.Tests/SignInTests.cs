@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -45,10 +44,9 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         public void GetAuthMethodsListsObrotroAuthWhenTheSignInServicesCannotBeReached()
         {
             // The site starts against a store of its own (discovery reads its documents), whose services then stop.
-            int storePort = SiteHost.FreePort();
+            int storePort;
             int deliveryServicesPort = SiteHost.FreePort();
-            string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", "StoreServices");
-            using (var store = SiteHost.RunStandIn(Path.Combine(stub, "bin", "StoreServices.exe"), "--port " + storePort + " --seed \"" + Path.Combine(stub, "store.xml") + "\"", storePort))
+            using (var store = WebSiteFixture.RunStandIn("StoreServices", "--seed", "store.xml", out storePort))
             using (SiteHost.ServeSite("017_ObrotroDeliveryServicesWebApplic/site", deliveryServicesPort, false, config => config.Replace(":18093/", ":" + storePort + "/")))
             using (var site = WebSiteFixture.ServeWebSite(deliveryServicesPort, true, config => config))
             using (var browser = new Browser(site))

@@ -69,7 +69,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         }
 
         /// <summary>Runs the stand-in stubs/NAME on a free port with its sample file.</summary>
-        private static SiteHost RunStandIn(string name, string option, string file, out int port)
+        internal static SiteHost RunStandIn(string name, string option, string file, out int port)
         {
             port = SiteHost.FreePort();
             string stub = Path.Combine(SiteHost.RepositoryRoot, "stubs", name);
