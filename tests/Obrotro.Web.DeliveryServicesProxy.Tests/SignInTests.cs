@@ -213,13 +213,26 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
-        /// <summary>A self-signed client certificate, with its key, whose subject's CN is the name.</summary>
+        /// <summary>
+        /// A self-signed client certificate, with its key, whose subject's CN is the name. As in stubs/WebHost, its
+        /// serial and key have no integer that Mono's TLS layer refuses (one with a leading zero byte, or negative).
+        /// </summary>
         private static X509Certificate2 ClientCertificate(string name)
         {
-            var key = new RSACryptoServiceProvider(2048);
+            RSACryptoServiceProvider key;
+            RSAParameters parameters;
+            do
+            {
+                key = new RSACryptoServiceProvider(2048);
+                parameters = key.ExportParameters(true);
+            }
+            while (new[] { parameters.D, parameters.DP, parameters.DQ, parameters.InverseQ, parameters.P, parameters.Q }.Any(value => value[0] == 0));
+
+            byte[] serial = Guid.NewGuid().ToByteArray();
+            serial[0] = (byte)((serial[0] % 0x7F) + 1);
             var builder = new X509CertificateBuilder(3)
             {
-                SerialNumber = Guid.NewGuid().ToByteArray(),
+                SerialNumber = serial,
                 IssuerName = "CN=" + name,
                 SubjectName = "CN=" + name,
                 NotBefore = DateTime.UtcNow.AddDays(-1),

@@ -134,14 +134,27 @@ namespace WebHost
         }
 
         /// <summary>
-        /// A self-signed certificate for 127.0.0.1, with its private key, valid for a year from yesterday.
+        /// A self-signed certificate for 127.0.0.1, with its private key, valid for a year from yesterday. Mono writes
+        /// the serial and each key parameter as its bytes stand, and its TLS layer refuses an integer written with a
+        /// leading zero byte (or, for the serial, negative): the serial starts with 1 to 0x7F, and a key with such a
+        /// parameter is made again.
         /// </summary>
         private static X509Certificate2 MakeCertificate()
         {
-            var key = new RSACryptoServiceProvider(2048);
+            RSACryptoServiceProvider key;
+            RSAParameters parameters;
+            do
+            {
+                key = new RSACryptoServiceProvider(2048);
+                parameters = key.ExportParameters(true);
+            }
+            while (new[] { parameters.D, parameters.DP, parameters.DQ, parameters.InverseQ, parameters.P, parameters.Q }.Any(value => value[0] == 0));
+
+            byte[] serial = Guid.NewGuid().ToByteArray();
+            serial[0] = (byte)((serial[0] % 0x7F) + 1);
             var builder = new X509CertificateBuilder(3)
             {
-                SerialNumber = Guid.NewGuid().ToByteArray(),
+                SerialNumber = serial,
                 IssuerName = "CN=127.0.0.1",
                 SubjectName = "CN=127.0.0.1",
                 NotBefore = DateTime.UtcNow.AddDays(-1),
