@@ -3,12 +3,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
-using Mono.Security.X509;
 using Obrotro.DeliveryServices.Tests;
+using WebHost;
 using Xunit;
 
 namespace Obrotro.Web.DeliveryServicesProxy.Tests
@@ -164,7 +163,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         [Fact]
         public void SmartcardLoginSignsInTheUserTheClientCertificateNames()
         {
-            using (var browser = this.StartSession(ClientCertificate("alice@corp.example")))
+            using (var browser = this.StartSession(SelfSignedCertificate.Make("alice@corp.example", DateTime.UtcNow.AddDays(1))))
             {
                 XElement success = XElement.Parse(browser.Body(HttpMethod.Post, "SmartcardAuth/Login"));
                 Assert.Equal("success Smartcard", (string)success.Element("result") + " " + (string)success.Element("authType"));
@@ -172,7 +171,7 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
             }
 
             // The delegated Kerberos service refuses a certificate that names none of its users.
-            using (var browser = this.StartSession(ClientCertificate("nobody@corp.example")))
+            using (var browser = this.StartSession(SelfSignedCertificate.Make("nobody@corp.example", DateTime.UtcNow.AddDays(1))))
             {
                 Assert.Equal("Fail", (string)XElement.Parse(browser.Body(HttpMethod.Post, "SmartcardAuth/Login")).Element("result"));
             }
@@ -211,39 +210,6 @@ namespace Obrotro.Web.DeliveryServicesProxy.Tests
         private static string B64(string text)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
-        }
-
-        /// <summary>
-        /// A self-signed client certificate, with its key, whose subject's CN is the name. As in stubs/WebHost, its
-        /// serial and key have no integer that Mono's TLS layer refuses (one with a leading zero byte, or negative).
-        /// </summary>
-        private static X509Certificate2 ClientCertificate(string name)
-        {
-            RSACryptoServiceProvider key;
-            RSAParameters parameters;
-            do
-            {
-                key = new RSACryptoServiceProvider(2048);
-                parameters = key.ExportParameters(true);
-            }
-            while (new[] { parameters.D, parameters.DP, parameters.DQ, parameters.InverseQ, parameters.P, parameters.Q }.Any(value => value[0] == 0));
-
-            byte[] serial = Guid.NewGuid().ToByteArray();
-            serial[0] = (byte)((serial[0] % 0x7F) + 1);
-            var builder = new X509CertificateBuilder(3)
-            {
-                SerialNumber = serial,
-                IssuerName = "CN=" + name,
-                SubjectName = "CN=" + name,
-                NotBefore = DateTime.UtcNow.AddDays(-1),
-                NotAfter = DateTime.UtcNow.AddDays(1),
-                SubjectPublicKey = key,
-                Hash = "SHA256",
-            };
-            var pkcs12 = new PKCS12 { Password = "test" };
-            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
-            pkcs12.AddPkcs8ShroudedKeyBag(key);
-            return new X509Certificate2(pkcs12.GetBytes(), "test");
         }
 
         private Browser StartSession(X509Certificate2 clientCertificate = null)

@@ -11,13 +11,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Reflection;
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web.Hosting;
 using Mono.Security.Interface;
-using Mono.Security.X509;
 using Mono.Unix;
 using Mono.Unix.Native;
 
@@ -61,7 +59,7 @@ namespace WebHost
             CopyIfChanged(location, hostCopy);
 
             var host = (ApplicationProxy)ApplicationHost.CreateApplicationHost(typeof(ApplicationProxy), "/", root);
-            var listener = https ? MonoTlsProviderFactory.CreateHttpListener(MakeCertificate(), null, null) : new HttpListener();
+            var listener = https ? MonoTlsProviderFactory.CreateHttpListener(SelfSignedCertificate.Make("127.0.0.1", DateTime.UtcNow.AddYears(1)), null, null) : new HttpListener();
             string prefix = (https ? "https" : "http") + "://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(prefix);
             listener.Start();
@@ -131,41 +129,6 @@ namespace WebHost
                 // Another host has just put the same file in place.
                 File.Delete(temporary);
             }
-        }
-
-        /// <summary>
-        /// A self-signed certificate for 127.0.0.1, with its private key, valid for a year from yesterday. Mono writes
-        /// the serial and each key parameter as its bytes stand, and its TLS layer refuses an integer written with a
-        /// leading zero byte (or, for the serial, negative): the serial starts with 1 to 0x7F, and a key with such a
-        /// parameter is made again.
-        /// </summary>
-        private static X509Certificate2 MakeCertificate()
-        {
-            RSACryptoServiceProvider key;
-            RSAParameters parameters;
-            do
-            {
-                key = new RSACryptoServiceProvider(2048);
-                parameters = key.ExportParameters(true);
-            }
-            while (new[] { parameters.D, parameters.DP, parameters.DQ, parameters.InverseQ, parameters.P, parameters.Q }.Any(value => value[0] == 0));
-
-            byte[] serial = Guid.NewGuid().ToByteArray();
-            serial[0] = (byte)((serial[0] % 0x7F) + 1);
-            var builder = new X509CertificateBuilder(3)
-            {
-                SerialNumber = serial,
-                IssuerName = "CN=127.0.0.1",
-                SubjectName = "CN=127.0.0.1",
-                NotBefore = DateTime.UtcNow.AddDays(-1),
-                NotAfter = DateTime.UtcNow.AddYears(1),
-                SubjectPublicKey = key,
-                Hash = "SHA256",
-            };
-            var pkcs12 = new PKCS12 { Password = "WebHost" };
-            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
-            pkcs12.AddPkcs8ShroudedKeyBag(key);
-            return new X509Certificate2(pkcs12.GetBytes(), "WebHost");
         }
 
         /// <summary>
