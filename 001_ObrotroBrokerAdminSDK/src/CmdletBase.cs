@@ -155,8 +155,9 @@ namespace Obrotro.Broker.Admin.SDK
                 {
                     chunkMaximumResultCount = chunkSize;
                 }
+                int chunkTotalAvailableResultCount;
                 getRecordSetResult = CallProxy<GetEntryPoint>(proxy => proxy.GetChbCommon)(
-                    out totalAvailableResultCount,
+                    out chunkTotalAvailableResultCount,
                     out records,
                     snapinVersion,
                     name,
@@ -166,6 +167,10 @@ namespace Obrotro.Broker.Admin.SDK
                     skip,
                     chunkMaximumResultCount,
                     returnTotalAvailableResultCount);
+                if (chbRecords.Count == 0)
+                {
+                    totalAvailableResultCount = chunkTotalAvailableResultCount;
+                }
                 if (!getRecordSetResult.IsSuccess && !getRecordSetResult.IsPartialData)
                 {
                     Log.TraceMsg("PerformChunkedGet - chunk get failed : {0}", getRecordSetResult);
