@@ -174,7 +174,12 @@ namespace Obrotro.Broker.Admin.SDK.SupportClasses.IconProcessing
                 {
                     if (fileName.StartsWith(kvp.Key, StringComparison.OrdinalIgnoreCase))
                     {
-                        yield return Path.Combine(kvp.Value, fileName.Substring(kvp.Key.Length));
+                        var rest = fileName.Substring(kvp.Key.Length);
+                        if (kvp.Key.EndsWith(@"\", StringComparison.Ordinal) || kvp.Key.EndsWith("/", StringComparison.Ordinal) ||
+                            rest.Length == 0 || rest[0] == '\\' || rest[0] == '/')
+                        {
+                            yield return Path.Combine(kvp.Value, rest.TrimStart('\\', '/'));
+                        }
                     }
                 }
             }
