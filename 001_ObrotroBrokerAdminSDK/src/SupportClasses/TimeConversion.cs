@@ -89,6 +89,7 @@ namespace Obrotro.Broker.Admin.SDK.SupportClasses
             PropertyInfo[] properties = objects.GetValue(0).GetType().GetProperties();
             foreach (PropertyInfo property in properties)
             {
+                if (property.GetSetMethod() == null) continue;
                 if (property.PropertyType == typeof(DateTime))
                 {
                     Func<object, DateTime> getter = GetGetDelegate<DateTime>(property);
