@@ -122,11 +122,11 @@ namespace Obrotro.Broker.Admin.SDK.V1
                     }
                     break;
                 case SdkBinding.WSHttp:
-                // The secure variant builds the same binding; it differs only in the https scheme
+                // The secure variant uses transport security, matching the https scheme
                 // chosen by WcfTypeToAddressStart.
                 case SdkBinding.SecureWSHttp:
                     {
-                        var wsHttpBinding = new WSHttpBinding(SecurityMode.Message, false);
+                        var wsHttpBinding = new WSHttpBinding(bindingType == SdkBinding.SecureWSHttp ? SecurityMode.Transport : SecurityMode.Message, false);
                         quotas = wsHttpBinding.ReaderQuotas;
                         wsHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                         // The WS-HTTP binding skips the system proxy and connects directly, and
@@ -209,10 +209,10 @@ namespace Obrotro.Broker.Admin.SDK.V1
                 case SdkBinding.WSHttp:
                 case SdkBinding.BasicHttp:
                 case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
                     AddressStart = "http";
                     break;
                 case SdkBinding.SecureWSHttp:
-                case SdkBinding.SecureWSDualHttp:
                     AddressStart = "https";
                     break;
                 case SdkBinding.NetNamedPipe:
