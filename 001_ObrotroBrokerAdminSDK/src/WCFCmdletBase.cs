@@ -719,7 +719,7 @@ namespace Obrotro.Broker.Admin.SDK
         /// </summary>
         protected T CallProxy<T>(Func<IBrokerAdminService, T> func)
         {
-            using (new OperationContextScope((IContextChannel)this.Proxy))
+            using (this.proxyCallNestLevel > 0 ? null : new OperationContextScope((IContextChannel)this.Proxy))
             {
                 this.AddHeaders();
                 this.proxyCallNestLevel++;
