@@ -279,12 +279,12 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Controllers
                 //If no password is supplied and passwordless SSO is allowed, or the password is supplied and the
                 //validation mode accepts the web service alone, then let's push them through.
                 if ((!passwordProvided && Settings.AllowsPasswordlessSso) ||
-                    (passwordProvided && Settings.CredentialValidationMode == CredentialValidationMode.WebServiceOnlyFallbackAccepted))
+                    (passwordProvided && accessInfo != null && Settings.CredentialValidationMode == CredentialValidationMode.WebServiceOnlyFallbackAccepted))
                 {
                     // Two cases skip the password check: no password with passwordless SSO
                     // allowed, or a password with the WebServiceOnlyFallbackAccepted mode, where
-                    // the supplied password is ignored. accessInfo can be null here when web
-                    // services are off.
+                    // the supplied password is ignored. Both cases need a successful web service
+                    // callback, so accessInfo is set here.
                     return AuthenticateWithoutPassword(username, domain, accessInfo);
                 }
                 else
