@@ -268,7 +268,10 @@ namespace Obrotro.DeliveryServices.Authentication.Explicit.Client
         /// </summary>
         private void DisposeClientProxyCache()
         {
-            this.delegatedExplicitClientProxyPool.Dispose();
+            if (this.delegatedExplicitClientProxyPool != null)
+            {
+                this.delegatedExplicitClientProxyPool.Dispose();
+            }
         }
         #endregion
     }
