@@ -777,10 +777,9 @@ namespace Obrotro.DeliveryServices.Authentication.Explicit.Core
                 PasswordInfo = rawSuccessResult.PasswordInfo
             };
 
-            if (!inWarningPeriod)
+            if (!inWarningPeriod && processedResult.PasswordInfo != null)
             {
-                // This dereferences PasswordInfo, so a success result with no PasswordInfo throws
-                // here whenever no warning is due.
+                // A success result with no PasswordInfo has no warning to clear.
                 processedResult.PasswordInfo.PasswordExpiryWarning = null;
             }
 
