@@ -252,6 +252,8 @@ namespace Obrotro.DeliveryServices.InstallController.Configuration
                 // the end.
                 var serviceInstances = data.FrameworkController.GetWindowsServiceInstances();
 
+                try
+                {
                 //Stop all services prior to backing up
                 foreach (
                     string windowsServiceName in
@@ -309,7 +311,9 @@ namespace Obrotro.DeliveryServices.InstallController.Configuration
                 //Backup app pool names
                 data.BackupApplicationPools();
                 data.LoadApplicationPools();
-
+                }
+                finally
+                {
                 //Start all services which can be started for that installed servie. Services that cannot be started (such as RNG service when FIPS is disabled) will be ignored
                 foreach (
                     string windowsServiceName in
@@ -327,6 +331,7 @@ namespace Obrotro.DeliveryServices.InstallController.Configuration
                     {
                         traceInfo($"[VersionData::Create] The service '{windowsServiceName}' was not started due to: {e}.");
                     }
+                }
                 }
 
                 // The completion marker is written last. A Create that throws before this point
