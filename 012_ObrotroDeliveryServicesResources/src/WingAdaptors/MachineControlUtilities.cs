@@ -290,7 +290,7 @@ namespace Obrotro.DeliveryServices.ResourcesCommon.Wing.WingAdaptors
             }
             else
             {
-                Tracer.WriteError(Tracer.FormatSupportMessage("A machine power off operation failed with an unexpected CVAD transaction error. " + exception.Message + ". Check connectivity and CVAD configuration."));
+                Tracer.WriteError(Tracer.FormatSupportMessage("A machine power off operation failed with an unexpected CVAD transaction error. " + exception?.Message + ". Check connectivity and CVAD configuration."));
                 Tracer.WriteError("Machine power off operation failed. {0}", exception);
             }
 
@@ -340,7 +340,7 @@ namespace Obrotro.DeliveryServices.ResourcesCommon.Wing.WingAdaptors
             }
             else
             {
-                Tracer.WriteError(Tracer.FormatSupportMessage("A desktop assignment opertaion failed with an unexpected CVAD transaction exception: " + exception.Message + ". Check connectivity and CVAD configuration."));
+                Tracer.WriteError(Tracer.FormatSupportMessage("A desktop assignment opertaion failed with an unexpected CVAD transaction exception: " + exception?.Message + ". Check connectivity and CVAD configuration."));
             }
 
             var result = DesktopAssignmentResult.CreateFailed(errorId);
