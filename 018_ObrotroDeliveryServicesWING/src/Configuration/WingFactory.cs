@@ -28,10 +28,12 @@ namespace Obrotro.DeliveryServices.WING.Configuration
             var sectionHandler = ConfigurationUtil.GetSection(path) as FarmsetsSectionHandler;
             if (sectionHandler != null)
             {
-                // No null check is made here, so a farmset name that is not configured passes null
-                // to ToDictionary.
+                // A farmset name that is not configured is skipped.
                 var element = sectionHandler.Farmsets[name];
-                result.AddAll(element.ToDictionary());
+                if (element != null)
+                {
+                    result.AddAll(element.ToDictionary());
+                }
             }
 
             path = wingConfig.AuthenticationPath;
