@@ -16,8 +16,8 @@ namespace Obrotro.Web.HttpHandlers
     public class RfWebManifestHandler : HttpTaskAsyncHandler
     {
         /// <summary>
-        /// Reuse across requests is allowed, but CloudCustomerData is an instance property set per
-        /// request, so concurrent requests share it.
+        /// Reuse across requests is allowed: CloudCustomerData is an instance property set per
+        /// request, so each request reads its own local copy instead.
         /// </summary>
         public override bool IsReusable
         {
@@ -43,13 +43,12 @@ namespace Obrotro.Web.HttpHandlers
             // redirect manifest file request to the deployed directory
             if (null != appPath)
             {
-                // Assumes the path is at least as long as appPath; a shorter path makes Substring
-                // throw.
-                string reqPRoot = reqUrl.Substring(0, appPath.Length);
+                // A path shorter than appPath is compared whole.
+                string reqPRoot = reqUrl.Length >= appPath.Length ? reqUrl.Substring(0, appPath.Length) : reqUrl;
                 if (!string.Equals(reqPRoot, appPath, StringComparison.Ordinal))
                 {
                     // Req from root
-                    string mappedUrl = appPath + reqUrl.Substring(appPath.Length);
+                    string mappedUrl = reqUrl.StartsWith(appPath, StringComparison.OrdinalIgnoreCase) ? appPath + reqUrl.Substring(appPath.Length) : appPath.TrimEnd('/') + reqUrl;
                     RfWebManifestHandler.SessTraceSource.TraceEvent(TraceEventType.Verbose, 0, "RfWebManifestHandler: redirecting to " + mappedUrl);
                     // Permanent redirect (301), so browsers may cache it and skip this handler
                     // next time.
@@ -66,22 +65,23 @@ namespace Obrotro.Web.HttpHandlers
 
             
             Manifest manifest = ServiceLocation.GetInstance<Manifest>("manifestFile");
-            CloudCustomerData = ServiceLocation.GetInstanceOrDefault<ICloudCustomer>();
+            ICloudCustomer cloudCustomerData = ServiceLocation.GetInstanceOrDefault<ICloudCustomer>();
+            CloudCustomerData = cloudCustomerData;
             string eTagInCloudManifest = string.Empty;
 
             if (manifest != null)
             { 
-                if (CloudCustomerData != null) // Cloud Mode
+                if (cloudCustomerData != null) // Cloud Mode
                 {
                     var cCustomerClient = ServiceLocation.GetInstance<ICloudCustomerClient>();
                     // Uses the static HttpContext.Current rather than the passed context, so this
                     // branch needs a live ASP.NET request.
                     string hostSiteUrl = HttpContext.Current.Request.Url.DnsSafeHost;
-                    // Loads the customer's data into CloudCustomerData before its UserStyle is
+                    // Loads the customer's data into cloudCustomerData before its UserStyle is
                     // read.
-                    await cCustomerClient.GetAsync(hostSiteUrl, CloudCustomerData,ServiceLocation.GetInstanceOrDefault<IFeatureCanary>());
+                    await cCustomerClient.GetAsync(hostSiteUrl, cloudCustomerData,ServiceLocation.GetInstanceOrDefault<IFeatureCanary>());
 
-                    ICloudUserStyle cloudUserStyle = CloudCustomerData.UserStyle;
+                    ICloudUserStyle cloudUserStyle = cloudCustomerData.UserStyle;
                     string dynamicCloudStyle = CloudUserStyleGenerator.GenerateCss(cloudUserStyle);
                     // The tag changes whenever the generated per-customer CSS changes, so clients
                     // refetch after a restyle.
@@ -108,7 +108,7 @@ namespace Obrotro.Web.HttpHandlers
             {
                 // Only cloud mode passes the hash into the body, so a style change alters the
                 // manifest text and forces the browser cache to refresh.
-                content = manifest.ToString(CloudCustomerData != null ? eTagInCloudManifest : null);
+                content = manifest.ToString(cloudCustomerData != null ? eTagInCloudManifest : null);
             }
 
             // The tag is quoted here, which is why incoming tags have quotes stripped before
