@@ -38,8 +38,8 @@ namespace Obrotro.Web.HttpHandlers
             // redirect root request to the deployed directory
             if (null != appPath)
             {
-                // Throws when the request path is shorter than appPath.
-                string reqPRoot = reqUrl.Substring(0, appPath.Length);
+                // A request path shorter than appPath is compared whole.
+                string reqPRoot = reqUrl.Length >= appPath.Length ? reqUrl.Substring(0, appPath.Length) : reqUrl;
                 if (!string.Equals(reqPRoot, appPath, StringComparison.Ordinal))
                 {
                     // Req from root
