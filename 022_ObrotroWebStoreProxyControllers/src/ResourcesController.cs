@@ -1390,7 +1390,7 @@ namespace Obrotro.Web.StoreProxy.Controllers
                 // Only the first value of the position property is used. A missing or empty value
                 // list throws, and the exception falls back to OrderMarker.Zero, which
                 // InitSubscriptionPosition then treats as unplaced.
-                var position = resource.SubscriptionProperties.Properties.Find(p => p.PropertyKey == POSITION_KEY);
+                var position = resource.SubscriptionProperties?.Properties?.Find(p => p.PropertyKey == POSITION_KEY);
                 if (position != null)
                 {
                     try
