@@ -24,6 +24,12 @@ namespace Obrotro.LSPostConfigTool
             foreach (string Txt in arguments)
             {
                 Parts = Spliter.Split(Txt, 3);
+                // A word with no leading name marker after a pending name is that name's value,
+                // even when it holds a ':' or '=' (such as "C:\dir").
+                if (Parameter != null && Parts[0].Length > 0)
+                {
+                    Parts = new string[] { Txt };
+                }
                 switch (Parts.Length)
                 {
                     case 1:
