@@ -453,8 +453,8 @@ namespace Obrotro.Diagnostics.Tracing
                             TraceModules.System.TraceInformation(module);
                         }
                     }
-                    // The validate flag doubles as enablePrivate here.
-                    m_capture.EnableModules(enablePrivate:validateTraceModules.Value, moduleNames: captureFewerModules);
+                    // The PrivateInProc option sets enablePrivate here.
+                    m_capture.EnableModules(enablePrivate:captureOptions.PrivateInProc, moduleNames: captureFewerModules);
                 }
                 else
                 {
@@ -561,13 +561,12 @@ namespace Obrotro.Diagnostics.Tracing
         }
 
         /// <summary>
-        /// Each record is handled under a private lock.
+        /// Each record is handled under a lock on this wrapper.
         /// </summary>
         private sealed class RecordHandlerWithLock : ICdfCaptureTraceRecordHandler
         {
             private readonly ICdfCaptureTraceRecordHandler
                                                 m_traceRecordHandler;
-            private readonly object             m_lock              = new object();
 
             public RecordHandlerWithLock
             (
@@ -584,7 +583,7 @@ namespace Obrotro.Diagnostics.Tracing
                         traceRecord
             )
             {
-                lock (m_lock)
+                lock (this)
                 {
                     m_traceRecordHandler.OnHandleRecord(traceRecord);
                 }
