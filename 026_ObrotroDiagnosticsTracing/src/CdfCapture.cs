@@ -975,7 +975,7 @@ namespace Obrotro.Diagnostics.Tracing
                                 statsItem["TimeZone"] = timeZone;
                             }
                         }
-                        catch (InvalidDataException) when (throwOnNonCdfCsvFile && extension.Equals(".csv", StringComparison.OrdinalIgnoreCase))
+                        catch (InvalidDataException) when (!throwOnNonCdfCsvFile && extension.Equals(".csv", StringComparison.OrdinalIgnoreCase))
                         {
                             //TryGetFileTimeZone failed because the file was not a CDF csv trace file.
                             return;
@@ -1032,7 +1032,7 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 // The D: folder is used only when D: passes every one of these checks; any
                 // mismatch falls back to a folder under LocalApplicationData.
-                if (driveInfo.DriveFormat == "NTFS" && driveInfo.DriveType == DriveType.Fixed && driveInfo.IsReady && driveInfo.Name == "D:\\" && driveInfo.VolumeLabel == "Temporary Storage" && driveInfo.RootDirectory.FullName == "D:\\")
+                if (driveInfo.IsReady && driveInfo.DriveFormat == "NTFS" && driveInfo.DriveType == DriveType.Fixed && driveInfo.Name == "D:\\" && driveInfo.VolumeLabel == "Temporary Storage" && driveInfo.RootDirectory.FullName == "D:\\")
                 {
                     isDriverDPresentAndConfiguredAsSSD = true;
                     break;
@@ -1307,7 +1307,12 @@ namespace Obrotro.Diagnostics.Tracing
                     { "FilePath", zipFilename }
                 };
 
-                zipStats.Add("SizeKb", new FileInfo(zipFilename).Length / 1024.0);
+                // A nested archive has no file on disk, so its size is not reported.
+                var zipFileInfo = new FileInfo(zipFilename);
+                if (zipFileInfo.Exists)
+                {
+                    zipStats.Add("SizeKb", zipFileInfo.Length / 1024.0);
+                }
 
                 // BeginZip carries only the path and size; the counts are added before EndZip.
                 parseFileEvent(zipFilenameOnly, ParseFileEvents.BeginZip, zipStats);
@@ -1346,7 +1351,7 @@ namespace Obrotro.Diagnostics.Tracing
                                     statsItem["TimeZone"] = timeZone;
                                 }
                             }
-                            catch (InvalidDataException) when (throwOnNonCdfCsvFile)
+                            catch (InvalidDataException) when (!throwOnNonCdfCsvFile)
                             {
                                 // TryGetFileTimeZone failed because the file was not a CDF csv trace file.
                                 continue;
