@@ -295,17 +295,14 @@ namespace Obrotro.Diagnostics.Tracing
                     {
                         m_replicateToProvider.CaptureSessionChanged
                                             += ReplicateToProvider_CaptureSessionChanged;
-                        if (m_replicateToProvider.IsCapturing)
-                        {
-                           m_replicateTo    = m_replicateToProvider;
-                        }
+                        m_replicateTo       = m_replicateToProvider.IsCapturing ? m_replicateToProvider : null;
                     }
                 }
                 else
                 {
-                     // When cleared, only the target field is reset; m_replicateTo keeps its last
-                     // value.
+                     // When cleared, both the target field and m_replicateTo are reset.
                      m_replicateToProvider  = null;
+                     m_replicateTo          = null;
                 }
             }
         }
