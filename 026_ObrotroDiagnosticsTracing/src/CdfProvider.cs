@@ -327,6 +327,12 @@ namespace Obrotro.Diagnostics.Tracing
                     etwLevel = NativeMethods.GetTraceEnableLevel(m_sessionHandle);
                     etwFlag = (int)NativeMethods.GetTraceEnableFlags(m_sessionHandle);
                 }
+                else
+                {
+                    enableTrace = (requestCode == 4 /* WMI_ENABLE_EVENTS */);
+                    etwLevel = NativeMethods.GetTraceEnableLevel(m_sessionHandle);
+                    etwFlag = (int)NativeMethods.GetTraceEnableFlags(m_sessionHandle);
+                }
                 // On disable the level becomes -1 so that IsCapturing and ShouldWrite turn false.
                 // The flags are still stored.
                 m_etwLevel = enableTrace ? etwLevel : -1;
