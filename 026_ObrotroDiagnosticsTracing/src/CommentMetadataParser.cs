@@ -153,15 +153,15 @@ namespace Obrotro.Diagnostics.Tracing
                     char* pKey1 = m_pToken;
                     char* pKey2 = pTemp;
 
-                    // A match is declared when the whole token matches a prefix of key. A token
-                    // "ab" therefore matches the key "abc", and an empty token matches any key.
+                    // A match is declared only when the token and key are the same length and
+                    // equal.
                     while (*pKey1 != '\0' && *pKey1 == *pKey2)
                     {
                         pKey1++;
                         pKey2++;
                     }
 
-                    if (*pKey1 == 0)
+                    if (*pKey1 == 0 && *pKey2 == 0)
                     {
                         return true;
                     }
@@ -207,8 +207,8 @@ namespace Obrotro.Diagnostics.Tracing
                 // Compare keys
                 fixed (char* pTemp = key)
                 {
-                    // The same prefix rule as in ContainsKey applies: the token has to end where a
-                    // prefix of key ends.
+                    // The same rule as in ContainsKey applies: the token and key have to end
+                    // together.
                     char* pKey1 = m_pToken;
                     char* pKey2 = pTemp;
 
@@ -219,7 +219,7 @@ namespace Obrotro.Diagnostics.Tracing
                         pKey2++;
                     }
 
-                    if (*pKey1 == 0)
+                    if (*pKey1 == 0 && *pKey2 == 0)
                     {
                         // Check for pair
                         if (m_atEqual)
@@ -343,11 +343,10 @@ namespace Obrotro.Diagnostics.Tracing
                         // Get the token end
                         char* pEnd = m_pToken - 1;
                         
-                        // A '″' quote is a single character. For the '"' case the code steps back
-                        // two characters; reading those two as a backslash-escaped quote is not
-                        // borne out by the shown code.
+                        // Both '″' and '"' quotes are a single character, so the start steps back
+                        // one character over the opening quote.
                         if ('″' == *pEnd) { m_pToken--; }
-                        else if ('"' == *pEnd) { m_pToken -= 2; }
+                        else if ('"' == *pEnd) { m_pToken--; }
 
                         // Compute the token begin position
                         int index = (int)(m_pToken - pMetadata);
@@ -797,7 +796,7 @@ namespace Obrotro.Diagnostics.Tracing
                             m_pToken = m_pCurrent;
                             goto parseToken;
                         }
-                        else
+                        else if (m_inQuote == CharZero)
                         {
                             m_inQuote = current;
 
