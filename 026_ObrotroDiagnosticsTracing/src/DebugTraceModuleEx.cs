@@ -44,8 +44,8 @@ namespace Obrotro.Diagnostics.Tracing
         }
 
         /// <summary>
-        /// Constructor arguments other than a setting getter are discarded, so m_provider stays
-        /// null until TraceProvider is assigned.
+        /// Constructor arguments other than a setting getter or a provider are discarded, so
+        /// m_provider stays null until TraceProvider is assigned.
         /// </summary>
         public DebugTraceModuleEx(Type traceModuleInstallerType)
         {
@@ -75,12 +75,12 @@ namespace Obrotro.Diagnostics.Tracing
         }
 
         /// <summary>
-        /// The provider argument is ignored; tracing in a DEBUG build with no TraceProvider
-        /// assigned will dereference a null m_provider whenever the category is enabled.
+        /// The provider argument is used until TraceProvider is assigned.
         /// </summary>
         public DebugTraceModuleEx(ITraceProvider provider)
         {
             // Debug module has zero overhead
+            m_provider = provider;
         }
 
         /// <summary>
