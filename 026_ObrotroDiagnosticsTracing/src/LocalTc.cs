@@ -40,14 +40,24 @@ namespace Obrotro.Diagnostics.Tracing
 				if (value)
 				{
 					if (x != null)
-						x.Tag = String.Empty;
+					{
+						var c = new TC(default(TC.Empty));
+						c.Add(x);
+						c.Tag = String.Empty;
+						_taskProps.Value = c;
+					}
 					else
 						_taskProps.Value = new TC(135, "TaskSuppress") { Tag = String.Empty };
 				}
 				else
 				{
 					if (x != null)
-						x.Tag = null;
+					{
+						var c = new TC(default(TC.Empty));
+						c.Add(x);
+						c.Tag = null;
+						_taskProps.Value = c;
+					}
 				}
 			}
 		}
