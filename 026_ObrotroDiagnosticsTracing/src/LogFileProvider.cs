@@ -742,8 +742,8 @@ namespace Obrotro.Diagnostics.Tracing
         #region general purpose
 
         /// <summary>
-        /// Only the mutex path serializes all work under SyncRoot. The single-process write path
-        /// takes no lock of its own.
+        /// Both write paths serialize their work under SyncRoot; only the multi-process path also
+        /// takes the mutex.
         /// </summary>
         public override bool IsThreadSafe { get { return (m_writeMutex != null); } }
 
@@ -948,12 +948,12 @@ namespace Obrotro.Diagnostics.Tracing
                 // Inside the zip, the entry name is the log file name with a .csv extension. In
                 // append mode an existing entry is reopened.
                 var csvFileName = Path.GetFileName(Path.ChangeExtension(FilePathName, ".csv"));
-                fileStream = (m_zipArchive.GetEntry(csvFileName) ?? m_zipArchive.CreateEntry(csvFileName, m_compressionLevel)).Open();
+                fileStream = ((m_appendMode ? m_zipArchive.GetEntry(csvFileName) : null) ?? m_zipArchive.CreateEntry(csvFileName, m_compressionLevel)).Open();
             }
 
-            // A zero length marks a new file. Only new files get the UTF-8 preamble, so appending
-            // never puts a second BOM in the middle of a file.
-            var isNewFile = fileStream.Length == 0;
+            // A zero length, or a stream that cannot seek, marks a new file. Only new files get the
+            // UTF-8 preamble, so appending never puts a second BOM in the middle of a file.
+            var isNewFile = !fileStream.CanSeek || fileStream.Length == 0;
 
             if (isNewFile)
             {
@@ -962,6 +962,10 @@ namespace Obrotro.Diagnostics.Tracing
                 fileStream.Write(preamble, 0, preamble.Length);
 
                 fileStream.Flush();
+            }
+            else
+            {
+                fileStream.Seek(0, SeekOrigin.End);
             }
 
             m_stream = fileStream;
@@ -1085,6 +1089,8 @@ namespace Obrotro.Diagnostics.Tracing
 
                 if (m_writeMutex == null)
                 {
+                    lock (SyncRoot)
+                    {
                     while (charRemaining > 0)
                     {
                         if (m_charPos == m_charLen)
@@ -1125,6 +1131,7 @@ namespace Obrotro.Diagnostics.Tracing
                         }
 
                         StartNewFile(false);
+                    }
                     }
                 }
                 else
