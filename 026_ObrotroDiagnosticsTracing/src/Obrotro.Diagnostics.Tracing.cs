@@ -82,11 +82,11 @@ public sealed class TraceContextMetadata : System.Dynamic.DynamicObject, System.
     }
     public void Clear()
     {
-        m_dictionary.Clear();
+        throw new System.NotSupportedException("Metadata is read-only.");
     }
     bool System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>>.Contains(System.Collections.Generic.KeyValuePair<string, string> item)
     {
-        throw new System.NotSupportedException("Metadata is read-only.");
+        return ((System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>>)m_dictionary).Contains(item);
     }
     void System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>>.CopyTo(System.Collections.Generic.KeyValuePair<string, string>[] array, int arrayIndex)
     {
