@@ -29,10 +29,14 @@ namespace Obrotro.Diagnostics.Tracing
         public static int GetCurrentThreadId()
         {
             // Off Windows, thread ids come from a raw Linux syscall number, which is architecture
-            // specific.
+            // specific, so it is only used on x86-64 Linux; elsewhere the managed thread id is used.
             if (!IsWindows)
             {
-                return CsvProvider.NativeMethods.syscall(186);
+                if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux) && RuntimeInformation.ProcessArchitecture == Architecture.X64)
+                {
+                    return CsvProvider.NativeMethods.syscall(186);
+                }
+                return System.Environment.CurrentManagedThreadId;
             }
             return CsvProvider.NativeMethods.GetCurrentThreadId();
         }
