@@ -53,7 +53,7 @@ namespace Obrotro.Diagnostics.Tracing
             "type=\"{5}\" " +
             "thread=\"{6}\" " +
             "file=\"{7}\">" +
-            "\\r\\n";
+            "\r\n";
 
         #endregion
 
@@ -381,10 +381,10 @@ namespace Obrotro.Diagnostics.Tracing
             if (Os.IsWindows)
             {
                 NativeMethods.TIME_ZONE_INFORMATION timeZoneInformation;
-                // A return value of 0 is treated as failure. In that case the error is traced and
+                // A return value of 0xFFFFFFFF is treated as failure. In that case the error is traced and
                 // the bias falls back to "+000", so the type initializer still completes and
                 // logging remains usable.
-                if (NativeMethods.GetTimeZoneInformation(out timeZoneInformation) == 0)
+                if (NativeMethods.GetTimeZoneInformation(out timeZoneInformation) == 0xFFFFFFFF)
                 {
                     Trace.TraceError(new Win32Exception().ToString());
                     s_timeZoneBias = "+000";
@@ -564,8 +564,8 @@ namespace Obrotro.Diagnostics.Tracing
             }
 
             /// <summary>
-            /// Only the Bias field of the result is used. The return value is compared against 0
-            /// above.
+            /// Only the Bias field of the result is used. The return value is compared against
+            /// 0xFFFFFFFF above.
             /// </summary>
             [DllImport("kernel32.dll")]
             public static extern uint GetTimeZoneInformation(
