@@ -352,7 +352,8 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(SplunkHttpEventCollectorUriAttribute, splunkSender.HttpEventCollectorUri.ToString())
                 .With(SplunkSourceTypeAttribute, splunkSender.SourceType)
                 .With(SplunkVersionAttribute, splunkSender.Version)
-                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture)));
+                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSplunkSenderAttribute, disposeSplunkSender.ToString(CultureInfo.InvariantCulture)));
 
             provider.InitializeProvider(context, false);
 
@@ -382,7 +383,8 @@ namespace Obrotro.Diagnostics.Tracing
                 .With(SplunkHttpEventCollectorUriAttribute, httpEventCollectorUri.AbsoluteUri)
                 .With(SplunkSourceTypeAttribute, splunkSourceType)
                 .With(SplunkVersionAttribute, splunkVersion)
-                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture)));
+                .With(SplunkFlushOnShutdownAttribute, splunkFlushOnShutdown.ToString(CultureInfo.InvariantCulture))
+                .With(DisposeSplunkSenderAttribute, disposeSplunkSender.ToString(CultureInfo.InvariantCulture)));
 
             provider.InitializeProvider(context, false);
 
