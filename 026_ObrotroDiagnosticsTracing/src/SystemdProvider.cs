@@ -202,8 +202,8 @@ namespace Obrotro.Diagnostics.Tracing
 
 				base.InitializeProvider(context, isListener);
 				// The name buffer is never freed, as syslog may keep the pointer after openlog.
-				// Option 1 adds the process id to each message; facility 1 is the user facility.
-				openlog(Marshal.StringToHGlobalAnsi(AppDomain.CurrentDomain.FriendlyName), 1, 1);
+				// Option 1 adds the process id to each message; facility 8 is the user facility.
+				openlog(Marshal.StringToHGlobalAnsi(AppDomain.CurrentDomain.FriendlyName), 1, 8);
 			}
 
 			return this;
