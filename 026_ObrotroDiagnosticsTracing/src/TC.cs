@@ -247,7 +247,6 @@ namespace Obrotro.Diagnostics.Tracing
             var sb = new StringBuilder(str, 0, first, str.Length);
             sb.Append(LiteralQuoteChar);
             first++;
-            first++;
             while (true)
             {
                 int next = str.IndexOf('"', first);
@@ -1205,7 +1204,7 @@ namespace Obrotro.Diagnostics.Tracing
             int metaoffset = (prevJson ? 7 : 6) + ++first; //add 1 to skip the ~
             // The length check comes before the letter checks so that indexing up to first + 5
             // stays inside the string.
-            if (str[first] == 'M' && str.Length >= metaoffset)
+            if (str.Length >= metaoffset && str[first] == 'M')
             {
                 if (str[first + 1] == 'e' && str[first + 2] == 't' && str[first + 3] == 'h' && str[first + 4] == 'o' && str[first + 5] == 'd')
                 {
@@ -1228,7 +1227,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // File and Line are both four letters long, so they share one offset. For an
                 // unquoted key that is 4 past the name's start, and 5 when quoted.
                 metaoffset = (prevJson ? 5 : 4) + first;
-                if (str[first] == 'F' && str.Length >= metaoffset)
+                if (str.Length >= metaoffset && str[first] == 'F')
                 {
                     if (str[first + 1] == 'i' && str[first + 2] == 'l' && str[first + 3] == 'e')
                     {
@@ -1246,7 +1245,7 @@ namespace Obrotro.Diagnostics.Tracing
                         sb.Append(KeyPrefixChar);
                     }
                 }
-                else if (str[first] == 'L' && str.Length >= metaoffset)
+                else if (str.Length >= metaoffset && str[first] == 'L')
                 {
                     if (str[first + 1] == 'i' && str[first + 2] == 'n' && str[first + 3] == 'e')
                     {
@@ -1288,7 +1287,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // 1 is a valid index.
                 prevJson = TokenQuoteChar == str[next - 1];
                 metaoffset = (prevJson ? 7 : 6) + (next = next + 1);
-                if (str[next] == 'M' && str.Length >= metaoffset)
+                if (str.Length >= metaoffset && str[next] == 'M')
                 {
                     if (str[next + 1] == 'e' && str[next + 2] == 't' && str[next + 3] == 'h' && str[next + 4] == 'o' && str[next + 5] == 'd')
                     {
@@ -1309,7 +1308,7 @@ namespace Obrotro.Diagnostics.Tracing
                 else
                 {
                     metaoffset = (prevJson ? 5 : 4) + next;
-                    if (str[next] == 'F' && str.Length >= metaoffset)
+                    if (str.Length >= metaoffset && str[next] == 'F')
                     {
                         if (str[next + 1] == 'i' && str[next + 2] == 'l' && str[next + 3] == 'e')
                         {
@@ -1327,7 +1326,7 @@ namespace Obrotro.Diagnostics.Tracing
                             sb.Append(KeyPrefixChar);
                         }
                     }
-                    else if (str[next] == 'L' && str.Length >= metaoffset)
+                    else if (str.Length >= metaoffset && str[next] == 'L')
                     {
                         if (str[next + 1] == 'i' && str[next + 2] == 'n' && str[next + 3] == 'e')
                         {
