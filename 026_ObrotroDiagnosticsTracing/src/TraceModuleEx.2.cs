@@ -337,8 +337,9 @@ namespace Obrotro.Diagnostics.Tracing
             if ((s_categoryFilter & TraceCategoryIds.EntryExit) != 0)
             {
                 traceContext = s_tcModifier.ModifyTc(traceContext);
-                if (traceContext != null)
-                    s_provider.TraceEntryExit(traceContext, "Enter: " + message);
+                if (traceContext == null)
+                    return null;
+                s_provider.TraceEntryExit(traceContext, "Enter: " + message);
                 // The tracker keeps the provider that was current at entry, together with the
                 // modified context and the bare message, for its later exit record.
                 return new TraceProviderEntryExit(s_provider, traceContext, message);
@@ -355,8 +356,9 @@ namespace Obrotro.Diagnostics.Tracing
                 // share the same finished text whatever the thread culture is.
                 string message = string.Format(CultureInfo.InvariantCulture, format, args);
                 traceContext = s_tcModifier.ModifyTc(traceContext);
-                if (traceContext != null)
-                    s_provider.TraceEntryExit(traceContext, "Enter: " + message);
+                if (traceContext == null)
+                    return null;
+                s_provider.TraceEntryExit(traceContext, "Enter: " + message);
                 return new TraceProviderEntryExit(s_provider, traceContext, message);
             }
             return null;
