@@ -66,7 +66,7 @@ namespace Obrotro.Diagnostics.Tracing
                 // Null restores the default; otherwise spaces and dots are trimmed from both ends
                 // and exactly one dot appended, so " App.. " becomes "App." and "." becomes the
                 // empty prefix.
-                string prefix = ( value == null ) ? DefaultAppSettingsPrefix : value.Trim( new char[]{' ', '.'} );
+                string prefix = ( value ?? DefaultAppSettingsPrefix ).Trim( new char[]{' ', '.'} );
                 s_appSettingsPrefix = ( prefix.Length > 0 ) ? prefix + "." : "";
             }
         }
