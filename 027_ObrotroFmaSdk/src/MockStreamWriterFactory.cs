@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 
 namespace Obrotro.Fma.Sdk
 {
@@ -22,7 +23,7 @@ namespace Obrotro.Fma.Sdk
                 Stream = new MemoryStream();
             }
 
-            return new StreamWriter(Stream);
+            return new StreamWriter(Stream, new UTF8Encoding(false), 1024, true);
         }
 
         public void Dispose()
