@@ -164,7 +164,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets
                 {
                     // The total count goes to the error stream as a PartialDataErrorRecord so that
                     // it stays out of the output objects.
-                    this.WriteError(new PartialDataErrorRecord(returnObjects.Length, totalNumberAvailable, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
+                    this.WriteError(new PartialDataErrorRecord(returnObjects == null ? 0 : returnObjects.Length, totalNumberAvailable, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
                 }
 
                 // The warning is suppressed whenever the user set -MaxRecordCount explicitly,
@@ -216,9 +216,9 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets
             Match match = innerContentsRegex.Match(currentFilter);
             if (match.Success && match.Groups.Count == 2)
             {
-                // The new clause is placed first and the old braced filter is put in parentheses,
-                // for example "{ A }" plus "B" gives "{ B -and ({ A }) }".
-                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, currentFilter);
+                // The new clause is placed first and the inner contents of the old braced filter are put in parentheses,
+                // for example "{ A }" plus "B" gives "{ B -and ( A ) }".
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, match.Groups[1].Value);
             }
             else
             {
