@@ -49,11 +49,10 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.DataStore.Commands
             // value makes this lookup throw.
             RequiredParameters parameterPresence = this.requiredParameters[this.ScriptType];
 
-            // For Evict the Sid comparison is skipped, so only DatabaseName and ServiceGroupName
-            // decide the outcome.
-            if ((parameterPresence.DatabaseName == string.IsNullOrEmpty(this.DatabaseName))
-             && (parameterPresence.ServiceGroupName == string.IsNullOrEmpty(this.ServiceGroupName))
-             && ((parameterPresence.Sid == string.IsNullOrEmpty(this.Sid)) || (this.ScriptType == ScriptTypes.Evict)))
+            // The Sid comparison is made only for Evict; other script types do not check Sid.
+            if ((parameterPresence.DatabaseName != string.IsNullOrEmpty(this.DatabaseName))
+             && (parameterPresence.ServiceGroupName != string.IsNullOrEmpty(this.ServiceGroupName))
+             && ((parameterPresence.Sid != string.IsNullOrEmpty(this.Sid)) || (this.ScriptType != ScriptTypes.Evict)))
             {
                 return base.ValidateParameters();
             }
