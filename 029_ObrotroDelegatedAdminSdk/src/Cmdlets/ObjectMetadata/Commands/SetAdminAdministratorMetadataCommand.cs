@@ -39,7 +39,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
         [Parameter(Mandatory = true, ParameterSetName = "ByName")]
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         public string Value { get; set; }
 
         /// <summary>Gets or sets the matadata that should be set on the administrator.</summary>
