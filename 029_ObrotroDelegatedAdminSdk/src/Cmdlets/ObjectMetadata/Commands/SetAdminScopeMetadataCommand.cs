@@ -56,7 +56,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.ObjectMetadata.Commands
         [Parameter(Mandatory = true, ParameterSetName = "ById")]
         [Parameter(Mandatory = true, ParameterSetName = "ByName")]
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [AllowEmptyString]
         public String Value
         {
