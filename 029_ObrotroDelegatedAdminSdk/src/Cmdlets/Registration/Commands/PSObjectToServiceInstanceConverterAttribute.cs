@@ -58,9 +58,12 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
                 var collection = inputData as System.Collections.IEnumerable;
                 if (collection != null)
                 {
-                    // Non-PSObject items are dropped here, which makes the length check below fail
-                    // and leaves the input unconverted.
-                    psObjects = collection.OfType<PSObject>().ToArray();
+                    // A collection holding any non-PSObject item is left unconverted.
+                    var items = collection.Cast<object>().ToArray();
+                    if (items.All(item => item is PSObject))
+                    {
+                        psObjects = items.Cast<PSObject>().ToArray();
+                    }
                 }
             }
 
@@ -74,7 +77,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
 
                     // The type test is exact, so for example a Version stored as a long instead of
                     // an int fails the match.
-                    bool allMatch = structure.All(property => properties.Match(property.Key).Count > 0 && properties[property.Key].Value.GetType() == property.Value);
+                    bool allMatch = structure.All(property => properties.Match(property.Key).Count > 0 && properties[property.Key].Value != null && properties[property.Key].Value.GetType() == property.Value);
 
                     if (allMatch)
                     {
@@ -86,8 +89,8 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Registration.Commands
                         // input.
                         if ((serviceAccount != null) || (serviceSid != null))
                         {
-                            var serviceAccountStr = serviceAccount == null ? string.Empty : serviceAccount.Value.ToString();
-                            var serviceSidString = serviceSid == null ? string.Empty : serviceSid.Value.ToString();
+                            var serviceAccountStr = serviceAccount == null || serviceAccount.Value == null ? string.Empty : serviceAccount.Value.ToString();
+                            var serviceSidString = serviceSid == null || serviceSid.Value == null ? string.Empty : serviceSid.Value.ToString();
 
                             // A missing or non-Guid ServiceInstanceUid becomes Guid.Empty rather
                             // than a failure.
