@@ -132,7 +132,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
                 {
                     // The total count is reported through the error stream, alongside the number
                     // of records actually returned.
-                    this.WriteError(new PartialDataErrorRecord(records.Length, count, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
+                    this.WriteError(new PartialDataErrorRecord(records == null ? 0 : records.Length, count, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
                 }
 
                 // The truncation warning appears only when the default limit applied, not when the
@@ -179,7 +179,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
             var isSimpleQuery = regex.Match(userQuery);
             if (isSimpleQuery.Success && isSimpleQuery.Groups.Count == 2)
             {
-                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, userQuery);
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, isSimpleQuery.Groups[1].Value);
             }
             else
             {
