@@ -83,12 +83,21 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
 
             if (psObjects == null)
             {
-                // Any other collection keeps only its PSObject items. Items that are not PSObjects
-                // are dropped here and never counted.
+                // Any other collection is used only when all of its items are ServiceInstances or
+                // all are PSObjects; otherwise the original input is returned below.
                 var enumerable = inputData as IEnumerable;
                 if (enumerable != null)
                 {
-                    psObjects = enumerable.OfType<PSObject>().ToArray();
+                    var items = enumerable.Cast<object>().ToArray();
+                    if (items.Length > 0 && items.All(item => item is ServiceInstance))
+                    {
+                        return items.Cast<ServiceInstance>().ToArray();
+                    }
+
+                    if (items.All(item => item is PSObject))
+                    {
+                        psObjects = items.Cast<PSObject>().ToArray();
+                    }
                 }
             }
 
