@@ -37,7 +37,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
         public static void DeleteOperations(string databaseConnection, DateTime? startRange, DateTime? endRange, bool deleteIncomplete, Guid? deletionLogUid)
         {
             Logger.TraceMsg("Performing delete operation...");
-            Logger.TraceMsg("Connection: {0}", databaseConnection);
+            Logger.TraceMsg("Connection: {0}", MaskPassword(databaseConnection));
             Logger.TraceMsg("Start Range: {0}", startRange.HasValue ? startRange.ToString() : "NOT SET");
             Logger.TraceMsg("End Range: {0}", endRange.HasValue ? endRange.ToString() : "NOT SET");
             Logger.TraceMsg("Delete Incomplete: {0}", deleteIncomplete);
@@ -119,6 +119,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
                     }
 
                     // Exit loop successfully.
+                    finalFailure = null;
                     break;
                 }
                 catch (SqlException e)
@@ -156,12 +157,34 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities
                 Thread.Sleep(TimeSpan.FromSeconds(RetryDelaySeconds));
             }
 
-            // Null only when an attempt succeeded; a later success does not clear an earlier
-            // failure, because success breaks out before any failure is recorded for that pass.
+            // Null only when an attempt succeeded; a later success clears any earlier failure
+            // before breaking out.
             if (finalFailure != null)
             {
                 // Rethrowing here resets the exception's stack trace to this line.
                 throw finalFailure;
+            }
+        }
+
+        /// <summary>
+        /// Returns the connection string with any password value hidden, for tracing.
+        /// </summary>
+        /// <param name="databaseConnection">The database connection string.</param>
+        private static string MaskPassword(string databaseConnection)
+        {
+            try
+            {
+                SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(databaseConnection);
+                if (!string.IsNullOrEmpty(builder.Password))
+                {
+                    builder.Password = "*****";
+                }
+
+                return builder.ConnectionString;
+            }
+            catch (ArgumentException)
+            {
+                return "(unreadable)";
             }
         }
     }
