@@ -4,8 +4,8 @@ using System.Text;
 namespace Obrotro.ConfigurationLogging.Sdk.Reporting
 {
     /// <summary>
-    /// Writes a header line, then one line per row, with values joined by commas and nothing quoted
-    /// or escaped.
+    /// Writes a header line, then one line per row, with values joined by commas and quoted only
+    /// when they hold a comma, quote or line break.
     /// </summary>
     public static class CsvWriter
     {
@@ -37,7 +37,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Reporting
                     first = false;
 
                 // A DBNull cell is not null, so it is appended as the text DBNull gives.
-                csv.Append(row[column.ColumnName] ?? string.Empty);
+                csv.Append(Escape(row[column.ColumnName]));
             }
 
             csv.AppendLine();
@@ -52,10 +52,18 @@ namespace Obrotro.ConfigurationLogging.Sdk.Reporting
                 if (csv.Length != 0)
                     csv.Append(",");
 
-                csv.Append(column.ColumnName);
+                csv.Append(Escape(column.ColumnName));
             }
 
             csv.AppendLine();
+        }
+
+        private static string Escape(object value)
+        {
+            string text = value?.ToString() ?? string.Empty;
+            if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+                return text;
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
         }
     }
 }
