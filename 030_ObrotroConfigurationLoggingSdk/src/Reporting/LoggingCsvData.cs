@@ -194,9 +194,9 @@ namespace Obrotro.ConfigurationLogging.Sdk.Reporting
         {
             // populate data for a single operation detail
             DataRow row = this.dataTable.NewRow();
-            // The Operation Detail Success column is never written here, so it is always DBNull on
-            // detail rows.
+            // The Operation Detail Success column takes the detail's own success flag.
             row[OperationDetailTextColumnName] = operationDetail.Text;
+            row[OperationDetailSuccessColumnName] = operationDetail.IsSuccessful;
             row[OperationDetailAddValueColumnName] = operationDetail.AddValue;
             row[OperationDetailRemoveValueColumnName] = operationDetail.RemoveValue;            
             row[OperationDetailStartTimeColumnName] = operationDetail.StartTime;
