@@ -214,11 +214,12 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
 
             // dispose the old connection object
             ac.Dispose();
+            connectionsBySpec.Remove(key);
 
             // create a new one and update with appropriate connection spec key
             AdminConnection<T> newAC = new AdminConnection<T>(key);
-            // The constructor runs after the old one is disposed; if it throws, the dictionary
-            // still holds the disposed connection.
+            // The constructor runs after the old one is disposed and removed; if it throws, a
+            // later lookup creates a fresh connection.
             return connectionsBySpec[key] = newAC;
         }
         /// <summary>
