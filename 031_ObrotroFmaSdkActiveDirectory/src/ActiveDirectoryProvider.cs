@@ -65,7 +65,8 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
                                 Dns = GetADObjectPropertyValue(adObject, Constants.DnsHostName).ToString(),
                                 SamAccountName = GetADObjectPropertyValue(adObject, Constants.SamAccountName).ToString(),
                             };
-                        var spnValues = GetADObjectPropertyValue(adObject, Constants.ServicePrincipalName, true) as Object[];
+                        var spnRaw = GetADObjectPropertyValue(adObject, Constants.ServicePrincipalName, true);
+                        var spnValues = spnRaw is string ? new Object[] { spnRaw } : spnRaw as Object[];
                         if (spnValues != null)
                         {
                             attrs.Spns = spnValues.Select(v => v as string).ToArray();
