@@ -68,7 +68,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
         /// <summary>
         /// Error mapping 
         /// </summary>
-        public const int ObjectAlreadyExists = unchecked((int)0x80072092);
+        public const int ObjectAlreadyExists = unchecked((int)0x80071392);
 
         /// <summary>
         /// Group types
@@ -82,6 +82,6 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
         /// <summary>
         /// Other constants
         /// </summary>
-        public const int DomainNotExistOrCannotBeContacted = unchecked((int)0x800704D3);
+        public const int DomainNotExistOrCannotBeContacted = unchecked((int)0x8007054B);
     }
 }
