@@ -136,7 +136,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
 
                     // Runs synchronously on this thread under StateLock, so the default domain's
                     // SID and NetBIOS name are recorded before any background discovery starts.
-                    refresh.RecordDomainInfo(defaultDomain, false);
+                    refresh.RecordDomainInfo(defaultDomain, false, !disableDomainCaching);
 
                     // Start the secondary thread that will enumerate all the other trusted domains/forests.
                     // Start the secondary thread (only if there are settings, and if its domain enum. enabled)...

@@ -299,7 +299,7 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
 
         // Record cached information about the specified domain and its forest.
         // This member is designed to be run concurrently on multiple threads.
-        internal void RecordDomainInfo(Domain domain, bool isExternal)
+        internal void RecordDomainInfo(Domain domain, bool isExternal, bool keepOnFailure = false)
         {
             Log.TraceMsg("RecordDomainInfo: Enter for domain {0}", domain.Name);
 
@@ -405,6 +405,12 @@ namespace Obrotro.Fma.Sdk.ActiveDirectory
                 else
                 {
                     Log.TraceMsg("RecordDomainInfo({0}): SID lookup FAILED", domainFQName);
+                    // The cached default domain and its forest stay in use by the default DomainInfo.
+                    if (!keepOnFailure)
+                    {
+                        Util.Dispose(domain);
+                        Util.Dispose(forest);
+                    }
                 }
             }
             catch (Exception ex)
