@@ -93,6 +93,10 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
                     HandleConnectionException(ex);
                 }
             }
+            else
+            {
+                return true;
+            }
             return clientV1 != null;
         }
 
