@@ -109,7 +109,8 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
 
             // Only in the account parameter sets is ServiceInstance null, so a single instance is
             // built from the individual parameters.
-            if (this.ServiceInstance == null)
+            var instances = this.ServiceInstance;
+            if (instances == null)
             {
                 var si = new ServiceInstance
                 {
@@ -124,10 +125,10 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
                     InterfaceType = this.InterfaceType
                 };
 
-                this.ServiceInstance = new[] { si };
+                instances = new[] { si };
             }
 
-            foreach (ServiceInstance item in this.ServiceInstance)
+            foreach (ServiceInstance item in instances)
             {
                 // Null entries in the input array are skipped without error.
                 if (item != null)
