@@ -240,7 +240,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets
                     // returned and available counts, so it does not mix with the data objects.
                     this.WriteError(
                         new PartialDataErrorRecord(
-                            results.Length,
+                            results == null ? 0 : results.Length,
                             totalAvailable,
                             StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
                 }
