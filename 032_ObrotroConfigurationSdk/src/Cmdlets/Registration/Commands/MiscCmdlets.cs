@@ -55,9 +55,10 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Registration.Commands
                 var psObjectEnumerator = inputData as IEnumerable;
                 if (psObjectEnumerator != null)
                 {
-                    // Non-PSObject elements are dropped here, so a mixed collection gives fewer
-                    // items than the input and no conversion takes place.
-                    psObjects = psObjectEnumerator.OfType<PSObject>().ToArray();
+                    // A collection mixing PSObjects with other elements is not converted.
+                    var items = psObjectEnumerator.Cast<object>().ToArray();
+                    psObjects = items.OfType<PSObject>().ToArray();
+                    if (psObjects.Length != 0 && psObjects.Length != items.Length) psObjects = null;
                 }
             }
 
