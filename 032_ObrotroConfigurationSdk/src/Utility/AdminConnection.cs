@@ -255,6 +255,12 @@ namespace Obrotro.Configuration.Sdk.Utility
                 // Nulling the factory marks the object disposed and makes repeated Dispose calls
                 // do nothing.
                 this.proxyFactory = null;
+
+                AdminConnection<T> cached;
+                if (connectionsBySpec.TryGetValue(this.connectionSpec, out cached) && cached == this)
+                {
+                    connectionsBySpec.Remove(this.connectionSpec);
+                }
             }
         }
 
@@ -281,7 +287,7 @@ namespace Obrotro.Configuration.Sdk.Utility
                 case SdkBinding.SecureWSHttp:
                     {
                         var wsHttpBinding =
-                                    new WSHttpBinding(SecurityMode.Message, false);
+                                    new WSHttpBinding(bindingType == SdkBinding.SecureWSHttp ? SecurityMode.Transport : SecurityMode.Message, false);
 
                         readerQuotas = wsHttpBinding.ReaderQuotas;
                         wsHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
@@ -405,8 +411,8 @@ namespace Obrotro.Configuration.Sdk.Utility
         }
 
         /// <summary>
-        /// Must stay in step with CreateBindingFromSdkBinding; the Secure variants differ only by
-        /// the https scheme.
+        /// Must stay in step with CreateBindingFromSdkBinding; only SecureWSHttp, whose binding uses
+        /// transport security, takes the https scheme.
         /// </summary>
         private static string WcfTypeToAddressStart(SdkBinding bindingType)
         {
@@ -416,9 +422,9 @@ namespace Obrotro.Configuration.Sdk.Utility
                 case SdkBinding.WSHttp:
                 case SdkBinding.BasicHttp:
                 case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
                     return "http";
                 case SdkBinding.SecureWSHttp:
-                case SdkBinding.SecureWSDualHttp:
                     return "https";
                 case SdkBinding.NetNamedPipe: return "net.pipe";
                 case SdkBinding.NetPeerTcp: return "net.p2p";
