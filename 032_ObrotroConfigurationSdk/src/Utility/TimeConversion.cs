@@ -100,7 +100,11 @@ namespace Obrotro.Configuration.Sdk.Utility
                         {
                             // Types in the Obrotro namespaces are walked recursively, which
                             // changes their properties in place on the shared instance.
-                            propertyInfo.SetValue(value, ToLocalTime(propertyInfo.GetValue(value, null))[0], null);
+                            object convertedValue = ToLocalTime(propertyInfo.GetValue(value, null))[0];
+                            if (propertyInfo.CanWrite)
+                            {
+                                propertyInfo.SetValue(value, convertedValue, null);
+                            }
                         }
                     }                   
                     returnList.Add(value);
