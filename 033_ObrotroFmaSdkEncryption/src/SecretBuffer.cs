@@ -71,6 +71,10 @@ namespace Obrotro.Fma.Sdk.Encryption
             var retValue = buffer;
             buffer = null;
             
+            if (usPtr != IntPtr.Zero)
+            {
+                gch.Free();
+            }
             usPtr = IntPtr.Zero;
             return retValue;
 
