@@ -139,7 +139,7 @@ namespace Obrotro.Host.Sdk.Cmdlets
                 if (returnTotalAvailableResultCount)
                 {
                     // Output as an error record to avoid affecting commands which pipe this output to another command
-                    this.WriteError(new PartialDataErrorRecord(records.Length, totalAvailableResultCount, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
+                    this.WriteError(new PartialDataErrorRecord(records == null ? 0 : records.Length, totalAvailableResultCount, StringTable.GetStringForCode(ReturnCode.PartialDataDetail)));
                 }
                 // The warning appears only when the default limit cut the results, not when the
                 // caller chose the limit.
@@ -167,8 +167,8 @@ namespace Obrotro.Host.Sdk.Cmdlets
 
         #region Internal Build Filters
         /// <summary>
-        /// Empty queries are ignored. An existing filter wrapped in braces is combined as "{ new
-        /// -and ({old}) }"; otherwise the existing filter is replaced, not combined.
+        /// Empty queries are ignored. An existing filter "{old}" is combined as "{ new -and (old)
+        /// }"; otherwise the existing filter is replaced, not combined.
         /// </summary>
         protected void AddToFilter(string filterQuery)
         {
@@ -188,7 +188,7 @@ namespace Obrotro.Host.Sdk.Cmdlets
             Match match = regex.Match(filterWithoutBrackets);
             if (match.Success && match.Groups.Count == 2)
             {
-                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, filterWithoutBrackets);
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, match.Groups[1].Value);
             }
             else
             {
