@@ -75,11 +75,12 @@ namespace Obrotro.Host.Sdk.Cmdlets.DataStore.Commands
         /// A value indicating whether to call 'ThrowTerminatingError' on
         /// a connection failure.
         /// </param>
-        /// <returns>A value indicating whether the V1 client was created.</returns>
+        /// <returns>A value indicating whether a V2 connection was opened or the V1 client was created.</returns>
         protected override bool OpenConnection(bool terminateOnFailure)
         {
             // Figure out which client to use: V1 or V2
-            if (!base.OpenConnection(false))
+            bool openedV2 = base.OpenConnection(false);
+            if (!openedV2)
             {
                 // The SdkHostingServiceV2Client couldn't be opened, continue
                 // processing this cmdlet using the SdkHostingUnitServiceV1Client
@@ -106,9 +107,8 @@ namespace Obrotro.Host.Sdk.Cmdlets.DataStore.Commands
                 }
             }
 
-            // The result reports only whether V1 was created; a successful V2 connection still
-            // returns false.
-            return this.clientV1 != null;
+            // The result reports whether either the V2 connection or the V1 client is available.
+            return openedV2 || this.clientV1 != null;
         }
     }
 }
