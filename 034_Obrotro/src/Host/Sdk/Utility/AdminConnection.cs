@@ -210,12 +210,13 @@ namespace Obrotro.Host.Sdk.Utility
 
         /// <summary>
         /// Replaces the cached entry with a fresh connection; if the reconnect throws, the cache
-        /// keeps the disposed instance.
+        /// holds no entry for that spec.
         /// </summary>
         public static AdminConnection<T> RefreshWcf(AdminConnection<T> ac)
         {
             var serverName = ac.connectionSpec;
             ac.Dispose();
+            connectionsBySpec.Remove(serverName);
 
             return (connectionsBySpec[serverName] = new AdminConnection<T>(serverName));
         }
@@ -292,7 +293,7 @@ namespace Obrotro.Host.Sdk.Utility
                 case SdkBinding.WSHttp:
                 case SdkBinding.SecureWSHttp:
                     {
-                        var wsHttpBinding = new WSHttpBinding(SecurityMode.Message, false);
+                        var wsHttpBinding = new WSHttpBinding(bindingType == SdkBinding.SecureWSHttp ? SecurityMode.Transport : SecurityMode.Message, false);
                         readerQuotas = wsHttpBinding.ReaderQuotas;
                         wsHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                         wsHttpBinding.UseDefaultWebProxy = false;
@@ -398,10 +399,10 @@ namespace Obrotro.Host.Sdk.Utility
                 case SdkBinding.WSHttp:
                 case SdkBinding.BasicHttp:
                 case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
                     return "http";
 
                 case SdkBinding.SecureWSHttp:
-                case SdkBinding.SecureWSDualHttp:
                     return "https";
                 case SdkBinding.NetNamedPipe:
                     return "net.pipe";
