@@ -1135,6 +1135,8 @@ namespace Obrotro.HostingUnitService.Sdk.Cmdlets
                 // ReSharper restore LocalizableElement
             }
 
+            result = ReturnRecord.CreateRecord(HostStatus.Success);
+
             if (isUid)
             {
                 // As with removal, a session connection is renamed in memory and the service is
