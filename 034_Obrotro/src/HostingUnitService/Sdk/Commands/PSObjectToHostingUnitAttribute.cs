@@ -42,9 +42,8 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
                 foreach (KeyValuePair<string, Type> propertyInfo in propertiesToCheck)
                 {
                     // The type test compares the exact runtime type, so a subclass or a null value
-                    // fails the match. A null value would throw here rather than fail, because
-                    // GetType is called on it.
-                    if ((properties.Match(propertyInfo.Key).Count == 0) || (properties[propertyInfo.Key].Value.GetType() != propertyInfo.Value))
+                    // fails the match. A null value is tested before GetType is called on it.
+                    if ((properties.Match(propertyInfo.Key).Count == 0) || (properties[propertyInfo.Key].Value == null) || (properties[propertyInfo.Key].Value.GetType() != propertyInfo.Value))
                     {
                         areAllPropertiesPresent = false;
                         break;
