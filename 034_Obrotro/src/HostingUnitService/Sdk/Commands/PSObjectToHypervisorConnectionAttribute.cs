@@ -41,9 +41,9 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
                 bool areAllPropertiesPresent = true;
                 foreach (KeyValuePair<string, Type> propertyInfo in propertiesToCheck)
                 {
-                    // This uses an exact type comparison, so a null property value throws on
-                    // GetType instead of counting as a mismatch.
-                    if ((properties.Match(propertyInfo.Key).Count == 0) || (properties[propertyInfo.Key].Value.GetType() != propertyInfo.Value))
+                    // This uses an exact type comparison, and a null property value counts
+                    // as a mismatch.
+                    if ((properties.Match(propertyInfo.Key).Count == 0) || (properties[propertyInfo.Key].Value == null) || (properties[propertyInfo.Key].Value.GetType() != propertyInfo.Value))
                     {
                         areAllPropertiesPresent = false;
                         break;
