@@ -103,13 +103,16 @@ namespace Obrotro.HostingUnitService.Sdk
                 var oldName = connectionsListById[id];
                 // Item2 is the default password so we don't want to loose the default password which user may not update
                 var item = connectionsListByName[oldName];
+                if (connectionsListByName.ContainsKey(newName) && !ReferenceEquals(connectionsListByName[newName], item))
+                {
+                    throw new ArgumentException("A connection with this name already exists.", "newName");
+                }
                 // The connection object itself is renamed, so callers holding a reference see the
                 // new name.
                 item.Item1.HypervisorConnectionName = newName;
                 connectionsListById[item.Item1.HypervisorConnectionUid] = newName;
                 connectionsListByName.Remove(oldName);
-                // Add throws if newName already names another connection, and by then the old
-                // entry is already removed.
+                // newName was checked above not to name another connection, so Add cannot fail here.
                 connectionsListByName.Add(newName, item);
                 connection = item.Item1;
                 return true;
@@ -124,6 +127,10 @@ namespace Obrotro.HostingUnitService.Sdk
             {
                 // Item2 is the default password so we don't want to loose the default password which user may not update
                 var item = connectionsListByName[name];
+                if (connectionsListByName.ContainsKey(newName) && !ReferenceEquals(connectionsListByName[newName], item))
+                {
+                    throw new ArgumentException("A connection with this name already exists.", "newName");
+                }
                 item.Item1.HypervisorConnectionName = newName;
                 connectionsListById[item.Item1.HypervisorConnectionUid] = newName;
                 connectionsListByName.Remove(name);
