@@ -57,9 +57,9 @@ namespace Obrotro.Fma.Sdk.DelegatedAdminInterfaces
         /// </summary>
         public bool CheckUnrestrictedAccess()
         {
-            // Unlike HasFullAccess this ignores NoAccessPermissions, so it returns true for an
+            // Like HasFullAccess this honours NoAccessPermissions, so it returns false for an
             // instance made by NoAccess.
-            if (AllowedScopes.Contains(allScopeId) && RejectedScopes.Count == 0) return true;
+            if (!NoAccessPermissions && AllowedScopes.Contains(allScopeId) && RejectedScopes.Count == 0) return true;
 
             return false;
         }
