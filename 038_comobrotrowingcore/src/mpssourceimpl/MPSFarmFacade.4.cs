@@ -38,9 +38,7 @@ namespace com.obrotro.wing.core.mpssourceimpl
         /// </summary>
         private void LogUnspecifiedError(ParsedTransaction transaction, TransactionStatusException tse)
         {
-            // The leasing check is made before the null check on transaction below, so a null
-            // transaction fails here first.
-            if (transaction.IsLeasing())
+            if (transaction != null && transaction.IsLeasing())
             {
                 var farmName = farmConfig.Name;
                 // The request class is appended in square brackets only when it is present.

@@ -51,6 +51,7 @@ namespace com.obrotro.wing.core.mpssourceimpl
             while (!fullIconsFetched || !multiIconsFetched)
             {
                 bool isLeasingFailure = false;
+                transaction = null;
                 try
                 {
                     // A null service means the selector has no service left to try.
@@ -153,7 +154,7 @@ namespace com.obrotro.wing.core.mpssourceimpl
                     {
                         lastException = tse; // check at the end of the cycle
                         LogUnspecifiedError(transaction, tse);
-                        isLeasingFailure = transaction.IsLeasing();
+                        isLeasingFailure = transaction != null && transaction.IsLeasing();
                     }
                     else
                     {
