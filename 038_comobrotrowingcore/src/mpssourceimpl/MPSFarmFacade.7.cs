@@ -253,6 +253,10 @@ namespace com.obrotro.wing.core.mpssourceimpl
 
                     throw;
                 }
+                finally
+                {
+                    facade.UpdateLeasingStatus(service, credentialsTransaction);
+                }
             }
         }
 
