@@ -234,6 +234,7 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
 
             // we look at this connection in read mode ... it only needs to spawn more sockets or throw some sockets away
             // ... so we can run it concurrently with any other pool-related thread
+            var socketsToGrow = 0;
             using (var locker = new UpgradeableReadLocker(poolLock))
             {
                 locker.EnterUpgradeableReadLock();
@@ -249,13 +250,11 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
                 // there are not even enough pooled sockets (e.g. calling thread killed a socket; we've just cleaned some up)
                 if (available < minPoolSize)
                 {
-                    grow(minPoolSize - available, createSocketTimeout);
-                    Tracer.WriteVerbose("AdjustPoolSize() exit pool {0}", poolNum);
-                    return;
+                    socketsToGrow = minPoolSize - available;
                 }
 
                 // if more than ready-ratio of the total number of threads are in the initial queue (ready for use)
-                if (ratio > (SOCKETS_READY_RATIO + MARGIN))
+                else if (ratio > (SOCKETS_READY_RATIO + MARGIN))
                 {
                     // let pool size shrink towards min-ratio after last thread has returned (thread took at most one socket forever - shrink again towards min-ratio)
                     if (++lastShrink % 4 == 3)
@@ -280,7 +279,7 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
                 }
 
                 // if less than ready-ratio of the threads are in the initial queue, add threads
-                if (ratio < (SOCKETS_READY_RATIO - MARGIN))
+                else if (ratio < (SOCKETS_READY_RATIO - MARGIN))
                 {
                     // Grows to 40% idle of the current total: with 20 in use and 2 idle, (int)(22
                     // * 0.4 - 2) = 6.
@@ -290,9 +289,12 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
                         Tracer.WriteVerbose("AdjustPoolSize()ng exit pool {0}", poolNum);
                         return;
                     }
-                    grow(toGrow, createSocketTimeout);
+                    socketsToGrow = toGrow;
                 }
             }
+
+            if (socketsToGrow > 0)
+                grow(socketsToGrow, createSocketTimeout);
 
             Tracer.WriteVerbose("AdjustPoolSize() exit pool {0}", poolNum);
         }
