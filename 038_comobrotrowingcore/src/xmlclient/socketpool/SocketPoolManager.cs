@@ -16,6 +16,7 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
         private static readonly Tracer Tracer = WingTraceHelper.SocketPoolTracer;
 	    private static readonly Dictionary<SocketKey, SocketPool> keyToPoolMap = new Dictionary<SocketKey, SocketPool>();
         private static readonly ReaderWriterLockSlim keyMapLock = new ReaderWriterLockSlim();
+        private static int liveManagers;
 
         internal int minimumPoolSize;
 
@@ -34,6 +35,16 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
             // thread.
             minimumPoolSize = minPooledSockets;
             this.socketTimeoutMillis = socketTimeoutMillis;
+
+            keyMapLock.EnterWriteLock();
+            try
+            {
+                liveManagers++;
+            }
+            finally
+            {
+                keyMapLock.ExitWriteLock();
+            }
 
             // Double-checked start: one static adjuster thread serves every manager and pool in
             // the process. The barrier publishes the started thread before the field is set.
@@ -208,14 +219,17 @@ namespace com.obrotro.wing.core.xmlclient.socketpool
             
             try
             {
-                // Clears the shared static map for every manager, but only this manager's disposed
-                // flag is set.
+                // The static map is shared by every manager, so it is cleared only when the last
+                // live manager is disposed.
                 keyMapLock.EnterWriteLock();
-                foreach (var pair in keyToPoolMap)
+                if (!disposed && --liveManagers == 0)
                 {
-                    pair.Value.dispose();
+                    foreach (var pair in keyToPoolMap)
+                    {
+                        pair.Value.dispose();
+                    }
+                    keyToPoolMap.Clear();
                 }
-                keyToPoolMap.Clear();
                 disposed = true;
             }
             finally
