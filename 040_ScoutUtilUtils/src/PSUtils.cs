@@ -775,9 +775,15 @@ namespace ScoutUtil.Utils
                 using (PowerShell ps = PowerShell.Create())
                 {
                     ps.Commands = psCommand;
-                    // Returns true whenever Invoke does not throw. Non-terminating errors such as
-                    // a missing source go to the error stream and still count as success here.
+                    // Returns true only when Invoke does not throw and the error stream stays
+                    // empty. Non-terminating errors such as a missing source count as failure.
                     ps.Invoke();
+                    if (ps.Streams.Error.Count > 0)
+                    {
+                        Logging.Error("RenameFile failed: " + ps.Streams.Error[0].Exception.Message);
+                        return false;
+                    }
+
                     return true;
                 }
             }
