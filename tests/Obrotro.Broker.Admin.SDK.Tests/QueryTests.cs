@@ -38,6 +38,10 @@ namespace Obrotro.Broker.Admin.SDK.Tests
 
             Assert.Equal("q-b", result[0].Properties["Name"].Value);
             Assert.Equal("Returned 1 of 3 records.", result[1].ToString());
+
+            // Over 1000 records are fetched in chunks; the total is still that of the whole query.
+            Assert.Equal("Returned 1000 of 1000 records.", this.service.Strings("1..1000 | % { New-BrokerMachine -CatalogUid 1 -MachineName \"DOM\\q-m$_\" | Out-Null }; " +
+                "Get-BrokerMachine -MachineName 'DOM\\q-m*' -MaxRecordCount 1001 -ReturnTotalRecordCount -ErrorVariable e -ErrorAction SilentlyContinue | Out-Null; $e").Single());
         }
 
         [Fact]
