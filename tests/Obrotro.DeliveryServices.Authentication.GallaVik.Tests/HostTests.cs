@@ -150,6 +150,24 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
             }
         }
 
+        /// <summary>In WebServiceOnlyFallbackAccepted mode a gateway callback vouches for the user in place of the password.</summary>
+        public class FallbackMode : IClassFixture<FallbackSiteFixture>
+        {
+            private readonly HostTests host;
+
+            public FallbackMode(FallbackSiteFixture site)
+            {
+                this.host = new HostTests(site);
+            }
+
+            [Fact]
+            public void OnlyAGatewayCallbackReplacesThePasswordCheck()
+            {
+                Assert.Equal(200, this.host.Post("Authenticate", "gateway.example", Header("s-alice", "alice", "wrong", "CORP")).Status);
+                Assert.Equal("BadCredentials", this.host.Post("Authenticate", "nocallback.example", Header("s-any", "alice", "wrong", "CORP")).SsoFailure);
+            }
+        }
+
         private static string Header(string sessionId, string user, string password, string domain)
         {
             Func<string, string, string> pair = (key, value) => value == null ? null : key + "=\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(value)) + "\"";

@@ -10,12 +10,17 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
     /// callback and delegated sign-in stand-ins, each on a free 127.0.0.1 port; all stopped on Dispose. The copy also
     /// trusts a gateway without callback services, one whose first callback service is down, and one whose only one is.
     /// </summary>
-    public sealed class SiteFixture : IDisposable
+    public class SiteFixture : IDisposable
     {
         private readonly List<SiteHost> hosts = new List<SiteHost>();
         private readonly string directory = Path.Combine(Path.GetTempPath(), "gallavik-tests-" + Guid.NewGuid().ToString("N"));
 
         public SiteFixture()
+            : this(config => config)
+        {
+        }
+
+        protected SiteFixture(Func<string, string> editWebConfig)
         {
             int gatewayPort = SiteHost.FreePort(), delegatedPort = SiteHost.FreePort(), deadPort = SiteHost.FreePort();
             Directory.CreateDirectory(directory);
@@ -27,7 +32,7 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
             string stubs = Path.Combine(SiteHost.RepositoryRoot, "stubs");
             this.hosts.Add(SiteHost.RunStandIn(Path.Combine(stubs, "GatewayCallback", "bin", "GatewayCallback.exe"), "--port " + gatewayPort + " --sessions \"" + sessions + "\"", gatewayPort));
             this.hosts.Add(SiteHost.RunStandIn(Path.Combine(stubs, "DelegatedAuthentication", "bin", "DelegatedAuthentication.exe"), "--port " + delegatedPort + " --users \"" + users + "\"", delegatedPort));
-            var site = SiteHost.ServeSite(config => config
+            var site = SiteHost.ServeSite(config => editWebConfig(config)
                 .Replace("127.0.0.1:18091/", "127.0.0.1:" + gatewayPort + "/")
                 .Replace("127.0.0.1:18092/", "127.0.0.1:" + delegatedPort + "/")
                 .Replace("</gallaVik>",
@@ -48,6 +53,15 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
             }
 
             Directory.Delete(directory, true);
+        }
+    }
+
+    /// <summary>The same site with credentialValidationMode WebServiceOnlyFallbackAccepted.</summary>
+    public sealed class FallbackSiteFixture : SiteFixture
+    {
+        public FallbackSiteFixture()
+            : base(config => config.Replace("credentialValidationMode=\"Password\"", "credentialValidationMode=\"WebServiceOnlyFallbackAccepted\""))
+        {
         }
     }
 }
