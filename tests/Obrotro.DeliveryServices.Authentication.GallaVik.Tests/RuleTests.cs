@@ -92,6 +92,8 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
             Assert.Equal(AuthenticationStatus.AuthenticationOk, logic.Authenticate("alice", "CORP", "pw").AuthenticationStatus);
             Assert.Equal(AuthenticationStatus.InvalidCredentials, logic.Authenticate("alice", "CORP", "bad").AuthenticationStatus);
             Assert.Equal(2, authenticator.Calls);
+            authenticator.PasswordInfo = null;
+            Assert.Equal(AuthenticationStatus.AuthenticationOk, logic.Authenticate("alice", "CORP", "pw").AuthenticationStatus);
             Assert.True(Logic(s => s.AllowZeroLengthPassword = true, authenticator).PasswordMeetsComplexity(""));
             Assert.False(logic.PasswordMeetsComplexity(""));
         }
@@ -246,10 +248,11 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
             public override NameValueCollection ServerVariables { get { return this.serverVariables; } }
         }
 
-        /// <summary>Knows alice (password "pw", one SID) and nobody else.</summary>
+        /// <summary>Knows alice (password "pw", one SID, the given password information) and nobody else.</summary>
         private sealed class FakeAuthenticator : IExplicitAuthenticator
         {
             public int Calls;
+            public UserPasswordInfo PasswordInfo = new UserPasswordInfo();
 
             public bool SupportsAccountManagement { get { return false; } }
 
@@ -259,7 +262,7 @@ namespace Obrotro.DeliveryServices.Authentication.GallaVik.Tests
                 bool ok = userInfo.Username == "alice" && userInfo.Password == "pw";
                 userInfo.UserSecurityIdentifier = "S-1-5-21-1";
                 return ok
-                    ? new AuthenticationResult { AuthenticationStatus = AuthenticationStatus.AuthenticationOk, UserInfo = userInfo, PasswordInfo = new UserPasswordInfo() }
+                    ? new AuthenticationResult { AuthenticationStatus = AuthenticationStatus.AuthenticationOk, UserInfo = userInfo, PasswordInfo = this.PasswordInfo }
                     : new AuthenticationResult { AuthenticationStatus = AuthenticationStatus.InvalidCredentials, UserInfo = userInfo, WindowsErrorCode = 1326 };
             }
 
