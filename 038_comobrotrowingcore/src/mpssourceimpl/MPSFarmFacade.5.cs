@@ -565,6 +565,7 @@ namespace com.obrotro.wing.core.mpssourceimpl
             while (!done || !doneWithMultiIconData)
             {
                 bool isLeasingFailure = false;
+                transaction = null;
                 try
                 {
                     mpsService = xmlServiceSelector.getService(true);
@@ -653,7 +654,7 @@ namespace com.obrotro.wing.core.mpssourceimpl
                     {
                         lastException = transactionStatusException;
                         LogUnspecifiedError(transaction, transactionStatusException);
-                        isLeasingFailure = transaction.IsLeasing();
+                        isLeasingFailure = transaction != null && transaction.IsLeasing();
                     }
                     else
                     {
