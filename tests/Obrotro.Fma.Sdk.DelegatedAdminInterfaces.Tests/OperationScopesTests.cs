@@ -58,6 +58,7 @@ namespace Obrotro.Fma.Sdk.DelegatedAdminInterfaces.Tests
             Assert.False(none.CheckAllScopesPermitted(new[] { A }));
             Assert.True(none.HasNoPermissions());
             Assert.False(none.HasFullAccess());
+            Assert.False(none.CheckUnrestrictedAccess());
             Assert.Equal("Operation:'Op';NoPermissions", none.ToString());
             Assert.True(empty.HasNoPermissions());
             Assert.False(empty.CheckPermission(new[] { A }));
