@@ -338,7 +338,7 @@ namespace Obrotro.Diagnostics.Tracing
                     }
 
                     // Check for match
-                    if (*pKey1 == 0)
+                    if (*pKey1 == 0 && *pKey2 == 0)
                     {
                         // Get the token end
                         char* pEnd = m_pToken - 1;
