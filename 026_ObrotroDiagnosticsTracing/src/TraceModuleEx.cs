@@ -412,13 +412,12 @@ namespace Obrotro.Diagnostics.Tracing
             {
                 traceContext = m_tcModifier.ModifyTc(traceContext);
 
-                if (traceContext != null)
+                if (traceContext == null)
                 {
-                    m_provider.TraceEntryExit(traceContext, "Enter: " + message);
+                    return null;
                 }
 
-                // The tracker is created even when the modifier returned null, so the exit side
-                // gets a null context while the entry line was skipped.
+                m_provider.TraceEntryExit(traceContext, "Enter: " + message);
                 return new TraceProviderEntryExit(m_provider, traceContext, message);
             }
             else
@@ -437,11 +436,12 @@ namespace Obrotro.Diagnostics.Tracing
 
                 traceContext = m_tcModifier.ModifyTc(traceContext);
 
-                if (traceContext != null)
+                if (traceContext == null)
                 {
-                    m_provider.TraceEntryExit(traceContext, "Enter: " + message);
+                    return null;
                 }
-                
+
+                m_provider.TraceEntryExit(traceContext, "Enter: " + message);
                 return new TraceProviderEntryExit(m_provider, traceContext, message);
             }
             else
