@@ -51,7 +51,7 @@ namespace Obrotro.Diagnostics.Tracing
 					_suppressPropName ??= "*";
 					var d = _taskProps.Value;
 					if (d != null)
-						d[_suppressPropName] = null;
+						_taskProps.Value = new Dictionary<string, object?>(d, StringComparer.Ordinal) { [_suppressPropName] = null };
 					else
 						_taskProps.Value = new Dictionary<string, object?>(StringComparer.Ordinal) { [_suppressPropName] = null};
 				}
@@ -59,8 +59,13 @@ namespace Obrotro.Diagnostics.Tracing
 				{
 					// Clearing before any key name was set does nothing, since no suppress entry
 					// can exist yet.
-					if (_suppressPropName != null)
-						_taskProps.Value?.Remove(_suppressPropName);
+					var d = _taskProps.Value;
+					if (_suppressPropName != null && d != null && d.ContainsKey(_suppressPropName))
+					{
+						d = new Dictionary<string, object?>(d, StringComparer.Ordinal);
+						d.Remove(_suppressPropName);
+						_taskProps.Value = d;
+					}
 				}
 			}
 		}
