@@ -188,6 +188,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
         {
             var spec = ac.connectionSpec;
             ac.Dispose();
+            connectionsBySpec.Remove(spec);
             return connectionsBySpec[spec] = new AdminConnection<T>(spec);
         }
 
@@ -281,7 +282,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
                 case SdkBinding.SecureWSHttp:
                     {
                         var wsHttpBinding =
-                                    new WSHttpBinding(SecurityMode.Message, false);
+                                    new WSHttpBinding(bindingType == SdkBinding.SecureWSHttp ? SecurityMode.Transport : SecurityMode.Message, false);
 
                         readerQuotas = wsHttpBinding.ReaderQuotas;
                         wsHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
@@ -365,8 +366,8 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
         }
 
         /// <summary>
-        /// Must stay in step with CreateBindingFromSdkBinding; the Secure variants differ only by
-        /// the https scheme.
+        /// Must stay in step with CreateBindingFromSdkBinding; the Secure variants take the https
+        /// scheme.
         /// </summary>
         private static string WcfTypeToAddressStart(SdkBinding bindingType)
         {
