@@ -304,9 +304,9 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
 
                 case SdkBinding.WSHttp: // fall through
                 case SdkBinding.SecureWSHttp:
-                    // Both plain and secure WSHttp use message security; only the address scheme
-                    // differs.
-                    WSHttpBinding wsHttpBinding = new WSHttpBinding(SecurityMode.Message, false);
+                    // Plain WSHttp uses message security; secure WSHttp uses transport security,
+                    // matching its https address scheme.
+                    WSHttpBinding wsHttpBinding = new WSHttpBinding(bindingType == SdkBinding.SecureWSHttp ? SecurityMode.Transport : SecurityMode.Message, false);
                     readerQuotas = wsHttpBinding.ReaderQuotas;
                     wsHttpBinding.MaxReceivedMessageSize = MaxReceivedMessageSize;
                     // Calls go directly to the server rather than through the system web proxy.
