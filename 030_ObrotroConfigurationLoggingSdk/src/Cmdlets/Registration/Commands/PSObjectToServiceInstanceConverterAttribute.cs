@@ -108,8 +108,8 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
                 {
                     var properties = psObject.Properties;
                     // The type check is exact, so a Version held as Int64 or a Guid held as a
-                    // string fails. A null value would make GetType throw.
-                    bool requirementSatisfied = propertyMinimumRequired.All(property => properties.Match(property.Key).Count != 0 && properties[property.Key].Value.GetType() == property.Value);
+                    // string fails, and so does a null value.
+                    bool requirementSatisfied = propertyMinimumRequired.All(property => properties.Match(property.Key).Count != 0 && properties[property.Key].Value != null && properties[property.Key].Value.GetType() == property.Value);
                     if (requirementSatisfied)
                     {
                         var propertyServiceAccount = properties["ServiceAccount"];
@@ -119,10 +119,10 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.Registration.Commands
                         requirementSatisfied = propertyServiceAccount != null || propertyServiceAccountSid != null;
                         if (requirementSatisfied)
                         {
-                            var serviceAccount = propertyServiceAccount == null
+                            var serviceAccount = propertyServiceAccount == null || propertyServiceAccount.Value == null
                                                      ? String.Empty
                                                      : propertyServiceAccount.Value.ToString();
-                            var serviceAccountSid = propertyServiceAccountSid == null
+                            var serviceAccountSid = propertyServiceAccountSid == null || propertyServiceAccountSid.Value == null
                                                         ? String.Empty
                                                         : propertyServiceAccountSid.Value.ToString();
                             // If ServiceInstanceUid is absent or not a Guid, it stays Guid.Empty.
