@@ -31,7 +31,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets.Management.Commands
         /// <summary>Gets or sets the value of the custom service field.</summary>
         [Parameter(Mandatory = true, ParameterSetName = "ById")]
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
         public string Value { get; set; }
 
