@@ -31,7 +31,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets.ObjectMetadata.Commands
         /// <summary>
         /// Metadata value
         /// </summary>
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [AllowEmptyString]
         [Parameter(Mandatory = true, ParameterSetName = "ById")]
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
