@@ -1297,7 +1297,11 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
                                     || fieldType == typeof(DateTime?)
                                     || (fieldType.Namespace != null && fieldType.Namespace.StartsWith("Obrotro.", StringComparison.Ordinal)))
                                 {
-                                    prop.SetValue(value, ToLocalTime(prop.GetValue(value, null))[0], null);
+                                    object convertedValue = ToLocalTime(prop.GetValue(value, null))[0];
+                                    if (prop.CanWrite)
+                                    {
+                                        prop.SetValue(value, convertedValue, null);
+                                    }
                                 }
                             }
 
