@@ -96,7 +96,11 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                             else if (prop == typeof(DateTime) || prop == typeof(DateTime?) ||
                                     (prop.Namespace != null && prop.Namespace.StartsWith("Obrotro.", StringComparison.Ordinal)))
                             {
-                                info.SetValue(value, ToLocalTime(info.GetValue(value, null))[0], null);
+                                object convertedValue = ToLocalTime(info.GetValue(value, null))[0];
+                                if (info.CanWrite)
+                                {
+                                    info.SetValue(value, convertedValue, null);
+                                }
                             }
                         }
                         results.Add(value);
