@@ -104,6 +104,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
         public void Metadata()
         {
             AssertReachesConnection("Set-AdminRoleMetadata -RoleName Helpdesk -Name Owner -Value Ops");
+            AssertReachesConnection("Set-AdminScopeMetadata -ScopeName Sales -Name Owner -Value ''");
             AssertReachesConnection("Remove-AdminScopeMetadata -ScopeName Sales -Map @{ Owner = 'Ops' }");
             Module.AssertRefused("Set-AdminAdministratorMetadata -AdministratorSid S-1-5-21-1 -Name 'bad=key' -Value v", "ParameterArgumentValidationError");
         }

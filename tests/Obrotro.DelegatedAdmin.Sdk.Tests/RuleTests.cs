@@ -121,6 +121,11 @@ namespace Obrotro.DelegatedAdmin.Sdk.Tests
             var wrongType = Instance("a", version: 0);
             wrongType.Properties["Version"].Value = 1L;
             Assert.Same(wrongType, convert.Transform(null, wrongType));
+            var typed = new object[] { new ServiceInstance() };
+            Assert.Same(typed, convert.Transform(null, typed));
+            var nullName = Instance("a");
+            nullName.Properties["ServiceGroupName"].Value = null;
+            Assert.Same(nullName, convert.Transform(null, nullName));
         }
 
         [Fact]
