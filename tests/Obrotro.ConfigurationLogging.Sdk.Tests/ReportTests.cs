@@ -89,5 +89,22 @@ namespace Obrotro.ConfigurationLogging.Sdk.Tests
             Assert.Equal("Rename site", rows[5][0]);
             Assert.All(rows[2].Take(8), cell => Assert.Equal(string.Empty, cell));
         }
+
+        [Fact]
+        public void CsvReportQuotesCellsThatHoldCommasOrQuotesAndKeepsDetailSuccess()
+        {
+            var operations = Operations();
+            operations[0].Text = "Create \"c1\", then add";
+            string csv;
+            using (var data = new LoggingCsvData())
+            {
+                data.Populate(operations);
+                csv = CsvWriter.FromDataTable(data.GetUnderlyingTable());
+            }
+
+            var lines = csv.Split(Environment.NewLine);
+            Assert.StartsWith("\"Create \"\"c1\"\", then add\",", lines[1]);
+            Assert.Equal(new[] { "Machine added", "True" }, lines[5].Split(',').Skip(16).Take(2));
+        }
     }
 }
