@@ -55,9 +55,10 @@ namespace Obrotro.Host.Sdk.Cmdlets.Registration.Commands
                 var psObjectEnumerator = inputData as IEnumerable;
                 if (psObjectEnumerator != null)
                 {
-                    // Non-PSObject elements are dropped here, so a mixed collection gives fewer
-                    // items than the input and no conversion takes place.
-                    psObjects = psObjectEnumerator.OfType<PSObject>().ToArray();
+                    // A collection mixing PSObjects with other elements is not converted.
+                    var items = psObjectEnumerator.Cast<object>().ToArray();
+                    psObjects = items.OfType<PSObject>().ToArray();
+                    if (psObjects.Length != 0 && psObjects.Length != items.Length) psObjects = null;
                 }
             }
 
@@ -74,7 +75,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.Registration.Commands
                     // Make sure all of the properties we're looking for are in the object, cast back to their appropriate types.
                     var allContained = properties.All(
                         property =>
-                        properties1.Match(property.Key).Count != 0 && properties1[property.Key].Value.GetType() == property.Value
+                        properties1.Match(property.Key).Count != 0 && properties1[property.Key].Value != null && properties1[property.Key].Value.GetType() == property.Value
                         );
 
                     if (allContained)
