@@ -75,7 +75,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Registration.Commands
                     // Make sure all of the properties we're looking for are in the object, cast back to their appropriate types.
                     var allContained = properties.All(
                         property =>
-                        properties1.Match(property.Key).Count != 0 && properties1[property.Key].Value.GetType() == property.Value
+                        properties1.Match(property.Key).Count != 0 && properties1[property.Key].Value != null && properties1[property.Key].Value.GetType() == property.Value
                         );
 
                     if (allContained)
