@@ -34,9 +34,9 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
             PSMemberInfoCollection<PSPropertyInfo> properties = psobject.Properties;
             foreach (KeyValuePair<string, System.Type> pair in dictionary)
             {
-                // The dictionary has only the PSPath entry, so at most one pass runs; a missing or
-                // non-string PSPath falls through and returns the input.
-                if ((properties.Match(pair.Key).Count != 0) && (properties[pair.Key].Value.GetType() == pair.Value))
+                // The dictionary has only the PSPath entry, so at most one pass runs; a missing, null
+                // or non-string PSPath falls through and returns the input.
+                if ((properties.Match(pair.Key).Count != 0) && (properties[pair.Key].Value != null) && (properties[pair.Key].Value.GetType() == pair.Value))
                 {
                     return properties["PSPath"].Value.ToString();
                 }
