@@ -89,6 +89,10 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.DataStore.Commands
                     HandleConnectionException(ex);
                 }
             }
+            else
+            {
+                return true;
+            }
             return clientV1 != null;
         }
     }
