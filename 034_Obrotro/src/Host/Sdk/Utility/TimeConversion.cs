@@ -101,7 +101,10 @@ namespace Obrotro.Host.Sdk.Utility
                     if (propertyType == typeof(DateTime) || propertyType == typeof(DateTime?))
                     {
                         //Date-time Property
-                        property.SetValue(value, ToLocalTime(property.GetValue(value, null))[0], null);
+                        if (property.CanWrite)
+                        {
+                            property.SetValue(value, ToLocalTime(property.GetValue(value, null))[0], null);
+                        }
                         continue;
                     }
                     
@@ -110,7 +113,11 @@ namespace Obrotro.Host.Sdk.Utility
                     if ( propertyType.Namespace != null && propertyType.Namespace.StartsWith("Obrotro.", StringComparison.Ordinal))
                     {
                         //Recursive property handling for Obrotro classes
-                        property.SetValue(value, ToLocalTime(property.GetValue(value, null))[0], null);
+                        object convertedValue = ToLocalTime(property.GetValue(value, null))[0];
+                        if (property.CanWrite)
+                        {
+                            property.SetValue(value, convertedValue, null);
+                        }
                         continue;
                     }
                 }
