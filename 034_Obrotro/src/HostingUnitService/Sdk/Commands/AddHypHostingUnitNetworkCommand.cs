@@ -34,11 +34,14 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
 
         protected override ReturnRecord Process()
         {
-            // Unlike the base class, this does not check SessionState, so it needs a running
-            // PowerShell session.
-            var currentProvider = this.CurrentProviderLocation("Obrotro.Hypervisor");
-            var driveInfo = currentProvider.Drive;
-            var driveRoot = driveInfo.Root;
+            // Like the base class, this keeps the default root unless SessionState is available.
+            var driveRoot = "XDHyp:\\";
+            if (this.SessionState != null)
+            {
+                var currentProvider = this.CurrentProviderLocation("Obrotro.Hypervisor");
+                var driveInfo = currentProvider.Drive;
+                driveRoot = driveInfo.Root;
+            }
             
             // Resolve the destination storage path type.
             string ignoredPath;
