@@ -36,8 +36,13 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
 
         protected override ReturnRecord Process()
         {
-            PSDriveInfo drive = base.CurrentProviderLocation("Obrotro.Hypervisor").Drive;
-            string currentProviderPath = drive.Root;
+            // Like the base class, this keeps the default root unless SessionState is available.
+            string currentProviderPath = @"XDHyp:\";
+            if (base.SessionState != null)
+            {
+                PSDriveInfo drive = base.CurrentProviderLocation("Obrotro.Hypervisor").Drive;
+                currentProviderPath = drive.Root;
+            }
             string pathPart;
             // The container type must be recorded before base.Process runs, because the modify
             // methods use it to tell the service whether the path lies under the connections
