@@ -46,8 +46,13 @@ namespace Obrotro.HostingUnitService.Sdk.Commands
 
         protected override ReturnRecord Process()
         {
-            PSDriveInfo drive = base.CurrentProviderLocation("Obrotro.Hypervisor").Drive;
-            string currentProviderPath = drive.Root;
+            // Like the base class, this keeps the default root unless SessionState is available.
+            string currentProviderPath = @"XDHyp:\";
+            if (base.SessionState != null)
+            {
+                PSDriveInfo drive = base.CurrentProviderLocation("Obrotro.Hypervisor").Drive;
+                currentProviderPath = drive.Root;
+            }
             string pathPart;
             // The classification has to happen before base.Process, because the by-id and by-name
             // overrides read it.
