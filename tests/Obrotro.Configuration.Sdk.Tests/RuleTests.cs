@@ -92,6 +92,8 @@ namespace Obrotro.Configuration.Sdk.Tests
             Assert.Equal(string.Empty, instances[0].ServiceAccount);
             Assert.Equal("S-1-5-20", instances[0].ServiceAccountSid);
             Assert.Same(wrongVersion, converter.Transform(null, wrongVersion));
+            var mixed = new object[] { good, "http://h/y" };
+            Assert.Same(mixed, converter.Transform(null, mixed));
         }
 
         [Fact]
