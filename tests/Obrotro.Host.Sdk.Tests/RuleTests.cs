@@ -74,6 +74,16 @@ namespace Obrotro.Host.Sdk.Tests
         }
 
         [Fact]
+        public void APipedObjectWithANullPropertyIsLeftForBinding()
+        {
+            var unit = new PSObject(new HostingUnit { HostingUnitName = "Unit1" });
+            var connection = new PSObject(new HypervisorConnection { HypervisorConnectionName = "Conn1" });
+
+            Assert.Same(unit, new PSObjectToHostingUnitAttribute().Transform(null, unit));
+            Assert.Same(connection, new PSObjectToHypervisorConnectionAttribute().Transform(null, connection));
+        }
+
+        [Fact]
         public void MetadataMapsComeFromHashtablesAndOtherObjectsAreRefused()
         {
             var map = PSObjectToStringDictionaryConverter.Convert(new PSObject(new Hashtable { { "Owner", "Sales" } }));
