@@ -27,7 +27,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.ObjectMetadata.Commands
         /// </summary>
         [Parameter(Mandatory = true, ParameterSetName = "ByNameValue")]
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         public string Value { get; set; }
 
         /// <summary>
