@@ -45,7 +45,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.ObjectMetadata.Commands
         [Parameter(Mandatory = true, ParameterSetName = "ById")]
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         public string Value { get; set; }
 
         /// <summary>
