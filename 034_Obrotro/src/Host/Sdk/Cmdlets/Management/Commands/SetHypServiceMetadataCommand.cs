@@ -37,7 +37,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.Management.Commands
         /// </summary>
         [Parameter(Mandatory = true, ParameterSetName = "ByInputObject")]
         [Parameter(Mandatory = true, ParameterSetName = "ById")]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [AllowEmptyString]
         public string Value { get; set; }
 
