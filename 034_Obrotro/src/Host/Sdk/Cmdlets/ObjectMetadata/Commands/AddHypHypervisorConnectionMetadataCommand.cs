@@ -49,7 +49,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
         /// Gets or sets the value of meta data item.
         /// </summary>
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [Parameter(Mandatory = true, ParameterSetName = ByInputObjectParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByNameParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByIdParameterSetName)]
