@@ -47,7 +47,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
         /// <summary>
         /// Gets or sets the value of meta data item.
         /// </summary>
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [AllowEmptyString]
         [Parameter(Mandatory = true, ParameterSetName = ByNameParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByIdParameterSetName)]
@@ -98,8 +98,8 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
             }
             else
             {
-                // Value may be an empty string because AllowEmptyString overrides the minimum of 1
-                // in ValidateLength, so a pair like Name "a", Value "" is sent as is.
+                // Value may be an empty string, as AllowEmptyString and the minimum of 0 in
+                // ValidateLength allow, so a pair like Name "a", Value "" is sent as is.
                 metadata = new Dictionary<string, string> { { this.Name, this.Value } };
             }
             Dictionary<string, string> returnData;
