@@ -48,7 +48,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
         /// Gets or sets the value of meta data item.
         /// </summary>
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [Parameter(Mandatory = true, ParameterSetName = ByNameParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByIdParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByInputObjectParameterSetName)]
@@ -97,8 +97,8 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
             }
             else
             {
-                // An empty Value passes validation because AllowEmptyString overrides the
-                // ValidateLength minimum of 1.
+                // An empty Value passes validation because of AllowEmptyString and the
+                // ValidateLength minimum of 0.
                 metadata = new Dictionary<string, string> { { this.Name, this.Value } };
             }
             Dictionary<string, string> returnData;
