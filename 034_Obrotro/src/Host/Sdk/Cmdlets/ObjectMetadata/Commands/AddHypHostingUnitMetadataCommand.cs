@@ -49,7 +49,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
         /// Gets or sets the value of meta data item.
         /// </summary>
         [AllowEmptyString]
-        [ValidateLength(1, 1000)]
+        [ValidateLength(0, 1000)]
         [Parameter(Mandatory = true, ParameterSetName = ByInputObjectParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByNameParameterSetName)]
         [Parameter(Mandatory = true, ParameterSetName = ByIdParameterSetName)]
@@ -100,7 +100,7 @@ namespace Obrotro.Host.Sdk.Cmdlets.ObjectMetadata.Commands
             else
             {
                 // A single pair is built from Name and Value. An empty Value is allowed because
-                // AllowEmptyString overrides ValidateLength(1, 1000).
+                // AllowEmptyString and ValidateLength(0, 1000) allow it.
                 metadata = new Dictionary<string, string> { { this.Name, this.Value } };
             }
             Dictionary<string, string> returnData;
