@@ -320,7 +320,7 @@ namespace Obrotro.Broker.Admin.SDK
                     WriteObject(records, true);
                     if (returnTotalAvailableResultCount)
                     {
-                        WriteError(new PartialDataErrorRecord(records.Length, totalAvailableResultCount));
+                        WriteError(new PartialDataErrorRecord(records == null ? 0 : records.Length, totalAvailableResultCount));
                     }
                     else if (getRecordSetResult.IsPartialData)
                     {
