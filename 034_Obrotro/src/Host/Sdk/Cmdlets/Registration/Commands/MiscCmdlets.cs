@@ -88,8 +88,8 @@ namespace Obrotro.Host.Sdk.Cmdlets.Registration.Commands
                         allContained = serviceAccountProperty != null || serviceAccountSidProperty != null;
                         if (allContained)
                         {
-                            var serviceAccount = serviceAccountProperty == null ? string.Empty : serviceAccountProperty.Value.ToString();
-                            var serviceAccountSid = serviceAccountSidProperty == null ? string.Empty : serviceAccountSidProperty.Value.ToString();
+                            var serviceAccount = serviceAccountProperty == null || serviceAccountProperty.Value == null ? string.Empty : serviceAccountProperty.Value.ToString();
+                            var serviceAccountSid = serviceAccountSidProperty == null || serviceAccountSidProperty.Value == null ? string.Empty : serviceAccountSidProperty.Value.ToString();
                             // Optional ServiceInstanceUid and Metadata fall back to Guid.Empty and
                             // an empty array when missing or of the wrong type.
                             var serviceInstanceUid = Guid.Empty;
