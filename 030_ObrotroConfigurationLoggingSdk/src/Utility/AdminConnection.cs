@@ -410,9 +410,9 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                 case SdkBinding.WSHttp:
                 case SdkBinding.BasicHttp:
                 case SdkBinding.WSDualHttp:
+                case SdkBinding.SecureWSDualHttp:
                     return "http";
                 case SdkBinding.SecureWSHttp:
-                case SdkBinding.SecureWSDualHttp:
                     return "https";
                 case SdkBinding.NetNamedPipe:
                     return "net.pipe";
