@@ -84,7 +84,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
         {
             if (ServiceInstance != null)
             {
-                // Instances bound as wcf_HTTP_kerb are marked Responding up front and never
+                // Instances not bound as wcf_HTTP_kerb are marked Responding up front and never
                 // probed; only Unknown entries get a request. ResponseTime starts at
                 // TimeSpan.MaxValue so unprobed entries show no measured time.
                 var requested = ServiceInstance.Select(x => new Report { Service = x, Status = x.Binding != "wcf_HTTP_kerb" ? Availability.Responding : Availability.Unknown, ResponseTime = TimeSpan.MaxValue });
@@ -318,7 +318,7 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Commands
                 if (ForceWaitForOneOfEachType.IsPresent)
                 {
                     count = CountTypes(services, Availability.Responding);
-                    // Responding already includes the kerb-bound entries, so the count can reach
+                    // Responding already includes the entries not bound as wcf_HTTP_kerb, so the count can reach
                     // TargetCount sooner than the probes alone would.
                     if (count >= TargetCount)
                     {
