@@ -306,12 +306,9 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
                     throw new ArgumentException("WCF binding type not supported");
             }
 
-            // These limits equal MaxStringContentLength and MaxArrayLength and apply to every
-            // binding.
-            readerQuotas.MaxStringContentLength = 2097152;
-            readerQuotas.MaxArrayLength = 5242880;
-            // Ten minutes, the same as SendTimeoutInSeconds.
-            binding.SendTimeout = new TimeSpan(0, 0, 10 * 60);
+            readerQuotas.MaxStringContentLength = MaxStringContentLength;
+            readerQuotas.MaxArrayLength = MaxArrayLength;
+            binding.SendTimeout = new TimeSpan(0, 0, SendTimeoutInSeconds);
             return binding;
         }
 
@@ -355,7 +352,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Utility
 
             foreach (var od in factory.Endpoint.Contract.Operations)
             {
-                dataContractABehavior = od.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                dataContractABehavior = od.Behaviors.Find<DataContractSerializerOperationBehavior>();
 
                 // Only raises the limit; a larger configured value is kept.
                 if (dataContractABehavior != null && dataContractABehavior.MaxItemsInObjectGraph < MaxItemsInObjectGraph)

@@ -89,7 +89,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                 ConfigureChannelFactorySettings(proxyFactory, openTimeout);
                 proxy = proxyFactory.CreateChannel();
                 var channel = (IClientChannel)proxy;
-                (channel as ICommunicationObject).Open();
+                channel.Open();
             }
             catch (TimeoutException ex)
             {
