@@ -92,7 +92,7 @@ namespace Obrotro.Broker.Admin.SDK
             List<object> chbRecords = new List<object>();
 
             totalAvailableResultCount = 0;
-            var uualueOfUniqueProperty = default(NullableUniqueType);
+            var valueOfUniqueProperty = default(NullableUniqueType);
 
             var originalSkip = skip;
             var originalMaximumResultCount = maximumResultCount;
@@ -137,13 +137,13 @@ namespace Obrotro.Broker.Admin.SDK
             while (chbRecords.Count < maximumResultCount)
             {
                 var filter = new StringBuilder(uniqueOnlyFilter);
-                if (uualueOfUniqueProperty != null)
+                if (valueOfUniqueProperty != null)
                 {
                     if (uniqueOnlyFilter.Length != 0)
                         filter.Append(" -and ");
                     filter.Append(uniquePropName);
                     filter.Append(" -gt ");
-                    filter.Append(uualueOfUniqueProperty);
+                    filter.Append(valueOfUniqueProperty);
                 }
                 if (filter.Length > 0)
                 {
@@ -187,7 +187,7 @@ namespace Obrotro.Broker.Admin.SDK
                 }
 
                 chbRecords.AddRange(records);
-                uualueOfUniqueProperty = (NullableUniqueType)uniqueProperty.GetValue(records.Last());
+                valueOfUniqueProperty = (NullableUniqueType)uniqueProperty.GetValue(records.Last());
             }
 
             var sortedRecords = chbRecords.AsEnumerable();

@@ -28,12 +28,12 @@ namespace Obrotro.Broker.Admin.SDK
 			{
 				ReturnRecord rr = ReturnRecord.Success;
 				
-				string hzn = null;
+				string relationshipName = null;
 				SdkObjectReference gpoFilterReference = null;
 				Guid uid;
 				
 				List<string> names = new List<string>();
-				List<object> wncs = new List<object>();
+				List<object> values = new List<object>();
 				
 				if (InputObject != null)
 				{
@@ -42,7 +42,7 @@ namespace Obrotro.Broker.Admin.SDK
 					{
 						guids[i] = InputObject[i].FilterGuid;
 					}
-					rr = proxy.RemoveChbGpoFilterByUniqueId(out uid, SnapIn.Version, hzn, gpoFilterReference, guids, names.ToArray(), wncs.ToArray(), LoggingId);
+					rr = proxy.RemoveChbGpoFilterByUniqueId(out uid, SnapIn.Version, relationshipName, gpoFilterReference, guids, names.ToArray(), values.ToArray(), LoggingId);
 				}
 				
 				if (!rr.IsSuccess)

@@ -194,33 +194,33 @@ namespace Obrotro.Broker.Admin.SDK
         {
             try
             {
-                ReturnRecord prrr = ReturnRecord.Success;
-                CatalogRebootSchedule[] prrrObject = null;
+                ReturnRecord rr = ReturnRecord.Success;
+                CatalogRebootSchedule[] returnObject = null;
 
                 if (InputObject != null)
                 {
-                    int[] _prrrObjectUniqueIds = new int[InputObject.Length];
+                    int[] passUniqueIds = new int[InputObject.Length];
                     for (int i = 0; i < InputObject.Length; i++)
                     {
-                        _prrrObjectUniqueIds[i] = InputObject[i].Uid;
+                        passUniqueIds[i] = InputObject[i].Uid;
                     }
-                        prrr = proxy.SetChbCatalogRebootScheduleByUniqueId(out int requestId, out prrrObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, _prrrObjectUniqueIds, this.valSilent, this.LoggingId);
+                        rr = proxy.SetChbCatalogRebootScheduleByUniqueId(out int requestId, out returnObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, passUniqueIds, this.valSilent, this.LoggingId);
                 }
                 else
                 {
-                    prrr = proxy.SetChbCatalogRebootScheduleByName(out int requestId, out prrrObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, Name, this.valSilent, this.LoggingId);
+                    rr = proxy.SetChbCatalogRebootScheduleByName(out int requestId, out returnObject, SnapIn.Version, setDescription, valueDescription, setEnabled, valueEnabled, setMaxOvertimeStartMins, valueMaxOvertimeStartMins, false, null, setRebootDuration, valueRebootDuration, setStartDate, valueStartDate, setStartTime, valueStartTime, setWarningDuration, valueWarningDuration, setWarningMessage, valueWarningMessage, setWarningRepeatInterval, valueWarningRepeatInterval, setWarningTitle, valueWarningTitle, Name, this.valSilent, this.LoggingId);
                 }
 
-                if (prrr.IsSuccess)
+                if (rr.IsSuccess)
                 {
-                    if (prrrObject != null)
+                    if (returnObject != null)
                     {
-                        WriteObject(prrrObject, true);
+                        WriteObject(returnObject, true);
                     }
                 }
                 else
                 {
-                    PerformErrorAction(this.ErrorRecordForReturnRecord(prrr));
+                    PerformErrorAction(this.ErrorRecordForReturnRecord(rr));
                 }
             }
             catch (PipelineStoppedException) { throw; }
