@@ -48,7 +48,7 @@ namespace Obrotro.Broker.Admin.SDK
 
                     if (callIdInLastRecord == Guid.Empty)
                     {
-                        var returnData = (CompressionUtil.Decompress(totalCompressedBytes)) as byte[];
+                        var returnData = CompressionUtil.Decompress(totalCompressedBytes);
                         WriteObject(Encoding.Unicode.GetString(returnData));
                         break;
                     }

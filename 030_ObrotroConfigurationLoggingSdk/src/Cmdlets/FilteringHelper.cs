@@ -215,7 +215,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
                         // treated as local time.
                         if (nonNullTime.Value.Kind != DateTimeKind.Utc)
                         {
-                            values[kvp.Key] = ((DateTime?)nonNullTime).Value.ToUniversalTime();
+                            values[kvp.Key] = nonNullTime.Value.ToUniversalTime();
                         }
                     }
                 }

@@ -64,7 +64,7 @@ namespace Obrotro.ConfigurationLogging.Sdk.Utility
                         {
                             // Properties are changed in place on the input object, so the caller's
                             // object is modified as well as returned.
-                            var prop = info.PropertyType as Type;
+                            var prop = info.PropertyType;
                             if (prop.IsArray)
                             {
                                 var arrayValue = info.GetValue(value, null) as Array;
