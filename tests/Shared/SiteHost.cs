@@ -53,18 +53,24 @@ namespace Obrotro.DeliveryServices.Tests
                     using (var client = new TcpClient())
                     {
                         client.Connect(IPAddress.Loopback, port);
+                    }
+
+                    // Another test process may have been given the same free port; the program's own line says it listens there.
+                    if (this.Output.Contains(":" + port + "/"))
+                    {
                         return;
                     }
                 }
                 catch (SocketException)
                 {
-                    if (this.process.HasExited)
-                    {
-                        throw new InvalidOperationException(program + " exited with " + this.process.ExitCode + ": " + this.Output);
-                    }
-
-                    Thread.Sleep(100);
                 }
+
+                if (this.process.HasExited)
+                {
+                    throw new InvalidOperationException(program + " exited with " + this.process.ExitCode + ": " + this.Output);
+                }
+
+                Thread.Sleep(100);
             }
 
             throw new TimeoutException(program + " did not start listening on " + port);
