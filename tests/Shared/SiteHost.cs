@@ -16,6 +16,7 @@ namespace Obrotro.DeliveryServices.Tests
     /// </summary>
     public sealed class SiteHost : IDisposable
     {
+        private static readonly Random random = new Random(Process.GetCurrentProcess().Id);
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
         private readonly string siteCopy;
@@ -67,6 +68,7 @@ namespace Obrotro.DeliveryServices.Tests
 
                 if (this.process.HasExited)
                 {
+                    this.process.WaitForExit();
                     throw new InvalidOperationException(program + " exited with " + this.process.ExitCode + ": " + this.Output);
                 }
 
@@ -131,13 +133,41 @@ namespace Obrotro.DeliveryServices.Tests
             get { lock (this.output) { return this.output.ToString(); } }
         }
 
+        /// <summary>
+        /// A free port below the ephemeral range (32768 up here), so that no port the system hands out meanwhile takes
+        /// it, claimed by a file for ten minutes, so that the test projects running side by side each get their own.
+        /// </summary>
         public static int FreePort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            string claims = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "obrotro-test-ports")).FullName;
+            while (true)
+            {
+                int port;
+                lock (random)
+                {
+                    port = random.Next(20000, 32768);
+                }
+
+                string claim = Path.Combine(claims, port.ToString());
+                try
+                {
+                    new FileStream(claim, FileMode.CreateNew).Dispose();
+                    var listener = new TcpListener(IPAddress.Loopback, port);
+                    listener.Start();
+                    listener.Stop();
+                    return port;
+                }
+                catch (IOException)
+                {
+                    if (File.GetLastWriteTimeUtc(claim) < DateTime.UtcNow.AddMinutes(-10))
+                    {
+                        File.Delete(claim);
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
 
         /// <summary>
