@@ -58,6 +58,8 @@ namespace WebHost
             Directory.CreateDirectory(Path.GetDirectoryName(hostCopy));
             CopyIfChanged(location, hostCopy);
 
+            // Caught from before the host answers, so that a signal sent as soon as it does is not lost.
+            var stopSignals = new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) };
             var host = (ApplicationProxy)ApplicationHost.CreateApplicationHost(typeof(ApplicationProxy), "/", root);
             var listener = https ? MonoTlsProviderFactory.CreateHttpListener(SelfSignedCertificate.Make("127.0.0.1", DateTime.UtcNow.AddYears(1)), null, null) : new HttpListener();
             string prefix = (https ? "https" : "http") + "://127.0.0.1:" + port + "/";
@@ -68,7 +70,7 @@ namespace WebHost
             var stop = new ManualResetEvent(false);
             var signals = new Thread(() =>
             {
-                UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) });
+                UnixSignal.WaitAny(stopSignals);
                 stop.Set();
             }) { IsBackground = true };
             signals.Start();
@@ -94,16 +96,26 @@ namespace WebHost
             stop.WaitOne();
             Console.WriteLine("WebHost: stopping");
             listener.Stop();
-            try
+            // The unloading domain aborts the thread that is still in it, so the call is made on a thread of its own.
+            var shutdown = new Thread(() =>
             {
-                host.Shutdown();
-            }
-            catch (AppDomainUnloadedException)
-            {
-                // The application's domain went away before the call returned: it has shut down.
-            }
+                try
+                {
+                    host.Shutdown();
+                }
+                catch (AppDomainUnloadedException)
+                {
+                    // The application's domain went away before the call returned: it has shut down.
+                }
+            }) { IsBackground = true };
+            shutdown.Start();
+            shutdown.Join();
 
             Console.WriteLine("WebHost: stopped");
+            Console.Out.Flush();
+            // Mono's own exit can wait forever on the application's domain that it is still unloading; the application
+            // has ended, so the process leaves at once.
+            Syscall._exit(0);
             return 0;
         }
 
