@@ -59,6 +59,8 @@ namespace GatewayCallback
             while (true)
             {
                 var context = listener.GetContext();
+                // No connection is kept for another request: Mono's listener drops one idle for 15 s under the client.
+                context.Response.KeepAlive = false;
                 try
                 {
                     Answer(context, sessions);

@@ -50,6 +50,8 @@ namespace StoreServices
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
+                // No connection is kept for another request: Mono's listener drops one idle for 15 s under the client.
+                context.Response.KeepAlive = false;
                 Task.Run(() => services.Dispatch(context));
             }
         }

@@ -89,6 +89,9 @@ namespace WebHost
                         return;
                     }
 
+                    // Mono's listener drops a connection idle for 15 s, and a client that sends on it just then fails;
+                    // so no connection is kept for another request.
+                    context.Response.KeepAlive = false;
                     Task.Run(() => Serve(host, root, context));
                 }
             }) { IsBackground = true }.Start();
