@@ -49,21 +49,10 @@ namespace Obrotro.DeliveryServices.Tests
 
             for (int i = 0; i < 300; i++)
             {
-                try
+                // Each program prints its "...:port/" line once it listens; a probe of the port could reach another's.
+                if (this.Output.Contains(":" + port + "/"))
                 {
-                    using (var client = new TcpClient())
-                    {
-                        client.Connect(IPAddress.Loopback, port);
-                    }
-
-                    // Another test process may have been given the same free port; the program's own line says it listens there.
-                    if (this.Output.Contains(":" + port + "/"))
-                    {
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
+                    return;
                 }
 
                 if (this.process.HasExited)
