@@ -37,7 +37,10 @@ namespace Obrotro.Broker.Admin.SDK
                                        ExistingImportScriptId, ExistingConfigLastChangeTime, callId);
 
                     if (!result.IsSuccess)
+                    {
                         PerformErrorAction(ErrorRecordForReturnRecord(result));
+                        return;
+                    }
 
                     var oldBytes = (byte[])totalCompressedBytes.Clone();
                     totalCompressedBytes = new byte[oldBytes.Length + compressedBytes.Length];

@@ -227,6 +227,11 @@ namespace Obrotro.Broker.Admin.Stub
                     this.Seed((string)arg("configuration"));
                     return null;
                 case "ExportConfigurationZip":
+                    if ((Version)arg("targetBrokerVersion") > SnapIn.Version)
+                    {
+                        throw new Failure(SdkErrorId.InvalidArgument, "No export can be made for broker version " + arg("targetBrokerVersion") + ", which is newer than this one.");
+                    }
+
                     return this.ExportConfiguration(args, (Guid)arg("existingRequestId"));
                 case "GetBrokerServiceAddedCapability":
                     args[0] = new[] { "TagRemoveAllVisibleRelations", "XmlServiceKeys", "FlushScopeCache" };

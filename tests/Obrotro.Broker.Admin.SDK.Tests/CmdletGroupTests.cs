@@ -162,6 +162,8 @@ namespace Obrotro.Broker.Admin.SDK.Tests
             Assert.Equal("True", this.service.Strings("Set-BrokerSite -TrustRequestsSentToTheXmlServicePort $true; (Get-BrokerSite).TrustRequestsSentToTheXmlServicePort").Single());
             Assert.Equal("tag-kept", this.service.Strings("New-BrokerTag -Name tag-kept | Out-Null; $c = Export-BrokerConfiguration; Remove-BrokerTag -Name tag-kept; " +
                 "Set-BrokerConfiguration -Configuration $c; (Get-BrokerTag -Name tag-kept).Name").Single());
+            Assert.Equal("0 Obrotro.XDPowerShell.Broker.InvalidArgument", this.service.Strings("$o = @(Export-BrokerConfiguration -TargetBrokerVersion 99.0 -ErrorAction Continue -ErrorVariable e 2>$null); " +
+                "\"$($o.Count) $($e.FullyQualifiedErrorId -replace ',.*')\"").Single());
             Assert.Equal("Server=localhost;Database=LocalDb", this.service.Strings("New-BrokerImportDb | Out-Null; Rename-BrokerImportDb").Single());
             this.AssertFails("Test-BrokerDBConnection -DBConnection 'nonsense'", "InvalidConnectionString");
         }
