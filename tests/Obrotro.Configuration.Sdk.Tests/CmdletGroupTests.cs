@@ -90,7 +90,7 @@ namespace Obrotro.Configuration.Sdk.Tests
         {
             AssertReachesConnection("Get-ConfigServiceInstance");
             AssertReachesConnection("Reset-ConfigServiceGroupMembership -ConfigServiceInstance (" + Instance + ")");
-            Module.AssertRefused("Reset-ConfigServiceGroupMembership -ConfigServiceInstance 'text'", "ParameterArgumentValidationErrorEmptyArrayNotAllowed");
+            Module.AssertRefused("Reset-ConfigServiceGroupMembership -ConfigServiceInstance 'text'", "CannotConvertArgumentNoMessage");
         }
     }
 }

@@ -47,6 +47,7 @@ namespace Obrotro.Host.Sdk.Tests
         {
             AssertReachesConnection("Get-HypServiceInstance");
             Module.AssertRefused("Reset-HypServiceGroupMembership", "MissingMandatoryParameter");
+            Module.AssertRefused("Reset-HypServiceGroupMembership -ConfigServiceInstance 'text'", "CannotConvertArgumentNoMessage");
         }
 
         [Fact]

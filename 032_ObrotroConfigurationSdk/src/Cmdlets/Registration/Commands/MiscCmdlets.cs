@@ -55,10 +55,10 @@ namespace Obrotro.Configuration.Sdk.Cmdlets.Registration.Commands
                 var psObjectEnumerator = inputData as IEnumerable;
                 if (psObjectEnumerator != null)
                 {
-                    // A collection mixing PSObjects with other elements is not converted.
+                    // A collection holding any element that is not a PSObject is not converted.
                     var items = psObjectEnumerator.Cast<object>().ToArray();
                     psObjects = items.OfType<PSObject>().ToArray();
-                    if (psObjects.Length != 0 && psObjects.Length != items.Length) psObjects = null;
+                    if (psObjects.Length != items.Length) psObjects = null;
                 }
             }
 
