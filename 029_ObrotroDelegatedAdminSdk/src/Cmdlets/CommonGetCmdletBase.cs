@@ -209,8 +209,7 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets
 
             string currentFilter = this.Filter.Trim();
 
-            // Only a filter wrapped in braces is kept and combined; any other existing filter text
-            // is thrown away and replaced by filterQuery alone.
+            // An existing filter is kept and combined, whether or not it is wrapped in braces.
             Regex innerContentsRegex = new Regex("^{(.+)}$");
 
             Match match = innerContentsRegex.Match(currentFilter);
@@ -219,6 +218,10 @@ namespace Obrotro.DelegatedAdmin.Sdk.Cmdlets
                 // The new clause is placed first and the inner contents of the old braced filter are put in parentheses,
                 // for example "{ A }" plus "B" gives "{ B -and ( A ) }".
                 this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, match.Groups[1].Value);
+            }
+            else if (currentFilter.Length > 0)
+            {
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, currentFilter);
             }
             else
             {

@@ -158,8 +158,8 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
         }
 
         /// <summary>
-        /// Combines filterQuery with the user's filter. A user filter wrapped in braces is kept
-        /// inside the new block with -and. Any other user filter is replaced by filterQuery alone.
+        /// Combines filterQuery with the user's filter. A user filter, wrapped in braces or not, is
+        /// kept inside the new block with -and. With no user filter, filterQuery stands alone.
         /// </summary>
         protected void AddToFilter(string filterQuery)
         {
@@ -180,6 +180,10 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
             if (isSimpleQuery.Success && isSimpleQuery.Groups.Count == 2)
             {
                 this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, isSimpleQuery.Groups[1].Value);
+            }
+            else if (userQuery.Length > 0)
+            {
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, userQuery);
             }
             else
             {

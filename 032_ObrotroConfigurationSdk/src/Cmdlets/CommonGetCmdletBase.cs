@@ -316,7 +316,14 @@ namespace Obrotro.Configuration.Sdk.Cmdlets
                 return;
             }
 
-            // No match found, so instead of adding into another FCL string create a new one.
+            // A filter given without braces is "AND"ed in the same way.
+            if (preExistingFilter.Length > 0)
+            {
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, preExistingFilter);
+                return;
+            }
+
+            // No filter yet, so create a new FCL string.
             this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} }}", filterQuery);
         }
     }

@@ -167,8 +167,8 @@ namespace Obrotro.Host.Sdk.Cmdlets
 
         #region Internal Build Filters
         /// <summary>
-        /// Empty queries are ignored. An existing filter "{old}" is combined as "{ new -and (old)
-        /// }"; otherwise the existing filter is replaced, not combined.
+        /// Empty queries are ignored. An existing filter "{old}" or "old" is combined as "{ new -and
+        /// (old) }"; with no existing filter the result is "{ new }".
         /// </summary>
         protected void AddToFilter(string filterQuery)
         {
@@ -189,6 +189,10 @@ namespace Obrotro.Host.Sdk.Cmdlets
             if (match.Success && match.Groups.Count == 2)
             {
                 this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, match.Groups[1].Value);
+            }
+            else if (filterWithoutBrackets.Length > 0)
+            {
+                this.Filter = string.Format(CultureInfo.InvariantCulture, "{{ {0} -and ({1}) }}", filterQuery, filterWithoutBrackets);
             }
             else
             {
