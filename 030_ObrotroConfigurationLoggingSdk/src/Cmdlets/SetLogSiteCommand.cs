@@ -1,6 +1,7 @@
 namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
 {
     using System.Management.Automation;
+    using Obrotro.ConfigurationLogging.Sdk.Cmdlets.Utilities;
     using Obrotro.ConfigurationLogging.Sdk.Diagnostics;
     using Obrotro.ConfigurationLogging.Sdk.Utility;
     using Obrotro.ConfigurationLogging.Shared;
@@ -78,7 +79,17 @@ namespace Obrotro.ConfigurationLogging.Sdk.Cmdlets
             }
             
             // The state is sent as its enum name string, or null when it was not supplied.
-            return this.Proxy.SetSite(this.Locale, this.state.HasValue ? this.state.Value.ToString() : null, LoggingId);
+            ReturnRecord returnValue = this.Proxy.SetSite(this.Locale, this.state.HasValue ? this.state.Value.ToString() : null, LoggingId);
+            if (returnValue.IsSuccess && this.PassThru)
+            {
+                returnValue = this.Proxy.GetSite(out var site);
+                if (returnValue.IsSuccess)
+                {
+                    this.WriteObject(SiteConverter.ContractToSdkObject(site));
+                }
+            }
+
+            return returnValue;
         }
     }    
 }
