@@ -67,8 +67,9 @@ namespace Obrotro.DeliveryServices.Authentication.Explicit.Client
             // to the pool, so the finally block aborts only a proxy that was not returned.
             DelegatedExplicitAuthenticationClientProxy clientProxy;
             
-            // Loops only when a pipe-closed CommunicationException is swallowed. The failed proxy
-            // is aborted in finally, and the next pass takes another proxy from the pool.
+            // Loops only when a pipe-closed CommunicationException is swallowed on a reused proxy.
+            // The failed proxy is aborted in finally, and the next pass takes another proxy from
+            // the pool, or a new one once the pool is empty.
             while (true)
             {
                 // A pooled entry that is not a DelegatedExplicitAuthenticationClientProxy also
@@ -81,6 +82,9 @@ namespace Obrotro.DeliveryServices.Authentication.Explicit.Client
                 // default(TResult), so callers get null, not a Failed result.
                 return errorResult;
             }
+
+            // Only pooled proxies are open; a new one is opened below.
+            bool reused = clientProxy.State == CommunicationState.Opened;
             try
             {
                 // Pooled proxies may already be open, so Open is called only for one in another
@@ -100,11 +104,11 @@ namespace Obrotro.DeliveryServices.Authentication.Explicit.Client
             catch (CommunicationException ex)
             {
                 ExplicitTracer.Tracer.WriteError("{0}: Communication exception: {1}", caller, ex);
-                // A closed pipe falls through to the next loop pass, which retries with another
-                // proxy. Any other communication error is rethrown. FaultException derives from
-                // CommunicationException, so service faults take this rethrow path and reach the
-                // public methods' catch blocks.
-                if (!WcfServiceUtility.IsPipeClosedException(ex))
+                // A closed pipe on a reused proxy falls through to the next loop pass, which retries
+                // with another proxy. Any other communication error, or a closed pipe on a new
+                // proxy, is rethrown. FaultException derives from CommunicationException, so
+                // service faults take this rethrow path and reach the public methods' catch blocks.
+                if (!WcfServiceUtility.IsPipeClosedException(ex) || !reused)
                 {
                     throw;
                 }
