@@ -125,23 +125,18 @@ namespace Obrotro.Diagnostics.Tracing
         [MethodImpl(AggressiveInlining)]
         public long Flush(long traceNumber)
         {
-            // Records flushed here still take numbers from the current run; the given number
-            // applies only to records dequeued after this call.
+            // Set the trace number for the records flushed here
+            m_traceNumber = traceNumber;
+
             while (m_count > 0)
             {
                 // Send trace record to handler
                 m_handler.OnHandleRecord(Dequeue());
             }
 
-            // Remember the next trace number
-            long result = m_traceNumber;
-
-            // Set the trace number for the next set
-            m_traceNumber = traceNumber;
-
-            // This is the number that would have followed the last flushed record. If no records
-            // were held, it is simply the number in force before the call.
-            return result;
+            // This is the number that follows the last flushed record. If no records were held,
+            // it is the given number.
+            return m_traceNumber;
         }
 
 
